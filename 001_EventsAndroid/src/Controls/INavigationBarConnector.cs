@@ -1,0 +1,10 @@
+using System;
+
+namespace Events.Android.Controls
+{
+    public interface INavigationBarConnector
+    {
+        event EventHandler<NavBarStatusEventArgs> NavBarViewAttach;
+        event EventHandler<NavBarStatusEventArgs> NavBarViewDeattach;
+    }
+}

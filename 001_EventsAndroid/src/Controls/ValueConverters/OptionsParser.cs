@@ -1,0 +1,9 @@
+using Android.Runtime;
+
+namespace Events.Android.Controls.ValueConverters
+{
+    interface OptionsParser
+    {
+        EllipsisOptions Parse(string raw);
+    }
+}

@@ -1,0 +1,4 @@
+namespace Events.Android.Views
+{
+    public delegate void OnFragmentLoad();
+}

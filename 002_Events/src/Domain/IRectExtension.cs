@@ -1,0 +1,13 @@
+using Events.DataBindings;
+using Events.Domain.Search;
+
+namespace Events.Domain
+{
+	/// <summary>
+	/// Turns an event's layout measures into a NodeRect.
+	/// </summary>
+	public interface IRectExtension
+    {
+        NodeRect FromModel(IScheduledEvent measurable);
+    }
+}

@@ -1,0 +1,10 @@
+using Cirrious.MvvmCross.ViewModels;
+using Events.Helpers.SegmentDisplayHelpers;
+
+namespace Events.ViewModels
+{
+    /// <summary>
+    /// Handlers receive the newly selected item, not the previous one.
+    /// </summary>
+    public delegate void SelectedItemChanged(SegmentItemViewModel item);
+}

@@ -1,0 +1,13 @@
+namespace Events.ViewModels
+{
+    /// <summary>
+    /// Selection state for a two-segment control.
+    /// </summary>
+    public enum SegmentStates
+    {
+        LeftSelected,
+        RightSelected,
+        Left,
+        Right
+    }
+}
