@@ -26,9 +26,6 @@ using Cirrious.MvvmCross.Plugins.Visibility;
 using Cirrious.MvvmCross.Plugins.Color;
 using System.IO;
 using System.Text;
-using Events.Components.Abstract;
-using Events.Components.Droid;
-using Events.Data.Base;
 
 
 namespace Events

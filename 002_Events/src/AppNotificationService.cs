@@ -1,7 +1,6 @@
 using Events.PlatformBridge;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Platform;
-using Events.Services.Interfaces;
 using Events.Domain;
 
 namespace Events

@@ -16,6 +16,7 @@ namespace Events
 			Default,
 			ShowEvent,
 			ShowWhatsOn,
+			ShowFavoriteEvent = ShowEvent,
 		}
 
 		public struct StartupAction

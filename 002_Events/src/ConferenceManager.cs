@@ -3,7 +3,6 @@ using Cirrious.MvvmCross.ViewModels;
 
 using Events.Components;
 using Events.DataBindings;
-using Events.DataBindings.Tag;
 
 
 using MvxCommand = System.Windows.Input.ICommand;

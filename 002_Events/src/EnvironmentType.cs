@@ -8,7 +8,8 @@ namespace Events
         ProductionPublish,
         ProductionPrepublish,
         TestPublish,
-        TestPrepublish
+        TestPrepublish,
+        Client
     }
 
 }

@@ -6,7 +6,6 @@ using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Community.Plugins.Sqlite;
 using Cirrious.MvvmCross.ViewModels;
 using Events.Data.Domain;
-using Events.SQLGenerators;
 using Events.DAL;
 using Events.Utils;
 using Events.ViewModels;
@@ -232,7 +231,7 @@ namespace Events
         private void ShowSelf()
         {
 			ShowViewModel<TimeTableItemViewModel>(
-				 new TimeTableItemViewModel.ShowThisSessionRequest(_id.Value),
+				 new TimeTableItemViewModel.Request(_id.Value),
 				 null,
 				 new MvxRequestedBy(MvxRequestedByType.UserAction));
             Mvx.Resolve<Flurry.IAnalyticsService>().TrackSessionDetailsViewedEvent(

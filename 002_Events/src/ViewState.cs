@@ -10,6 +10,9 @@ namespace Events
 		Prerendered = 1,
 		Rendered = 2,
 		Updated = 3,
+		Prerendering = 4,
+		None = NotVisible,
+		Empty = NotVisible,
 	}
 
 }

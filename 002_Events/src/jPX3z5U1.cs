@@ -3,7 +3,6 @@ using Cirrious.MvvmCross.ViewModels;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Plugins.File;
 using Events.Components;
-using Events.Components.Data;
 using Events.DAL;
 using Events.DataBindings;
 using Events.Domain.Entities;

@@ -24,5 +24,5 @@ namespace Events.AppSettings
     /// XmlEnum keeps the serialized names as "Production" and "Test", so renaming a member does not
     /// change the stored value.
     /// </summary>
-    public enum ServerMode {[XmlEnum("Production")]Production, [XmlEnum("Test")]Test}
+    public enum ServerMode {[XmlEnum("Production")]Production, [XmlEnum("Test")]Staging}
 }

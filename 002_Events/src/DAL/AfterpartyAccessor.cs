@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Cirrious.CrossCore;
 using Events.DAL.Repository;
 using Cirrious.CrossCore.Plugins;
-using Events.DAL.Plugins.Acccessors;
 
 namespace Events.DAL
 {

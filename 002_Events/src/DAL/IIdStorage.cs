@@ -9,7 +9,9 @@ namespace Events.DAL
     {
         FavoriteKey,
         SystemNotificationKey,
-        ReportNotificationKey
+        ReportNotificationKey,
+        Notification = SystemNotificationKey,
+        NotificationForFavorite = ReportNotificationKey
     }
 
     /// <summary>

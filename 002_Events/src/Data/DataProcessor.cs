@@ -11,10 +11,6 @@ using System.Resources;
 using System.Collections;
 using Events.Domain;
 using Events.Services;
-using Events.Network;
-using Events.Settings;
-using Events.Data.Json;
-using Events.Helpers;
 using Cirrious.CrossCore.Platform;
 
 namespace Events.Data

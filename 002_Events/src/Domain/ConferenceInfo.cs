@@ -19,6 +19,12 @@ namespace Events.Domain
 		public DateTime DateVersion { get; internal set; }
 
 		/// <summary>
+		/// Content kept with the info, the fallback when new content cannot be loaded.
+		/// </summary>
+		[JsonProperty("updatedContent")]
+		public UpdatedContent UpdatedContent { get; internal set; }
+
+		/// <summary>
 		/// Returns null for empty or null-valued JSON rather than an empty instance.
 		/// </summary>
 		public static ConferenceInfo FromString(string text)

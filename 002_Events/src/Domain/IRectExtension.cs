@@ -1,5 +1,4 @@
 using Events.DataBindings;
-using Events.Domain.Search;
 
 namespace Events.Domain
 {

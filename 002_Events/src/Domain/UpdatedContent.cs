@@ -101,5 +101,18 @@ namespace Events.Domain
 		{
 			return JsonConvert.DeserializeObject<UpdatedExtendedContent> (text);
 		}
+
+		/// <summary>
+		/// The extended content already stored in the local database.
+		/// </summary>
+		public static UpdatedExtendedContent LoadFromDatabase()
+		{
+			return new UpdatedExtendedContent
+			{
+				AfterpartyImages = Mvx.Resolve<IAfterpartyAccessor>().All(),
+				TimeCurvatures = new Events.DAL.Accessors.TimeCurvatureAccessor().All(),
+				Documents = Mvx.Resolve<Events.DAL.Accessors.Interface.IDocumentAccessor>().All()
+			};
+		}
 	}
 }

@@ -25,5 +25,11 @@ namespace Events.IOC
         /// Every object has its own instance
         /// </summary>
        Prototype = 1,
+
+        /// <summary>
+        /// Other names of Singleton used by the platform part
+        /// </summary>
+        AppSession = Singleton,
+        LazyShared = Singleton,
     }
 }

@@ -3,7 +3,7 @@ namespace Events.PlatformBridge
     /// <summary>
     /// Severity of a shown message.
     /// </summary>
-    public enum MessageType { Info, Warning }
+    public enum MessageType { Info, Warning, Positive = Info, Error = Warning }
 
     public struct UIAlert
     {

@@ -5,7 +5,7 @@ namespace Events.PlatformBridge
     /// <summary>
     /// Connectivity is two states only.
     /// </summary>
-    public enum NetworkStatus{ NotReachable,Reachable }
+    public enum NetworkStatus{ NotReachable,Reachable,ReachableViaWifi = Reachable }
 
     /// <summary>
     /// Current connectivity, with an event raised when it changes.

@@ -69,7 +69,7 @@ namespace Events.Services
                 return;
             }
 
-            string response = await CreateRequest().FetchAsync();
+            string response = await CreateRequest().StartAsync();
 
             var notifications = ParseResponse(response);
 

@@ -10,6 +10,8 @@ namespace Events.Services
 		Warning = 4,
 		Info = 3,
 		Verbose = 1,
-        Debug = 2
+        Debug = 2,
+		Fatal = Error,
+		Silly = Verbose
 	}
 }

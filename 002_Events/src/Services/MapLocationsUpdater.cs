@@ -1,5 +1,4 @@
 using System;
-using AsyncBridge;
 using Events.DAL.Accessors.Interface;
 using Events.DAL.Merger;
 using Events.DAL.Repository;

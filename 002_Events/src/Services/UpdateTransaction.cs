@@ -11,7 +11,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Cirrious.CrossCore;
 
-using EVResources;
+using static Events.EVResources;
 using Events.EVResource;
 using Events.Utils;
 
@@ -130,7 +130,7 @@ namespace Events.Services
 
                         // An existing cached file is deleted before writing, so a new image always
                         // replaces the old one under the same name.
-                        var localResource = Resource.LocalResourceForType(imgName, ResourceType.AppCachedImage);
+                        var localResource = CurrentConferenceResources.GetResource(imgName);
 
                         if (localResource.Exists)
                         {
@@ -256,7 +256,7 @@ namespace Events.Services
 		/// </summary>
 		public async Task<bool> DownloadUpdateAsync()
 		{
-			var info = LoadConferenceInfo(Banner.MainServerPath);
+			var info = LoadConferenceInfo(Mvx.Resolve<IServerPreferences>().ServerUrl);
 
 			if (!RestoreConferenceInfo().Equals(info))
 			{
@@ -264,7 +264,7 @@ namespace Events.Services
 				UpdatedContent content = null;
 				try
 				{
-					var serversContentStr = await LoadUpdatedContent(Banner.MainServerPath);
+					var serversContentStr = await LoadUpdatedContent(Mvx.Resolve<IServerPreferences>().ServerUrl);
 					content = UpdatedContent.FromString(serversContentStr);
 				}
 				catch
@@ -277,7 +277,7 @@ namespace Events.Services
                 // Extended content is read from the local database, not downloaded, so party
                 // images come from already stored names.
                 UpdatedExtendedContent extendedContent = UpdatedExtendedContent.LoadFromDatabase();
-                DownloadResources(Banner.MainServerPath, content, extendedContent);
+                DownloadResources(Mvx.Resolve<IServerPreferences>().ServerUrl, content, extendedContent);
                 _currentUpdate = new Update(content, extendedContent);
 
                 NotifyUpdateDownloaded();

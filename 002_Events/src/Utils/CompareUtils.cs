@@ -5,7 +5,7 @@ namespace Events.Utils
         /// <summary>
         /// Two nulls are equal, one null is unequal, and otherwise Equals decides.
         /// </summary>
-        public static bool IsEqual<T>(T o1, T o2) where T : class
+        public static bool IsEqual<T>(this T o1, T o2) where T : class
         {
             if (o1 == null && o2 == null)
                 return true;

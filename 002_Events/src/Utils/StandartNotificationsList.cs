@@ -5,6 +5,7 @@ namespace Events.Utils
     /// </summary>
     public enum StandartNotificationsList
     {
-        DataIsUpdated,CacheCleared,DataReloaded,NetworkIsUnReachable,FavoritesHasChanged,TwitterRequestFailed,TwitterPostError,NotificationsUpdated,UpdateDownloaded
+        DataIsUpdated,CacheCleared,DataReloaded,NetworkIsUnReachable,FavoritesHasChanged,TwitterRequestFailed,TwitterPostError,NotificationsUpdated,UpdateDownloaded,DownloadFailed,
+        DidLostNetwork = NetworkIsUnReachable,DownloadCompleted = UpdateDownloaded,UpdateReceived = NotificationsUpdated
     }
 }

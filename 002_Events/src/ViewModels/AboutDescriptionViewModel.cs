@@ -27,7 +27,7 @@ namespace Events.ViewModels
         {
             get
             {
-                var resource = EVResources.CurrentConferenceResources.GetResource("about.html");
+                IResource resource = EVResources.CurrentConferenceResources.GetResource("about.html");
 
                 if (!resource.Exists)
                     resource = EVBundle.Instance.GetBundleResource("about.html");

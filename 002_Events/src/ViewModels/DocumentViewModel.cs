@@ -4,7 +4,6 @@ using System.IO;
 using System.Threading.Tasks;
 using Cirrious.MvvmCross.Plugins.File;
 using Cirrious.MvvmCross.ViewModels;
-using Events.Domain.Cache;
 using Events.Domain.Entities;
 using Events.Services;
 using Events.Services.Download;

@@ -679,7 +679,7 @@ namespace Events.ViewModels
         {
             _authService.AuthorizationComplite += OnAuthorized;
             _authService.AuthCancelled += OnAuthCancelled;
-            var parameter = new StringHolder(Strings.EventQuestion_loginMessage);
+            var parameter = new AuthViewModel.Request(Strings.EventQuestion_loginMessage);
             var requestedByAuth = new MvxRequestedBy(MvxRequestedByType.Bookmark, MvxRequestedBy);
 
             ShowViewModel<AuthViewModel>(parameter, requestedBy: requestedByAuth);

@@ -13,7 +13,7 @@ namespace Events.ViewModels
 	{
 		private const string LTAG = "EventQuestionViewModel";
 
-		private readonly EventQuestion _question;
+		private EventQuestion _question;
 
 		public EventQuestionViewModel(EventQuestion question)
 		{
@@ -28,6 +28,19 @@ namespace Events.ViewModels
 			{
 				return _question;
 			}
+		}
+
+		/// <summary>
+		/// Takes the newer copy of the same question and announces the values shown from it.
+		/// </summary>
+		internal void UpdateModel(EventQuestion question)
+		{
+			_question = question;
+			RaisePropertyChanged(() => QuestionText);
+			RaisePropertyChanged(() => LikeCount);
+			RaisePropertyChanged(() => QuestionAsker);
+			RaisePropertyChanged(() => CanDelete);
+			RaisePropertyChanged(() => UpdatedAt);
 		}
 
 		public string QuestionText

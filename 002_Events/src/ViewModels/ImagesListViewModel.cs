@@ -5,8 +5,7 @@ using Events.DAL;
 using Events.DAL.Accessors.Interface;
 using Events.DataBindings;
 using Events.Domain;
-using Events.Localization.Strings;
-using Strings = Events.Localization.Strings.Strings;
+using Strings = Events.Strings;
 
 namespace Events.ViewModels
 {

@@ -75,7 +75,7 @@ namespace Events.ViewModels
             if (showReport != -1)
             {
                 var requestedBy = new MvxRequestedBy(MvxRequestedByType.UserAction);
-                var paramObject = new TimeTableItemViewModel.Id(showReport);
+                var paramObject = new TimeTableItemViewModel.Request(showReport);
             
                 ShowViewModel<TimeTableItemViewModel>(paramObject, requestedBy: requestedBy);
                 showReport = -1;

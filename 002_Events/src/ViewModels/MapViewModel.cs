@@ -3,7 +3,6 @@ using Cirrious.MvvmCross.ViewModels;
 using Events.DAL.Accessors.Interface;
 using Events.DataBindings;
 using Events.Domain.Entities;
-using Events.Interfaces;
 
 namespace Events.ViewModels
 {

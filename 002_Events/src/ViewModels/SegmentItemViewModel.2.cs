@@ -1,5 +1,4 @@
 using Cirrious.MvvmCross.ViewModels;
-using Events.Helpers.SegmentDisplayHelpers;
 
 namespace Events.ViewModels
 {

@@ -86,8 +86,8 @@ namespace Events.ViewModels
 		{ 
 			get { 
 				if (IsItemSelected)
-					return _left? SegmentStates.LEFT_SELECTED : SegmentStates.RIGHT_SELECTED;
-				return _left? SegmentStates.LEFT_UNSELECTED : SegmentStates.RIGHT_UNSELECTED;
+					return _left? SegmentStates.LeftSelected : SegmentStates.RightSelected;
+				return _left? SegmentStates.Left : SegmentStates.Right;
 			}
 		}
 

@@ -8,6 +8,10 @@ namespace Events.ViewModels
         LeftSelected,
         RightSelected,
         Left,
-        Right
+        Right,
+        Selected = LeftSelected,
+        Hover = RightSelected,
+        Wating = Left,
+        SelectedHover = Right
     }
 }

@@ -10,12 +10,10 @@ using Cirrious.MvvmCross.ViewModels;
 using Events.DAL;
 using Events.DAL.Accessors.Interface;
 using Events.DataBindings;
-using Events.DataBindings.Tag;
 using Events.Domain.Entities;
 using Events.Flurry;
-using Events.Localization.Strings;
 using Events.Services;
-using Strings = Events.Localization.Strings.Strings;
+using Strings = Events.Strings;
 
 namespace Events.ViewModels
 {
@@ -34,6 +32,19 @@ namespace Events.ViewModels
             Event,
             CommonEvent,
             PlaceHolder,
+        }
+
+        /// <summary>
+        /// Navigation parameter; its property name matches the eventId parameter of Init.
+        /// </summary>
+        public sealed class Request
+        {
+            public Request(int eventId)
+            {
+                this.eventId = eventId;
+            }
+
+            public int eventId { get; private set; }
         }
 
         private const string FavoriteIconName = "actionbar_favorite_true";

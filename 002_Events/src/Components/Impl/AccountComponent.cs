@@ -21,7 +21,7 @@ namespace Events.Components.Impl
         {
             get
             {
-                return typeof(AccountViewModel);
+                return typeof(AuthViewModel);
             }
         }
 

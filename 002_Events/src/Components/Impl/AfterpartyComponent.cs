@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using Cirrious.MvvmCross.ViewModels;
 using Events.ViewModels;
-using Strings = Events.Localization.Strings.Strings;
+using Strings = Events.Strings;
 
 namespace Events.Components.Impl
 {

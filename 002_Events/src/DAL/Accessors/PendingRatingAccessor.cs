@@ -25,7 +25,7 @@ namespace Events.DAL.Accessors
 
         private void InitializeTable()
         {
-            using (var unitOfWork = _factory.NewUnitOfWork(useCache: true))
+            using (var unitOfWork = _factory.NewUnitOfWork(true))
             using (var repository = _factory.NewRepository<PendingRating>(unitOfWork))
             {
                 repository.All.ToListWithCheckExists();
@@ -37,7 +37,7 @@ namespace Events.DAL.Accessors
 
 		List<PendingRating> IPendingRatingAccessor.GetAll()
 		{
-			using (var unitOfWork = _factory.NewUnitOfWork(useCache: true))
+			using (var unitOfWork = _factory.NewUnitOfWork(true))
 			using (var repository = _factory.NewRepository<PendingRating>(unitOfWork))
 			{
 				return repository.All.ToList();
@@ -46,7 +46,7 @@ namespace Events.DAL.Accessors
 
 		void IPendingRatingAccessor.Add(PendingRating entity)
 		{
-			using (var unitOfWork = _factory.NewUnitOfWork(useCache: true))
+			using (var unitOfWork = _factory.NewUnitOfWork(true))
 			using (var repository = _factory.NewRepository<PendingRating>(unitOfWork))
 			{
 				// Keeps at most one queued entry per session by overwriting the rating of any
@@ -70,7 +70,7 @@ namespace Events.DAL.Accessors
 
 		bool IPendingRatingAccessor.Any()
 		{
-			using (var unitOfWork = _factory.NewUnitOfWork(useCache: true))
+			using (var unitOfWork = _factory.NewUnitOfWork(true))
 			using (var repository = _factory.NewRepository<PendingRating>(unitOfWork))
 			{
 				return repository.All.Any();
@@ -79,7 +79,7 @@ namespace Events.DAL.Accessors
 
 		void IPendingRatingAccessor.Delete(PendingRating entity)
 		{
-			using (var unitOfWork = _factory.NewUnitOfWork(useCache: true))
+			using (var unitOfWork = _factory.NewUnitOfWork(true))
 			using (var repository = _factory.NewRepository<PendingRating>(unitOfWork))
 			{
 				repository.Delete(entity);

@@ -12,6 +12,11 @@ namespace Events.Data.Domain
         FillerEvent = 2,
         TrackEvent = 3,
         TrackHeader = 4,
-        TypeCount = 5
+        TypeCount = 5,
+        ReportStyle = SessionEvent,
+        EventStyle = CommonEvent,
+        FillerStyle = FillerEvent,
+        PlaceTitleStyle = TrackEvent,
+        calendar = CommonEvent
     }
 }

@@ -2,28 +2,18 @@ using System.Collections.Generic;
 using Events.DataBindings;
 using Events.DAL.Repository;
 using Events.Domain.Entities;
-using Events.DAL.Utils;
 using Events.Services;
-using Events.Network;
-using Events.Data.Json;
 using Events.Domain;
-using Events.Helpers;
-using Events.Settings;
 using Cirrious.MvvmCross.Community.Plugins.Sqlite;
 using Cirrious.CrossCore;
 using System.Collections;
-using Events.Exceptions;
 using Cirrious.CrossCore.Exceptions;
-using Events.Reporting;
 using Events.PlatformBridge;
 using Cirrious.MvvmCross.Plugins.File;
-using Events.Helpers.Promitive;
 using Events.Data.Process.Images;
 
 namespace Events.DataBindings.Building
 {
-	internal delegate IList<string> ResorceDependenciesDelegate();
-	internal delegate IList<IResourceProcessor> ResourceProcessorsDelegate();
 
 
     /// <summary>

@@ -8,7 +8,9 @@ namespace Events.Services.Notifications
     public enum NotificationType
     {
         System,
-        Report
+        Report,
+        Favorite = Report,
+        Notification = System
     }
 
     /// <summary>

@@ -11,6 +11,7 @@ using Events.Services;
 using Events.ViewModels;
 using Events.Components.Twitter.ViewModel;
 using System.Windows.Input;
+using TwitterComponent = Events.Components.Twitter.TwitterHashtagComponent;
 
 namespace Events.Components.Twitter.ViewModel
 {

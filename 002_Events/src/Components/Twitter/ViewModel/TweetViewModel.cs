@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Cirrious.CrossCore;
-using Events.Parsers;
 using Events.Utils;
 using Cirrious.MvvmCross.ViewModels;
 using Events.Services;

@@ -5,7 +5,6 @@ using System.Linq;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Plugins.File;
 using Events.DataModules;
-using Events.Exceptions;
 using Events.PlatformBridge;
 using Events.Services;
 using System.Reflection;

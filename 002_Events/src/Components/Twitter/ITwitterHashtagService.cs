@@ -1,0 +1,9 @@
+namespace Events.Components.Twitter
+{
+    /// <summary>
+    /// Tweets found by the conference hashtag.
+    /// </summary>
+    public interface ITwitterHashtagService : ITwitterService
+    {
+    }
+}

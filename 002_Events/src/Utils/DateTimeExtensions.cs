@@ -1,0 +1,17 @@
+using System;
+
+namespace Events.Utils
+{
+    public static class DateTimeExtensions
+    {
+        private static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        /// <summary>
+        /// Whole seconds since 1970-01-01 UTC; a local or unspecified time is taken as local.
+        /// </summary>
+        public static long ToUnixTimestampSeconds(this DateTime time)
+        {
+            return (long)(time.ToUniversalTime() - UnixEpoch).TotalSeconds;
+        }
+    }
+}

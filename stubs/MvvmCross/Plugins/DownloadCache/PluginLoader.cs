@@ -1,0 +1,14 @@
+// Stand-in of MvvmCross's DownloadCache plugin loader: the app calls none of this plugin's services, so loading registers nothing.
+using Cirrious.CrossCore.Plugins;
+
+namespace Cirrious.MvvmCross.Plugins.DownloadCache
+{
+    public class PluginLoader : IMvxPluginLoader
+    {
+        public static readonly PluginLoader Instance = new PluginLoader();
+
+        public void EnsureLoaded()
+        {
+        }
+    }
+}
