@@ -1,0 +1,319 @@
+// Stand-in of Android's View: a headless view with id, tag, text-free state, listeners and layout numbers kept as given.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Util;
+using Android.Views.Animations;
+
+namespace Android.Views
+{
+    public enum ViewStates
+    {
+        Visible = 0,
+        Invisible = 4,
+        Gone = 8,
+    }
+
+    public interface IViewParent
+    {
+        IViewParent Parent { get; }
+        void RequestDisallowInterceptTouchEvent(bool disallowIntercept);
+    }
+
+    public class View : Java.Lang.Object
+    {
+        public interface IOnClickListener : IJavaObject { void OnClick(View v); }
+        public interface IOnLongClickListener : IJavaObject { bool OnLongClick(View v); }
+        public interface IOnTouchListener : IJavaObject { bool OnTouch(View v, MotionEvent e); }
+
+        public class LongClickEventArgs : EventArgs
+        {
+            public LongClickEventArgs(bool handled) { Handled = handled; }
+            public bool Handled { get; set; }
+        }
+
+        public class TouchEventArgs : EventArgs
+        {
+            public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
+            public bool Handled { get; set; }
+            public MotionEvent Event { get; private set; }
+        }
+
+        public class FocusChangeEventArgs : EventArgs
+        {
+            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
+            public bool HasFocus { get; private set; }
+        }
+
+        public static class MeasureSpec
+        {
+            public static int MakeMeasureSpec(int size, MeasureSpecMode mode) { return (size & 0x3fffffff) | (int)mode; }
+            public static int GetSize(int measureSpec) { return measureSpec & 0x3fffffff; }
+            public static MeasureSpecMode GetMode(int measureSpec) { return (MeasureSpecMode)(measureSpec & unchecked((int)0xc0000000)); }
+        }
+
+        private Context _context;
+        private IOnClickListener _clickListener;
+        private IOnLongClickListener _longClickListener;
+        private IOnTouchListener _touchListener;
+        private ViewTreeObserver _viewTreeObserver;
+        private int _left, _top, _right, _bottom, _measuredWidth, _measuredHeight;
+
+        public View(Context context) { _context = context; }
+        public View(Context context, IAttributeSet attrs) : this(context) { Attributes = attrs; }
+        public View(Context context, IAttributeSet attrs, int defStyle) : this(context, attrs) { }
+        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public Context Context { get { return _context; } }
+        public IAttributeSet Attributes { get; private set; }
+        public Android.Content.Res.Resources Resources { get { return _context == null ? null : _context.Resources; } }
+        public virtual int Id { get; set; }
+        public virtual Java.Lang.Object Tag { get; set; }
+        public virtual string ContentDescription { get; set; }
+        public virtual ViewStates Visibility { get; set; }
+        public IViewParent Parent { get; internal set; }
+        public virtual bool Enabled { get; set; } = true;
+        public virtual bool Selected { get; set; }
+        public virtual bool Pressed { get; set; }
+        public virtual bool Clickable { get; set; }
+        public virtual bool LongClickable { get; set; }
+        public virtual bool Focusable { get; set; }
+        public virtual bool FocusableInTouchMode { get; set; }
+        public bool IsFocused { get; private set; }
+        public virtual float Alpha { get; set; } = 1f;
+        public virtual float TranslationX { get; set; }
+        public virtual float TranslationY { get; set; }
+        public virtual float ScaleX { get; set; } = 1f;
+        public virtual float ScaleY { get; set; } = 1f;
+        public virtual float Rotation { get; set; }
+        public virtual float PivotX { get; set; }
+        public virtual float PivotY { get; set; }
+        public virtual float GetX() { return _left + TranslationX; }
+        public virtual float GetY() { return _top + TranslationY; }
+        public virtual void SetX(float x) { TranslationX = x - _left; }
+        public virtual void SetY(float y) { TranslationY = y - _top; }
+        public bool IsInEditMode { get { return false; } }
+        public bool IsShown { get { return Visibility == ViewStates.Visible && (Parent == null || !(Parent is View) || ((View)Parent).IsShown); } }
+        public virtual bool HasFocus { get { return IsFocused; } }
+        public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
+        public virtual Drawable Background { get; set; }
+        public virtual int ScrollX { get; set; }
+        public virtual int ScrollY { get; set; }
+        public virtual int PaddingLeft { get; private set; }
+        public virtual int PaddingTop { get; private set; }
+        public virtual int PaddingRight { get; private set; }
+        public virtual int PaddingBottom { get; private set; }
+        public int Left { get { return _left; } set { _left = value; } }
+        public int Top { get { return _top; } set { _top = value; } }
+        public int Right { get { return _right; } set { _right = value; } }
+        public int Bottom { get { return _bottom; } set { _bottom = value; } }
+        public int Width { get { return _right - _left; } }
+        public int Height { get { return _bottom - _top; } }
+        public int MeasuredWidth { get { return _measuredWidth; } }
+        public int MeasuredHeight { get { return _measuredHeight; } }
+        public virtual int MinimumHeight { get; set; }
+        public virtual int MinimumWidth { get; set; }
+        public virtual Android.Views.Animations.Animation Animation { get; set; }
+        public virtual bool DrawingCacheEnabled { get; set; }
+        public virtual bool HorizontalFadingEdgeEnabled { get; set; }
+        public virtual bool VerticalFadingEdgeEnabled { get; set; }
+        public virtual bool VerticalScrollBarEnabled { get; set; }
+        public virtual bool HorizontalScrollBarEnabled { get; set; }
+        public virtual bool SoundEffectsEnabled { get; set; }
+        public virtual bool WillNotDraw { get; set; }
+        public virtual OverScrollMode OverScrollMode { get; set; }
+        public virtual int[] GetDrawableState() { return new int[0]; }
+        public Android.OS.IBinder WindowToken { get { return null; } }
+        public View RootView { get { View v = this; while (v.Parent is View) v = (View)v.Parent; return v; } }
+        public Android.OS.Handler Handler { get { return null; } }
+
+        public ViewTreeObserver ViewTreeObserver { get { return _viewTreeObserver ?? (_viewTreeObserver = new ViewTreeObserver()); } }
+
+        public event EventHandler Click;
+        public event EventHandler<LongClickEventArgs> LongClick;
+        public event EventHandler<TouchEventArgs> Touch;
+        public event EventHandler<FocusChangeEventArgs> FocusChange;
+
+        public void SetOnClickListener(IOnClickListener l) { _clickListener = l; Clickable = true; }
+        public void SetOnLongClickListener(IOnLongClickListener l) { _longClickListener = l; LongClickable = true; }
+        public void SetOnTouchListener(IOnTouchListener l) { _touchListener = l; }
+
+        public virtual bool HasClickHandler { get { return Click != null || _clickListener != null; } }
+        public virtual bool HasLongClickHandler { get { return LongClick != null || _longClickListener != null; } }
+
+        public virtual bool PerformClick()
+        {
+            if (Click == null && _clickListener == null)
+                return false;
+            if (Click != null)
+                Click(this, EventArgs.Empty);
+            if (_clickListener != null)
+                _clickListener.OnClick(this);
+            return true;
+        }
+
+        public virtual bool PerformLongClick()
+        {
+            var handled = false;
+            if (LongClick != null)
+            {
+                var args = new LongClickEventArgs(true);
+                LongClick(this, args);
+                handled = args.Handled;
+            }
+            if (_longClickListener != null)
+                handled = _longClickListener.OnLongClick(this) || handled;
+            return handled;
+        }
+
+        public virtual bool DispatchTouchEvent(MotionEvent e)
+        {
+            if (Touch != null)
+            {
+                var args = new TouchEventArgs(true, e);
+                Touch(this, args);
+                if (args.Handled)
+                    return true;
+            }
+            if (_touchListener != null && _touchListener.OnTouch(this, e))
+                return true;
+            return OnTouchEvent(e);
+        }
+
+        public virtual bool OnTouchEvent(MotionEvent e) { return false; }
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) { return false; }
+        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) { return false; }
+
+        public virtual bool RequestFocus() { IsFocused = true; if (FocusChange != null) FocusChange(this, new FocusChangeEventArgs(true)); return true; }
+        public virtual void ClearFocus() { IsFocused = false; if (FocusChange != null) FocusChange(this, new FocusChangeEventArgs(false)); }
+
+        public View FindViewById(int id) { return FindViewTraversal(id); }
+        public T FindViewById<T>(int id) where T : View { return FindViewById(id) as T; }
+        protected internal virtual View FindViewTraversal(int id) { return Id == id ? this : null; }
+        public View FindViewWithTag(Java.Lang.Object tag) { return FindViewWithTagTraversal(tag); }
+        protected internal virtual View FindViewWithTagTraversal(Java.Lang.Object tag) { return Tag != null && Tag.Equals(tag) ? this : null; }
+
+        public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
+        public virtual void SetBackgroundColor(Color color) { Background = new ColorDrawable(color); }
+        public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; Background = new ColorDrawable(Color.Transparent); }
+        public int BackgroundResource { get; private set; }
+        public void SetBackgroundDrawable(Drawable d) { Background = d; }
+
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec) { OnMeasure(widthMeasureSpec, heightMeasureSpec); }
+        protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { SetMeasuredDimension(MeasureSpec.GetSize(widthMeasureSpec), MeasureSpec.GetSize(heightMeasureSpec)); }
+        protected void SetMeasuredDimension(int measuredWidth, int measuredHeight) { _measuredWidth = measuredWidth; _measuredHeight = measuredHeight; }
+
+        public void Layout(int l, int t, int r, int b)
+        {
+            var changed = l != _left || t != _top || r != _right || b != _bottom;
+            int oldw = Width, oldh = Height;
+            _left = l; _top = t; _right = r; _bottom = b;
+            if (changed && (oldw != Width || oldh != Height))
+                OnSizeChanged(Width, Height, oldw, oldh);
+            OnLayout(changed, l, t, r, b);
+        }
+
+        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
+        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
+        protected virtual void OnDraw(Canvas canvas) { }
+        protected virtual void DispatchDraw(Canvas canvas) { }
+        public virtual void Draw(Canvas canvas) { OnDraw(canvas); DispatchDraw(canvas); }
+        protected virtual void OnAttachedToWindow() { }
+        protected virtual void OnDetachedFromWindow() { }
+        protected virtual void DrawableStateChanged() { }
+        protected virtual void OnFinishInflate() { }
+        internal void FinishInflate() { OnFinishInflate(); }
+        internal void AttachedToWindow() { OnAttachedToWindow(); }
+        internal void DetachedFromWindow() { OnDetachedFromWindow(); }
+        protected virtual void OnScrollChanged(int l, int t, int oldl, int oldt) { }
+
+        public virtual void ScrollTo(int x, int y)
+        {
+            int oldx = ScrollX, oldy = ScrollY;
+            ScrollX = x; ScrollY = y;
+            if (oldx != x || oldy != y)
+                OnScrollChanged(x, y, oldx, oldy);
+        }
+
+        public virtual void ScrollBy(int x, int y) { ScrollTo(ScrollX + x, ScrollY + y); }
+
+        public void Invalidate() { }
+        public void Invalidate(Rect dirty) { }
+        public void Invalidate(int l, int t, int r, int b) { }
+        public TouchDelegate TouchDelegate { get; set; }
+        public void PostInvalidate() { }
+        public virtual void RequestLayout() { }
+        public void ForceLayout() { }
+        public void RefreshDrawableState() { DrawableStateChanged(); }
+        public virtual void BringToFront() { }
+        public void GetLocationOnScreen(int[] location) { GetLocationInWindow(location); }
+        public void GetLocationInWindow(int[] location)
+        {
+            int x = 0, y = 0;
+            for (View v = this; v != null; v = v.Parent as View) { x += v.Left - v.ScrollX; y += v.Top - v.ScrollY; }
+            location[0] = x; location[1] = y;
+        }
+        public bool GetGlobalVisibleRect(Rect r) { var loc = new int[2]; GetLocationInWindow(loc); r.Set(loc[0], loc[1], loc[0] + Width, loc[1] + Height); return IsShown; }
+        public void GetHitRect(Rect outRect) { outRect.Set(_left, _top, _right, _bottom); }
+        public void GetDrawingRect(Rect outRect) { outRect.Set(ScrollX, ScrollY, ScrollX + Width, ScrollY + Height); }
+
+        public bool Post(Action action) { HostDevice.Post(action, 0); return true; }
+        public bool PostDelayed(Action action, long delayMillis) { HostDevice.Post(action, delayMillis); return true; }
+        public bool Post(Java.Lang.IRunnable action) { return Post(action.Run); }
+        public bool PostDelayed(Java.Lang.IRunnable action, long delayMillis) { return PostDelayed(action.Run, delayMillis); }
+        public bool RemoveCallbacks(Action action) { return true; }
+        public bool RemoveCallbacks(Java.Lang.IRunnable action) { return true; }
+
+        public void StartAnimation(Android.Views.Animations.Animation animation) { Animation = animation; if (animation != null) animation.Run(); }
+        public void ClearAnimation() { Animation = null; }
+        public void SetLayerType(LayerType layerType, Paint paint) { }
+        public virtual void SetWillNotDraw(bool willNotDraw) { WillNotDraw = willNotDraw; }
+        public Bitmap GetDrawingCache(bool autoScale) { return Bitmap.CreateBitmap(Math.Max(Width, 1), Math.Max(Height, 1), Bitmap.Config.Argb8888); }
+        public Bitmap DrawingCache { get { return GetDrawingCache(false); } }
+        public void BuildDrawingCache() { }
+        public void DestroyDrawingCache() { }
+        public bool HasOnClickListeners { get { return HasClickHandler; } }
+
+        public static int GetDefaultSize(int size, int measureSpec)
+        {
+            var mode = MeasureSpec.GetMode(measureSpec);
+            return mode == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
+        }
+
+        public static int ResolveSize(int size, int measureSpec) { return GetDefaultSize(size, measureSpec); }
+        public static View Inflate(Context context, int resource, ViewGroup root) { return LayoutInflater.From(context).Inflate(resource, root); }
+    }
+
+    public class TouchDelegate : Java.Lang.Object
+    {
+        public TouchDelegate(Rect bounds, View delegateView) { Bounds = bounds; DelegateView = delegateView; }
+
+        public Rect Bounds { get; private set; }
+        public View DelegateView { get; private set; }
+    }
+
+    [Flags]
+    public enum MeasureSpecMode
+    {
+        Unspecified = 0,
+        Exactly = 1073741824,
+        AtMost = -2147483648,
+    }
+
+    public enum LayerType
+    {
+        None = 0,
+        Software = 1,
+        Hardware = 2,
+    }
+
+    public enum OverScrollMode
+    {
+        Always = 0,
+        IfContentScrolls = 1,
+        Never = 2,
+    }
+}
