@@ -9,7 +9,6 @@ using Events.Data.General;
 using Events.IOC;
 using ByteSmith.WindowsAzure.Messaging;
 using System.Threading.Tasks;
-using Events.Sqlite.ConfigurationSettings;
 using Events.Android.Azure;
 using Microsoft.WindowsAzure.MobileServices;
 

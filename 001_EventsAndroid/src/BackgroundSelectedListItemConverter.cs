@@ -41,7 +41,7 @@ namespace Events.Android
                 }
                 catch (Exception e)
                 {
-                    Services.Log.Error(GetType().ToString(), "value:{0} parameter:{1} e:{2}", value, parameter, e);
+                    Events.Services.Log.Error(GetType().ToString(), "value:{0} parameter:{1} e:{2}", value, parameter, e);
                     // A failed parse falls back to white, not the default colour.
                     result = Color.White;
                     return result;

@@ -1,7 +1,6 @@
 using System;
 using Android.App;
 using Android.Util;
-using Events.Resources;
 using System.Threading;
 
 namespace Events.Android.Controls

@@ -6,8 +6,6 @@ using Android.Webkit;
 using Android.Views;
 using Android.Widget;
 using Cirrious.CrossCore;
-using Events.Android.Resources;
-using Events.Services.Core;
 using Events.ViewModels;
 using Uri = System.Uri;
 using Cirrious.CrossCore.Droid.Platform;

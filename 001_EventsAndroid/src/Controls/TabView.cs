@@ -8,6 +8,7 @@ using Android.Text;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
+using Events.Android.Controls.Navigation;
 using Events.ViewModels;
 
 namespace Events.Android.Controls

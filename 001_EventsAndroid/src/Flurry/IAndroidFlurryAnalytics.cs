@@ -3,8 +3,6 @@ using Android.App;
 using Events.ViewModels;
 using Cirrious.MvvmCross.Plugins.WebBrowser;
 using Cirrious.MvvmCross.Community.Plugins.Sqlite;
-using Events.Rest.Requests;
-using Events.Rest;
 using Cirrious.CrossCore;
 using Android.OS;
 

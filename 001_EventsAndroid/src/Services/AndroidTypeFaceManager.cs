@@ -42,7 +42,7 @@ namespace Events.Android.Services
                 Log.Debug(LTAG, "Font: {0}", file);
                 // Add throws on a duplicate name; a file that is not a valid font makes
                 // CreateFromAsset throw here and the constructor fails.
-                typefacesCache.Add(file, Typeface.CreateFromAsset(assets, Path.Combine(AssetsFolderName, file)));
+                typefacesCache.Add(file, Typeface.CreateFromAsset(assets, System.IO.Path.Combine(AssetsFolderName, file)));
             }
 
             Log.Debug(LTAG, "Loaded {0} fonts from assets", typefacesCache.Count());

@@ -6,7 +6,6 @@ using Events.DAL;
 using Events.DAL.Repository;
 using Events.PlatformBridge;
 using Events.Services;
-using Events.Services.Applications;
 using Events.Services.Notifications;
 using Events.Utils;
 

@@ -7,7 +7,7 @@ namespace Events.Android.Utils
     /// <summary>
     /// A thread-safe append-only log of debug strings.
     /// </summary>
-    internal sealed class DebugBufferImpl : Files.IDebugBuffer
+    internal sealed class DebugBufferImpl : IDebugBuffer
     {
         private List<string> _debugEntries = new List<string>();
 

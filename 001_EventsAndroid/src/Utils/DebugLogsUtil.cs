@@ -7,7 +7,7 @@ namespace Events.Android.Utils
         /// <summary>
         /// Has no effect: the body is empty, and every call returns without writing.
         /// </summary>
-        public static void Write(string tag, params Files.IDebuggable[] debuggables)
+        public static void Write(string tag, params IDebuggable[] debuggables)
         {
             
         }

@@ -124,7 +124,7 @@ namespace Events.Android.Utils
         {
             // The key is used directly as a file name, so it must be a valid file name with no
             // path separators.
-            return Path.Combine (_cachePath, key);
+            return System.IO.Path.Combine (_cachePath, key);
         }
 
         void Start ()

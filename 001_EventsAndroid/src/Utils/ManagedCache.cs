@@ -34,7 +34,7 @@ namespace Events.Android.Utils
 				var drawable = value as ManagedBitmapDrawable;
                 if (drawable == null)
                 {
-                    Services.Log.Debug("Cache", "did not found {0} in cache", key);
+                    Events.Services.Log.Debug("Cache", "did not found {0} in cache", key);
                 }
                 return drawable;
             }
@@ -120,7 +120,7 @@ namespace Events.Android.Utils
 			catch (System.Exception ex)
 			{
 				// Any failure just means no reuse; the caller decodes into a fresh bitmap.
-				Services.Log.Error("cache", "exception during reusing: {0}", ex);
+				Events.Services.Log.Error("cache", "exception during reusing: {0}", ex);
                 return null;
 			}
         }

@@ -7,8 +7,6 @@ using Android.Content;
 using Events.ViewModels;
 using Events.Utils;
 using Cirrious.CrossCore;
-using Events.Managers;
-using Events.Helpers;
 
 namespace Events.Android.Views
 {

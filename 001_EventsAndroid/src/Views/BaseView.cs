@@ -28,7 +28,6 @@ using Android.Graphics.Drawables.Shapes;
 using Cirrious.MvvmCross.Views;
 using Events.PlatformBridge;
 using DK.Ostebaronen.Droid.ViewPagerIndicator;
-using System.Diagnostics;
 using Android.Views.Animations;
 
 namespace Events.Android.Views

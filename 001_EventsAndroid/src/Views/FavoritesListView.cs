@@ -4,7 +4,6 @@ using Cirrious.MvvmCross.Binding.Droid.Views;
 using Events.Android.Controls.Adapters;
 using Events.ViewModels;
 using Events.Utils;
-using Events.DataSources;
 using Events.PlatformBridge;
 using Cirrious.CrossCore;
 using Events.DataBindings;

@@ -24,7 +24,6 @@ using Events.Android.Utils;
 using Events.DAL;
 using Events.Flurry;
 using Events.PlatformBridge;
-using Events.Presentation.Themes;
 using Events.Services;
 using Events.Services.Chat;
 using Events.ViewModels;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using ByteSmith.WindowsAzure.Messaging.Android;
 using Cirrious.CrossCore.Droid;
 using Cirrious.CrossCore.Exceptions;
 using Cirrious.MvvmCross.Parse.StringDictionary;
@@ -35,7 +34,7 @@ namespace Events.Android.Views
 			return writer.Write(dictionary);
 		}
 
-		public static MvxViewModelRequest DeserializeViewModelRequest(string inputText)
+		public static MvxViewModelRequest DeserializeViewModelRequest(this string inputText)
 		{
 			var parser = new MvxStringDictionaryParser();
 			var dictionary = parser.Parse(inputText);

@@ -11,8 +11,6 @@ using Events.Utils;
 using Cirrious.MvvmCross.Droid.FullFragging.Fragments;
 using Events.Services;
 using System.Threading.Tasks;
-using GooglePlayServicesLib.Droid.Util;
-using GooglePlayServicesLib.Droid;
 using Android.Content;
 using System.Linq;
 using Events.Android.Controls;
@@ -20,7 +18,6 @@ using Events.PlatformBridge;
 using Events.Android.Controls.Adapters;
 using Events.ViewModels;
 using Android.Graphics.Drawables;
-using Events.Android.Controls.Panning;
 using Real = Android.Graphics.Color;
 
 namespace Events.Android.Views

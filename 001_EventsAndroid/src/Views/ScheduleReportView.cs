@@ -12,7 +12,6 @@ using Events.Android.Controls.ValueConverters;
 using Events.Android.Utils.Images;
 using Events.Domain;
 using Events.Services;
-using Events.Services.Contracts;
 
 namespace Events.Android.Views
 {

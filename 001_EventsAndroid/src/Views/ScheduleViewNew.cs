@@ -13,11 +13,6 @@ using Android.Widget;
 using DK.Ostebaronen.Droid.ViewPagerIndicator;
 using Events.Android.Views;
 using Events.Services;
-using Events.Services.Contracts;
-using Events.Shared;
-using Events.Shared.Contracts;
-using Events.Shared.Reports;
-using Events.Shared.UseCases;
 using ValueAnimator = Android.Animation.ValueAnimator;
 using View = Android.Views.View;
 
@@ -260,7 +255,7 @@ namespace Events.Android.Views
                 if (child.Node != null && child.Node.Model != null)
                 {
                     child.Node.Model.View = null;
-                    child.Node.Model.ViewState = Domain.ViewState.None;
+                    child.Node.Model.ViewState = ViewState.None;
                 }
                 else
                 {
@@ -294,11 +289,11 @@ namespace Events.Android.Views
             
             if (onlyPrerendered)
             {
-                newItems = newItems.Where(vm => vm.Model.ViewState == Domain.ViewState.Prerendered);
+                newItems = newItems.Where(vm => vm.Model.ViewState == ViewState.Prerendered);
             }
             else
             {
-                newItems = newItems.Where(vm => vm.Model.ViewState == Domain.ViewState.None);
+                newItems = newItems.Where(vm => vm.Model.ViewState == ViewState.None);
             }
             if (cap > 0)
             {
@@ -316,7 +311,7 @@ namespace Events.Android.Views
 
             foreach (var node in newItems)
             {
-                if (node.Model.ViewState == Domain.ViewState.None)
+                if (node.Model.ViewState == ViewState.None)
                 {
                     var viewForThisType = CachedViewsArray[_adapter.GetItemViewType(node)];
                     var viewToReuse = !viewForThisType.Any() ? null : viewForThisType.Pop();
@@ -327,11 +322,11 @@ namespace Events.Android.Views
 
                 // During a fling no render work starts. The node is only marked Prerendered, and
                 // the fling-end handler picks it up later.
-                if (node.Model.ViewState != Domain.ViewState.Rendered)
+                if (node.Model.ViewState != ViewState.Rendered)
                 {
                     if (!IsFlingActive)
                     {
-                        node.Model.ViewState = Domain.ViewState.Prerendering;
+                        node.Model.ViewState = ViewState.Prerendering;
                         // Renders run one at a time on a single-thread scheduler, and the view is
                         // updated back on the UI thread.
                         var task = _factory.StartNew(() =>
@@ -344,15 +339,15 @@ namespace Events.Android.Views
                             // The check is made again both here and after Post, because the cell
                             // may have been recycled to another node or had its state reset in the
                             // meantime. A stale render would then land in the wrong cell.
-                            if (view.Node == node && node.Model.ViewState == Domain.ViewState.Prerendering)
+                            if (view.Node == node && node.Model.ViewState == ViewState.Prerendering)
                             {
                                 var render = view.Render(node.Model);
                                 this.Post(new Action(() =>
                                 {
-                                    if (view.Node == node && node.Model != null && node.Model.ViewState == Domain.ViewState.Prerendering)
+                                    if (view.Node == node && node.Model != null && node.Model.ViewState == ViewState.Prerendering)
                                     {
                                         view.Update(render);
-                                        node.Model.ViewState = Domain.ViewState.Rendered;
+                                        node.Model.ViewState = ViewState.Rendered;
                                     }
                                 }));
                             }
@@ -360,7 +355,7 @@ namespace Events.Android.Views
                     }
                     else
                     {
-                        node.Model.ViewState = Domain.ViewState.Prerendered;
+                        node.Model.ViewState = ViewState.Prerendered;
                     }
                 }
                 

@@ -15,11 +15,8 @@ using Cirrious.MvvmCross.Binding.Droid.BindingContext;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
 using Events.Android.Controls.Adapters;
-using Events.Android.Controls.ColoredSpinner;
 using Events.Android.Controls.Navigation;
-using Events.Android.ViewModels;
 using Events.DataBindings;
-using Events.Resources;
 using Events.Services;
 using Events.ViewModels;
 

@@ -7,7 +7,6 @@ using Cirrious.CrossCore.Core;
 using Android.Runtime;
 using Events.Android.Controls;
 using Events.Android.Controls.Reports;
-using Events.Android.Items;
 using Cirrious.MvvmCross.Binding.BindingContext;
 
 namespace Events.Android.Views

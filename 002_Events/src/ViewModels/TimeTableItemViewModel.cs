@@ -32,6 +32,7 @@ namespace Events.ViewModels
             Event,
             CommonEvent,
             PlaceHolder,
+            Separator,
         }
 
         /// <summary>

@@ -41,7 +41,6 @@ namespace Android
         private static readonly List<Activity> Stack = new List<Activity>();
         private static readonly Dictionary<Type, Service> RunningServices = new Dictionary<Type, Service>();
         private static readonly Dictionary<IServiceConnection, Service> Connections = new Dictionary<IServiceConnection, Service>();
-        private static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> Receivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
         private static readonly List<Intent> Outside = new List<Intent>();
         private static readonly List<DeviceAlarm> AlarmList = new List<DeviceAlarm>();
         private static readonly SortedDictionary<int, Notification> NotificationMap = new SortedDictionary<int, Notification>();
@@ -49,6 +48,7 @@ namespace Android
         private static long _sequence;
         private static int _work;
         private static int _startId;
+        private static string _appDirectory = AppContext.BaseDirectory;
         private static Assembly _appAssembly;
         private static Application _application;
         private static Resources _resources;
@@ -56,7 +56,12 @@ namespace Android
         private static XDocument _manifest;
         private static bool _manifestRead;
 
-        public static string AppDirectory { get; set; } = AppContext.BaseDirectory;
+        public static string AppDirectory
+        {
+            get { return _appDirectory; }
+            set { lock (Sync) { _appDirectory = value; _resources = null; _assets = null; _manifestRead = false; } }
+        }
+
         public static string DataDirectory { get; set; } = Path.Combine(AppContext.BaseDirectory, "device");
         public static Dictionary<string, string> Hosts { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         public static string OwnerName { get; set; } = "Device Owner";
@@ -67,7 +72,7 @@ namespace Android
         public static Assembly AppAssembly
         {
             get { return _appAssembly ?? (_appAssembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => TypesOf(a).Any(IsLauncher))); }
-            set { _appAssembly = value; }
+            set { lock (Sync) { _appAssembly = value; _resources = null; } }
         }
 
         public static Application Application
@@ -222,10 +227,10 @@ namespace Android
             while (true)
             {
                 RunPending();
-                bool soon;
+                bool dueInTime;
                 lock (Queue)
-                    soon = Queue.Any(p => p.Due <= DateTime.UtcNow.AddMilliseconds(100));
-                if ((!soon && !Busy) || DateTime.UtcNow >= until)
+                    dueInTime = Queue.Any(p => p.Due <= until);
+                if ((!dueInTime && !Busy) || DateTime.UtcNow >= until)
                     return;
                 Thread.Sleep(5);
             }
@@ -443,16 +448,6 @@ namespace Android
             return new ComponentName(PackageName, type.FullName);
         }
 
-        internal static bool StopService(Intent intent)
-        {
-            var type = FindServiceType(intent);
-            Service service;
-            if (type == null || !RunningServices.TryGetValue(type, out service))
-                return false;
-            StopService(service);
-            return true;
-        }
-
         internal static void StopService(Service service)
         {
             Post(() =>
@@ -504,9 +499,6 @@ namespace Android
 
         public static void SendBroadcast(Intent intent)
         {
-            var receivers = new List<BroadcastReceiver>();
-            lock (Receivers)
-                receivers.AddRange(Receivers.Where(r => r.Value.HasAction(intent.Action)).Select(r => r.Key));
             var types = new List<Type>();
             if (intent.Component != null)
                 types.Add(intent.Component.ManagedType ?? FindAppType(intent.Component.ClassName, typeof(BroadcastReceiver)));
@@ -515,21 +507,11 @@ namespace Android
                 types.AddRange(AppTypes(typeof(BroadcastReceiver)).Where(t => t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action))));
                 types.AddRange(ManifestComponents("receiver", intent.Action).Select(n => FindAppType(n, typeof(BroadcastReceiver))));
             }
-            receivers.AddRange(types.Where(t => t != null).Distinct().Select(t => (BroadcastReceiver)Activator.CreateInstance(t, true)));
-            foreach (var receiver in receivers)
+            foreach (var type in types.Where(t => t != null).Distinct())
+            {
+                var receiver = (BroadcastReceiver)Activator.CreateInstance(type, true);
                 Post(() => receiver.OnReceive(Application, intent), 0);
-        }
-
-        internal static void RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
-        {
-            lock (Receivers)
-                Receivers.Add(new KeyValuePair<BroadcastReceiver, IntentFilter>(receiver, filter));
-        }
-
-        internal static void UnregisterReceiver(BroadcastReceiver receiver)
-        {
-            lock (Receivers)
-                Receivers.RemoveAll(r => r.Key == receiver);
+            }
         }
 
         // ---- alarms and notifications
@@ -577,8 +559,6 @@ namespace Android
                     NotificationMap[id] = notification;
             }
         }
-
-        internal static void ClearNotifications() { lock (Sync) NotificationMap.Clear(); }
 
         // ---- the app's types and manifest
 

@@ -100,6 +100,7 @@ namespace Java.Lang
         protected virtual void Dispose(bool disposing) { }
 
         public static implicit operator Object(int value) { return new Integer(value); }
+        public static implicit operator Object(string value) { return value == null ? null : new String(value); }
         public static explicit operator int(Object value) { return ((Integer)value).IntValue(); }
     }
 }

@@ -30,16 +30,13 @@ namespace Android.App
         public bool IsShowing { get; private set; }
         public bool Cancelable { get; private set; } = true;
         public string Title { get; private set; }
-        public Activity OwnerActivity { get; set; }
 
         public event EventHandler DismissEvent;
         public event EventHandler CancelEvent;
-        public event EventHandler ShowEvent;
 
         public void SetContentView(View view) { ContentView = view; Window.DecorView = view; }
         public void SetContentView(int layoutResID) { SetContentView(LayoutInflater.From(Context).Inflate(layoutResID, null)); }
         public void SetCancelable(bool flag) { Cancelable = flag; }
-        public void SetCanceledOnTouchOutside(bool cancel) { }
         public virtual void SetTitle(string title) { Title = title; }
         public void SetTitle(int titleId) { SetTitle(Context.Resources.GetString(titleId)); }
         public View FindViewById(int id) { return ContentView == null ? null : ContentView.FindViewById(id); }
@@ -60,8 +57,6 @@ namespace Android.App
                 return;
             IsShowing = true;
             Open.Add(this);
-            if (ShowEvent != null)
-                ShowEvent(this, EventArgs.Empty);
         }
 
         public void Hide() { IsShowing = false; Open.Remove(this); }
@@ -99,9 +94,6 @@ namespace Android.App
 
     public class AlertDialog : Dialog
     {
-        public const int TitleId = 16908310;
-        public const int MessageId = 16908299;
-
         public class Builder : Java.Lang.Object
         {
             private readonly Context _context;
@@ -123,10 +115,6 @@ namespace Android.App
             public Builder SetMessage(int messageId) { return SetMessage(_context.Resources.GetString(messageId)); }
             public Builder SetView(View view) { _view = view; return this; }
             public Builder SetCancelable(bool cancelable) { _cancelable = cancelable; return this; }
-            public Builder SetIcon(int iconId) { return this; }
-            public Builder SetIcon(Drawable icon) { return this; }
-            public Builder SetOnCancelListener(EventHandler handler) { _cancel = handler; return this; }
-            public Builder SetOnDismissListener(EventHandler handler) { _dismiss = handler; return this; }
 
             private Builder AddButton(DialogButtonType which, string text, EventHandler<DialogClickEventArgs> handler)
             {
@@ -139,8 +127,6 @@ namespace Android.App
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetPositiveButton(_context.Resources.GetString(textId), handler); }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { return AddButton(DialogButtonType.Negative, text, handler); }
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetNegativeButton(_context.Resources.GetString(textId), handler); }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { return AddButton(DialogButtonType.Neutral, text, handler); }
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetNeutralButton(_context.Resources.GetString(textId), handler); }
 
             public AlertDialog Create()
             {
@@ -179,8 +165,8 @@ namespace Android.App
         public AlertDialog(Context context, int theme) : base(context, theme)
         {
             _layout = new LinearLayout(context) { Orientation = Orientation.Vertical };
-            _titleView = new TextView(context) { Id = TitleId, Tag = new Java.Lang.String("title"), Visibility = ViewStates.Gone };
-            _messageView = new TextView(context) { Id = MessageId, Tag = new Java.Lang.String("message"), Visibility = ViewStates.Gone };
+            _titleView = new TextView(context) { Tag = new Java.Lang.String("title"), Visibility = ViewStates.Gone };
+            _messageView = new TextView(context) { Tag = new Java.Lang.String("message"), Visibility = ViewStates.Gone };
             _custom = new FrameLayout(context);
             _buttonBar = new LinearLayout(context);
             _layout.AddView(_titleView);
@@ -211,23 +197,17 @@ namespace Android.App
 
         public Button GetButton(int whichButton)
         {
-            foreach (var child in _buttonBar.Children)
-            {
-                if (child.Id == ButtonId((DialogButtonType)whichButton))
-                    return (Button)child;
-            }
-            return null;
+            return _buttonBar.FindViewWithTag(new Java.Lang.String(ButtonName((DialogButtonType)whichButton))) as Button;
         }
 
-        private static int ButtonId(DialogButtonType which) { return 16908313 - 1 - (int)which; }
+        private static string ButtonName(DialogButtonType which) { return which == DialogButtonType.Positive ? "button1" : which == DialogButtonType.Negative ? "button2" : "button3"; }
 
         public void SetButton(DialogButtonType whichButton, string text, EventHandler<DialogClickEventArgs> handler)
         {
             var old = GetButton((int)whichButton);
             if (old != null)
                 _buttonBar.RemoveView(old);
-            var name = whichButton == DialogButtonType.Positive ? "button1" : whichButton == DialogButtonType.Negative ? "button2" : "button3";
-            var button = new Button(Context) { Id = ButtonId(whichButton), Tag = new Java.Lang.String(name), Text = text };
+            var button = new Button(Context) { Tag = new Java.Lang.String(ButtonName(whichButton)), Text = text };
             button.Click += (sender, e) =>
             {
                 if (handler != null)

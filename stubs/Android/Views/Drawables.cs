@@ -16,19 +16,12 @@ namespace Android.Graphics.Drawables
         public virtual int IntrinsicHeight { get { return -1; } }
         public virtual int Alpha { get; set; } = 255;
         public ColorFilter ColorFilter { get; private set; }
-        public int[] State { get; private set; } = new int[0];
-        public int Level { get; private set; }
 
         public void SetBounds(int left, int top, int right, int bottom) { Bounds = new Rect(left, top, right, bottom); }
         public virtual void SetAlpha(int alpha) { Alpha = alpha; }
         public virtual void SetColorFilter(ColorFilter cf) { ColorFilter = cf; }
         public void SetColorFilter(Color color, PorterDuff.Mode mode) { ColorFilter = new PorterDuffColorFilter(color, mode); }
-        public void ClearColorFilter() { ColorFilter = null; }
-        public virtual bool SetState(int[] stateSet) { State = stateSet; return true; }
-        public bool SetLevel(int level) { Level = level; return true; }
         public virtual void Draw(Canvas canvas) { }
-        public Drawable Mutate() { return this; }
-        public void InvalidateSelf() { }
     }
 
     public class ColorDrawable : Drawable
@@ -61,18 +54,11 @@ namespace Android.Graphics.Drawables
 
         public int[] Colors { get; private set; }
         public Color Color { get; private set; }
-        public float CornerRadius { get; private set; }
-        public int StrokeWidth { get; private set; }
-        public Color StrokeColor { get; private set; }
         public ShapeType Shape { get; private set; }
 
         public void SetColor(Color argb) { Color = argb; }
         public void SetColor(int argb) { Color = new Color(argb); }
-        public void SetCornerRadius(float radius) { CornerRadius = radius; }
-        public void SetStroke(int width, Color color) { StrokeWidth = width; StrokeColor = color; }
         public void SetShape(ShapeType shape) { Shape = shape; }
-        public void SetSize(int width, int height) { }
-        public void SetColors(int[] colors) { Colors = colors; }
     }
 
     public enum ShapeType
@@ -81,14 +67,6 @@ namespace Android.Graphics.Drawables
         Oval = 1,
         Line = 2,
         Ring = 3,
-    }
-
-    public class StateListDrawable : Drawable
-    {
-        private readonly List<KeyValuePair<int[], Drawable>> _states = new List<KeyValuePair<int[], Drawable>>();
-
-        public void AddState(int[] stateSet, Drawable drawable) { _states.Add(new KeyValuePair<int[], Drawable>(stateSet, drawable)); }
-        public int StateCount { get { return _states.Count; } }
     }
 
     public class LayerDrawable : Drawable
@@ -104,7 +82,6 @@ namespace Android.Graphics.Drawables
         public int NumberOfLayers { get { return _layers.Length; } }
         public Drawable GetDrawable(int index) { return _layers[index]; }
         public void SetLayerInset(int index, int l, int t, int r, int b) { }
-        public bool SetDrawableByLayerId(int id, Drawable drawable) { return false; }
     }
 
     public class TransitionDrawable : LayerDrawable
@@ -113,8 +90,6 @@ namespace Android.Graphics.Drawables
 
         public bool CrossFadeEnabled { get; set; }
         public void StartTransition(int durationMillis) { }
-        public void ReverseTransition(int duration) { }
-        public void ResetTransition() { }
     }
 
     public class ClipDrawable : Drawable
@@ -129,15 +104,6 @@ namespace Android.Graphics.Drawables
         Horizontal = 1,
         Vertical = 2,
     }
-
-    public class ShapeDrawable : Drawable
-    {
-        public ShapeDrawable() { }
-        public ShapeDrawable(Shapes.Shape s) { Shape = s; }
-
-        public Shapes.Shape Shape { get; set; }
-        public Paint Paint { get; } = new Paint();
-    }
 }
 
 namespace Android.Graphics.Drawables.Shapes
@@ -145,16 +111,5 @@ namespace Android.Graphics.Drawables.Shapes
     public class Shape : Java.Lang.Object
     {
         public virtual void Draw(Canvas canvas, Paint paint) { }
-    }
-
-    public class RectShape : Shape { }
-
-    public class OvalShape : RectShape { }
-
-    public class RoundRectShape : RectShape
-    {
-        public RoundRectShape(float[] outerRadii, RectF inset, float[] innerRadii) { OuterRadii = outerRadii; }
-
-        public float[] OuterRadii { get; private set; }
     }
 }

@@ -29,10 +29,6 @@ namespace Android.Graphics
 
         public static Color Argb(int alpha, int red, int green, int blue) { return new Color(red, green, blue, alpha); }
         public static Color Rgb(int red, int green, int blue) { return new Color(red, green, blue); }
-        public static int GetAlphaComponent(int color) { return (color >> 24) & 255; }
-        public static int GetRedComponent(int color) { return (color >> 16) & 255; }
-        public static int GetGreenComponent(int color) { return (color >> 8) & 255; }
-        public static int GetBlueComponent(int color) { return color & 255; }
 
         public static Color ParseColor(string colorString)
         {
@@ -51,10 +47,6 @@ namespace Android.Graphics
         public static Color Transparent { get { return new Color(0); } }
         public static Color Gray { get { return new Color(unchecked((int)0xff888888)); } }
         public static Color LightGray { get { return new Color(unchecked((int)0xffcccccc)); } }
-        public static Color DarkGray { get { return new Color(unchecked((int)0xff444444)); } }
-        public static Color Red { get { return new Color(unchecked((int)0xffff0000)); } }
-        public static Color Green { get { return new Color(unchecked((int)0xff00ff00)); } }
-        public static Color Blue { get { return new Color(unchecked((int)0xff0000ff)); } }
         public static Color LightSkyBlue { get { return new Color(unchecked((int)0xff87cefa)); } }
     }
 
@@ -71,11 +63,8 @@ namespace Android.Graphics
 
         public int Width() { return Right - Left; }
         public int Height() { return Bottom - Top; }
-        public int CenterX() { return (Left + Right) / 2; }
-        public int CenterY() { return (Top + Bottom) / 2; }
         public bool IsEmpty { get { return Left >= Right || Top >= Bottom; } }
         public void Set(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
-        public void Offset(int dx, int dy) { Left += dx; Right += dx; Top += dy; Bottom += dy; }
         public bool Contains(int x, int y) { return x >= Left && x < Right && y >= Top && y < Bottom; }
         public static bool Intersects(Rect a, Rect b) { return a.Left < b.Right && b.Left < a.Right && a.Top < b.Bottom && b.Top < a.Bottom; }
         public bool Intersects(int left, int top, int right, int bottom) { return Left < right && left < Right && Top < bottom && top < Bottom; }
@@ -119,27 +108,12 @@ namespace Android.Graphics
         public void Set(float x, float y) { X = x; Y = y; }
     }
 
-    public class Matrix : Java.Lang.Object
-    {
-        public void Reset() { }
-        public void SetScale(float sx, float sy) { }
-        public void SetTranslate(float dx, float dy) { }
-        public bool PostScale(float sx, float sy) { return true; }
-        public bool PostTranslate(float dx, float dy) { return true; }
-        public bool PostRotate(float degrees) { return true; }
-    }
-
     public class Path : Java.Lang.Object
     {
         public void MoveTo(float x, float y) { }
         public void LineTo(float x, float y) { }
         public void Close() { }
-        public void Reset() { }
         public void QuadTo(float x1, float y1, float x2, float y2) { }
-        public void AddRect(RectF rect, Direction dir) { }
-        public void AddRoundRect(RectF rect, float rx, float ry, Direction dir) { }
-
-        public enum Direction { Cw = 0, Ccw = 1 }
     }
 
     public enum TypefaceStyle
@@ -156,20 +130,12 @@ namespace Android.Graphics
 
         public string Name { get; private set; }
         public TypefaceStyle Style { get; private set; }
-        public bool IsBold { get { return (Style & TypefaceStyle.Bold) != 0; } }
-        public bool IsItalic { get { return (Style & TypefaceStyle.Italic) != 0; } }
 
         public static readonly Typeface Default = new Typeface("sans-serif", TypefaceStyle.Normal);
-        public static readonly Typeface DefaultBold = new Typeface("sans-serif", TypefaceStyle.Bold);
-        public static readonly Typeface SansSerif = new Typeface("sans-serif", TypefaceStyle.Normal);
-        public static readonly Typeface Serif = new Typeface("serif", TypefaceStyle.Normal);
-        public static readonly Typeface Monospace = new Typeface("monospace", TypefaceStyle.Normal);
 
         public static Typeface CreateFromAsset(AssetManager mgr, string path) { return new Typeface(path, TypefaceStyle.Normal); }
-        public static Typeface CreateFromFile(string path) { return new Typeface(path, TypefaceStyle.Normal); }
         public static Typeface Create(string familyName, TypefaceStyle style) { return new Typeface(familyName, style); }
         public static Typeface Create(Typeface family, TypefaceStyle style) { return new Typeface(family == null ? "sans-serif" : family.Name, style); }
-        public static Typeface DefaultFromStyle(TypefaceStyle style) { return new Typeface("sans-serif", style); }
     }
 
     public class PorterDuff : Java.Lang.Object
@@ -186,14 +152,6 @@ namespace Android.Graphics
         public PorterDuff.Mode Mode { get; private set; }
     }
 
-    public class Xfermode : Java.Lang.Object { }
-
-    public class PorterDuffXfermode : Xfermode
-    {
-        public PorterDuffXfermode(PorterDuff.Mode mode) { Mode = mode; }
-        public PorterDuff.Mode Mode { get; private set; }
-    }
-
     public class PathEffect : Java.Lang.Object { }
 
     public class DashPathEffect : PathEffect
@@ -203,35 +161,20 @@ namespace Android.Graphics
         public float Phase { get; private set; }
     }
 
-    public class Shader : Java.Lang.Object
-    {
-        public enum TileMode { Clamp = 0, Repeat = 1, Mirror = 2 }
-    }
-
     public class Paint : Java.Lang.Object
     {
         public enum Style { Fill = 0, Stroke = 1, FillAndStroke = 2 }
-        public enum Align { Left = 0, Center = 1, Right = 2 }
-
-        [Flags]
-        public enum PaintFlags { AntiAlias = 1, FilterBitmap = 2, Dither = 4, UnderlineText = 8, StrikeThruText = 16, FakeBoldText = 32 }
 
         public Paint() { TextSize = 12; }
-        public Paint(PaintFlags flags) : this() { Flags = flags; }
         public Paint(Paint paint) : this() { Color = paint.Color; TextSize = paint.TextSize; Typeface = paint.Typeface; }
 
         public Color Color { get; set; }
         public float TextSize { get; set; }
         public Typeface Typeface { get; private set; }
-        public PaintFlags Flags { get; set; }
-        public bool AntiAlias { get; set; }
         public bool UnderlineText { get; set; }
         public float StrokeWidth { get; set; }
         public int Alpha { get; set; } = 255;
-        public Align TextAlign { get; set; }
-        public Shader Shader { get; set; }
         public ColorFilter ColorFilter { get; private set; }
-        public Xfermode Xfermode { get; private set; }
         public PathEffect PathEffect { get; private set; }
         public int[] DrawableState { get; set; }
 
@@ -240,13 +183,9 @@ namespace Android.Graphics
         public Typeface SetTypeface(Typeface typeface) { Typeface = typeface; return typeface; }
         public PathEffect SetPathEffect(PathEffect effect) { PathEffect = effect; return effect; }
         public ColorFilter SetColorFilter(ColorFilter filter) { ColorFilter = filter; return filter; }
-        public Xfermode SetXfermode(Xfermode xfermode) { Xfermode = xfermode; return xfermode; }
-        public void SetARGB(int a, int r, int g, int b) { Color = Color.Argb(a, r, g, b); }
         public float MeasureText(string text) { return text == null ? 0 : text.Length * TextSize * 0.5f; }
         public float MeasureText(string text, int start, int end) { return (end - start) * TextSize * 0.5f; }
         public void GetTextBounds(string text, int start, int end, Rect bounds) { bounds.Set(0, 0, (int)MeasureText(text, start, end), (int)TextSize); }
-        public float Ascent() { return -TextSize * 0.8f; }
-        public float Descent() { return TextSize * 0.2f; }
     }
 
     public class Canvas : Java.Lang.Object
@@ -260,10 +199,8 @@ namespace Android.Graphics
         public int Width { get { return Bitmap == null ? 0 : Bitmap.Width; } }
         public int Height { get { return Bitmap == null ? 0 : Bitmap.Height; } }
 
-        public void SetBitmap(Bitmap bitmap) { Bitmap = bitmap; }
         public int Save() { return ++_saveCount; }
         public void Restore() { _saveCount--; }
-        public void RestoreToCount(int saveCount) { _saveCount = saveCount - 1; }
         public void Translate(float dx, float dy) { }
         public void Rotate(float degrees) { }
         public void Rotate(float degrees, float px, float py) { }
@@ -272,23 +209,11 @@ namespace Android.Graphics
         public bool ClipRect(RectF rect) { return true; }
         public bool ClipRect(int left, int top, int right, int bottom) { return true; }
         public bool ClipRect(float left, float top, float right, float bottom) { return true; }
-        public bool GetClipBounds(Rect bounds) { bounds.Set(0, 0, Width, Height); return true; }
-        public void DrawColor(Color color) { }
-        public void DrawColor(Color color, PorterDuff.Mode mode) { }
         public void DrawPaint(Paint paint) { }
         public void DrawText(string text, float x, float y, Paint paint) { }
         public void DrawText(string text, int start, int end, float x, float y, Paint paint) { }
         public void DrawLine(float startX, float startY, float stopX, float stopY, Paint paint) { }
         public void DrawPath(Path path, Paint paint) { }
-        public void DrawRect(Rect rect, Paint paint) { }
-        public void DrawRect(RectF rect, Paint paint) { }
-        public void DrawRect(float left, float top, float right, float bottom, Paint paint) { }
-        public void DrawRoundRect(RectF rect, float rx, float ry, Paint paint) { }
-        public void DrawCircle(float cx, float cy, float radius, Paint paint) { }
-        public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) { }
-        public void DrawBitmap(Bitmap bitmap, Rect src, Rect dst, Paint paint) { }
-        public void DrawBitmap(Bitmap bitmap, Rect src, RectF dst, Paint paint) { }
-        public void DrawBitmap(Bitmap bitmap, Matrix matrix, Paint paint) { }
     }
 
     public sealed class Bitmap : Java.Lang.Object
@@ -308,15 +233,12 @@ namespace Android.Graphics
         public byte[] Data { get; private set; }
         public bool IsRecycled { get; private set; }
         public bool IsMutable { get; private set; }
-        public bool HasAlpha { get { return BitmapConfig != Config.Rgb565; } }
         public int RowBytes { get { return Width * (BitmapConfig == Config.Argb8888 ? 4 : BitmapConfig == Config.Alpha8 ? 1 : 2); } }
         public int ByteCount { get { return RowBytes * Height; } }
         public int AllocationByteCount { get { return ByteCount; } }
         public int Density { get; set; }
 
         public void Recycle() { IsRecycled = true; }
-        public void EraseColor(Color c) { }
-        public void Reconfigure(int width, int height, Config config) { Width = width; Height = height; BitmapConfig = config; }
 
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
@@ -329,7 +251,6 @@ namespace Android.Graphics
         public static Bitmap CreateBitmap(Bitmap source) { return new Bitmap(source.Width, source.Height, source.BitmapConfig, source.Data); }
         public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height) { return new Bitmap(width, height, source.BitmapConfig, null); }
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) { return new Bitmap(dstWidth, dstHeight, src.BitmapConfig, src.Data); }
-        public Bitmap Copy(Config config, bool isMutable) { return new Bitmap(Width, Height, config, Data); }
 
         internal static Bitmap FromBytes(byte[] data, BitmapFactory.Options options)
         {
@@ -379,13 +300,6 @@ namespace Android.Graphics
             public int OutHeight { get; set; }
             public bool InMutable { get; set; }
             public Bitmap InBitmap { get; set; }
-            public bool InPurgeable { get; set; }
-            public bool InInputShareable { get; set; }
-            public bool InDither { get; set; }
-            public bool InScaled { get; set; }
-            public int InDensity { get; set; }
-            public int InTargetDensity { get; set; }
-            public string OutMimeType { get; set; }
             public Bitmap.Config InPreferredConfig { get; set; } = Bitmap.Config.Argb8888;
         }
 
@@ -405,15 +319,6 @@ namespace Android.Graphics
         public static Bitmap DecodeFile(string pathName, Options opts)
         {
             return File.Exists(pathName) ? Bitmap.FromBytes(File.ReadAllBytes(pathName), opts) : null;
-        }
-
-        public static Bitmap DecodeByteArray(byte[] data, int offset, int length) { return DecodeByteArray(data, offset, length, null); }
-
-        public static Bitmap DecodeByteArray(byte[] data, int offset, int length, Options opts)
-        {
-            var copy = new byte[length];
-            Array.Copy(data, offset, copy, 0, length);
-            return Bitmap.FromBytes(copy, opts);
         }
 
         public static Bitmap DecodeResource(Resources res, int id) { return DecodeResource(res, id, null); }

@@ -26,7 +26,7 @@ namespace Android.Views
 
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
         {
-            return new MotionEvent { DownTime = downTime, EventTime = eventTime, Action = action, _x = x, _y = y, RawX = x, RawY = y };
+            return new MotionEvent { Action = action, _x = x, _y = y, RawX = x, RawY = y };
         }
 
         public static MotionEvent Obtain(MotionEvent other)
@@ -35,23 +35,15 @@ namespace Android.Views
         }
 
         public MotionEventActions Action { get; set; }
-        public MotionEventActions ActionMasked { get { return Action & MotionEventActions.Mask; } }
-        public long DownTime { get; private set; }
-        public long EventTime { get; private set; }
         public float RawX { get; private set; }
         public float RawY { get; private set; }
         public int HistorySize { get { return 0; } }
-        public int PointerCount { get { return 1; } }
         public float GetX() { return _x; }
         public float GetY() { return _y; }
         public float GetX(int pointerIndex) { return _x; }
         public float GetY(int pointerIndex) { return _y; }
         public int GetPointerId(int pointerIndex) { return 0; }
-        public int FindPointerIndex(int pointerId) { return 0; }
-        public float GetHistoricalX(int pos) { return _x; }
-        public float GetHistoricalY(int pos) { return _y; }
         public void OffsetLocation(float deltaX, float deltaY) { _x += deltaX; _y += deltaY; }
-        public void SetLocation(float x, float y) { _x = x; _y = y; }
         public void Recycle() { }
     }
 
@@ -77,18 +69,13 @@ namespace Android.Views
 
         public KeyEventActions Action { get; private set; }
         public Keycode KeyCode { get; private set; }
-        public int RepeatCount { get; set; }
     }
 
     public sealed class ViewTreeObserver : Java.Lang.Object
     {
         public interface IOnGlobalLayoutListener : IJavaObject { void OnGlobalLayout(); }
-        public interface IOnPreDrawListener : IJavaObject { bool OnPreDraw(); }
 
         private readonly List<IOnGlobalLayoutListener> _globalLayoutListeners = new List<IOnGlobalLayoutListener>();
-
-        public bool IsAlive { get { return true; } }
-        public event EventHandler GlobalLayout;
 
         public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener) { _globalLayoutListeners.Add(listener); }
         public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener listener) { _globalLayoutListeners.Remove(listener); }
@@ -96,8 +83,6 @@ namespace Android.Views
 
         public void DispatchOnGlobalLayout()
         {
-            if (GlobalLayout != null)
-                GlobalLayout(this, EventArgs.Empty);
             foreach (var listener in _globalLayoutListeners.ToArray())
                 listener.OnGlobalLayout();
         }
@@ -107,12 +92,7 @@ namespace Android.Views
     {
         public static ViewConfiguration Get(Context context) { return new ViewConfiguration(); }
 
-        public int ScaledTouchSlop { get { return 8; } }
-        public int ScaledMinimumFlingVelocity { get { return 50; } }
         public int ScaledMaximumFlingVelocity { get { return 8000; } }
-        public int ScaledPagingTouchSlop { get { return 16; } }
-        public static int TapTimeout { get { return 100; } }
-        public static int LongPressTimeout { get { return 500; } }
     }
 
     public sealed class VelocityTracker : Java.Lang.Object
@@ -125,9 +105,6 @@ namespace Android.Views
         public void ComputeCurrentVelocity(int units) { }
         public void ComputeCurrentVelocity(int units, float maxVelocity) { }
         public float GetXVelocity(int id) { return 0f; }
-        public float GetYVelocity(int id) { return 0f; }
-        public float XVelocity { get { return 0f; } }
-        public float YVelocity { get { return 0f; } }
     }
 
     public class GestureDetector : Java.Lang.Object
@@ -180,6 +157,5 @@ namespace Android.Views
     public static class Gravity
     {
         public static bool IsVertical(GravityFlags gravity) { return gravity > 0 && (gravity & GravityFlags.VerticalGravityMask) != 0; }
-        public static bool IsHorizontal(GravityFlags gravity) { return gravity > 0 && (gravity & GravityFlags.HorizontalGravityMask) != 0; }
     }
 }

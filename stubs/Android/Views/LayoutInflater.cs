@@ -35,11 +35,7 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var name = Context.Resources.GetResourceEntryName(resource);
-            var path = System.IO.Path.Combine(HostDevice.AppDirectory ?? string.Empty, "Resources", "layout", name + ".xml");
-            if (!File.Exists(path))
-                throw new InflateException("Binary XML file: layout " + name + " not found at " + path);
-            var element = XDocument.Load(path).Root;
+            var element = Load(resource);
             if (element.Name.LocalName == "merge")
             {
                 if (root == null || !attachToRoot)
@@ -61,6 +57,15 @@ namespace Android.Views
             return view;
         }
 
+        private XElement Load(int resource)
+        {
+            var name = Context.Resources.GetResourceEntryName(resource);
+            var path = System.IO.Path.Combine(HostDevice.AppDirectory ?? string.Empty, "Resources", "layout", name + ".xml");
+            if (!File.Exists(path))
+                throw new InflateException("Binary XML file: layout " + name + " not found at " + path);
+            return XDocument.Load(path).Root;
+        }
+
         private void InflateChildren(XElement parentElement, ViewGroup parent)
         {
             foreach (var element in parentElement.Elements())
@@ -69,6 +74,11 @@ namespace Android.Views
                 {
                     var layout = (string)element.Attribute("layout");
                     var id = Context.Resources.GetIdentifier(layout.Substring(layout.IndexOf('/') + 1), "layout", Context.PackageName);
+                    if (Load(id).Name.LocalName == "merge")
+                    {
+                        Inflate(id, parent, true);
+                        continue;
+                    }
                     var included = Inflate(id, parent, false);
                     var includeAttrs = new XmlAttributeSet(element);
                     var includeId = ResolveId(Context, includeAttrs.GetAttributeValue(AndroidNamespace, "id"));
@@ -197,13 +207,6 @@ namespace Android.Util
         string GetAttributeName(int index);
         string GetAttributeValue(int index);
         string GetAttributeValue(string namespaceURI, string name);
-        bool GetAttributeBooleanValue(string namespaceURI, string attribute, bool defaultValue);
-        int GetAttributeIntValue(string namespaceURI, string attribute, int defaultValue);
-        float GetAttributeFloatValue(string namespaceURI, string attribute, float defaultValue);
-        int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue);
-        string IdAttribute { get; }
-        string ClassAttribute { get; }
-        string PositionDescription { get; }
     }
 
     public sealed class XmlAttributeSet : Java.Lang.Object, IAttributeSet
@@ -219,7 +222,6 @@ namespace Android.Util
         public System.Xml.Linq.XElement Element { get; private set; }
         public int AttributeCount { get { return _attributes.Count; } }
         public string GetAttributeName(int index) { return _attributes[index].Name.LocalName; }
-        public string GetAttributeNamespace(int index) { return _attributes[index].Name.NamespaceName; }
         public string GetAttributeValue(int index) { return _attributes[index].Value; }
 
         public string GetAttributeValue(string namespaceURI, string name)
@@ -231,28 +233,5 @@ namespace Android.Util
         }
 
         public string GetAttributeValue(string name) { return GetAttributeValue(null, name); }
-
-        public bool GetAttributeBooleanValue(string namespaceURI, string attribute, bool defaultValue)
-        {
-            bool result;
-            return bool.TryParse(GetAttributeValue(namespaceURI, attribute), out result) ? result : defaultValue;
-        }
-
-        public int GetAttributeIntValue(string namespaceURI, string attribute, int defaultValue)
-        {
-            int result;
-            return int.TryParse(GetAttributeValue(namespaceURI, attribute), out result) ? result : defaultValue;
-        }
-
-        public float GetAttributeFloatValue(string namespaceURI, string attribute, float defaultValue)
-        {
-            float result;
-            return float.TryParse(GetAttributeValue(namespaceURI, attribute), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out result) ? result : defaultValue;
-        }
-
-        public int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue) { return defaultValue; }
-        public string IdAttribute { get { return GetAttributeValue(Android.Views.LayoutInflater.AndroidNamespace, "id"); } }
-        public string ClassAttribute { get { return GetAttributeValue(null, "class"); } }
-        public string PositionDescription { get { return "<" + Element.Name.LocalName + ">"; } }
     }
 }

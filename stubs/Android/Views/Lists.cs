@@ -67,41 +67,12 @@ namespace Android.Widget
             foreach (var observer in _observers.ToArray())
                 observer.OnChanged();
         }
-
-        public virtual void NotifyDataSetInvalidated()
-        {
-            foreach (var observer in _observers.ToArray())
-                observer.OnInvalidated();
-        }
     }
 
     public abstract class BaseAdapter<T> : BaseAdapter
     {
         public abstract T this[int position] { get; }
         public override Java.Lang.Object GetItem(int position) { return this[position] as Java.Lang.Object; }
-    }
-
-    public class ArrayAdapter<T> : BaseAdapter<T>
-    {
-        private readonly List<T> _items;
-        private readonly Context _context;
-        private readonly int _resource;
-
-        public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects) { _context = context; _resource = textViewResourceId; _items = new List<T>(objects); }
-        public ArrayAdapter(Context context, int textViewResourceId, T[] objects) : this(context, textViewResourceId, (IList<T>)objects) { }
-
-        public override int Count { get { return _items.Count; } }
-        public override T this[int position] { get { return _items[position]; } }
-        public override long GetItemId(int position) { return position; }
-        public void Add(T item) { _items.Add(item); NotifyDataSetChanged(); }
-        public void Clear() { _items.Clear(); NotifyDataSetChanged(); }
-
-        public override View GetView(int position, View convertView, ViewGroup parent)
-        {
-            var view = convertView as TextView ?? new TextView(_context);
-            view.Text = Convert.ToString(_items[position]);
-            return view;
-        }
     }
 
     public abstract class AdapterView : ViewGroup
@@ -134,11 +105,8 @@ namespace Android.Widget
             public long Id { get; private set; }
         }
 
-        public interface IOnItemClickListener : IJavaObject { void OnItemClick(AdapterView parent, View view, int position, long id); }
-
         public const int InvalidPosition = -1;
 
-        private IOnItemClickListener _itemClickListener;
         private int _selectedPosition = InvalidPosition;
 
         protected AdapterView(Context context) : base(context) { }
@@ -156,9 +124,6 @@ namespace Android.Widget
         public virtual int FirstVisiblePosition { get; protected set; }
         public virtual int LastVisiblePosition { get { return Count - 1; } }
         public virtual int SelectedItemPosition { get { return _selectedPosition; } }
-        public virtual View SelectedView { get { return GetChildAt(_selectedPosition - FirstVisiblePosition); } }
-        public View EmptyView { get; set; }
-        public IOnItemClickListener OnItemClickListener { get { return _itemClickListener; } set { _itemClickListener = value; } }
 
         public Java.Lang.Object GetItemAtPosition(int position) { return RawAdapter == null || position < 0 ? null : RawAdapter.GetItem(position); }
         public long GetItemIdAtPosition(int position) { return RawAdapter == null || position < 0 ? long.MinValue : RawAdapter.GetItemId(position); }
@@ -168,7 +133,7 @@ namespace Android.Widget
             for (View v = view; v != null; v = v.Parent as View)
             {
                 if (v.Parent == this)
-                    return IndexOfChild(v) + FirstVisiblePosition;
+                    return IndexOfChild(v);
             }
             return InvalidPosition;
         }
@@ -178,23 +143,15 @@ namespace Android.Widget
             _selectedPosition = position;
             FirstVisiblePosition = Math.Max(0, Math.Min(position, Math.Max(0, Count - 1)));
             if (ItemSelected != null && position >= 0 && position < Count)
-                ItemSelected(this, new ItemSelectedEventArgs(this, GetChildAt(position), position, GetItemIdAtPosition(position)));
+                ItemSelected(this, new ItemSelectedEventArgs(this, null, position, GetItemIdAtPosition(position)));
         }
 
         public virtual bool PerformItemClick(View view, int position, long id)
         {
-            var handled = false;
-            if (ItemClick != null)
-            {
-                ItemClick(this, new ItemClickEventArgs(this, view, position, id));
-                handled = true;
-            }
-            if (_itemClickListener != null)
-            {
-                _itemClickListener.OnItemClick(this, view, position, id);
-                handled = true;
-            }
-            return handled;
+            if (ItemClick == null)
+                return false;
+            ItemClick(this, new ItemClickEventArgs(this, view, position, id));
+            return true;
         }
 
         public virtual bool PerformItemLongClick(View view, int position, long id)
@@ -206,7 +163,7 @@ namespace Android.Widget
             return args.Handled;
         }
 
-        public bool HasItemClickHandler { get { return ItemClick != null || _itemClickListener != null; } }
+        public bool HasItemClickHandler { get { return ItemClick != null; } }
         public bool HasItemLongClickHandler { get { return ItemLongClick != null; } }
 
         /// Makes one row for each adapter item through GetView and puts them in as children; the host calls it before reading the rows.
@@ -267,20 +224,6 @@ namespace Android.Widget
         }
     }
 
-    public enum ScrollState
-    {
-        Idle = 0,
-        TouchScroll = 1,
-        Fling = 2,
-    }
-
-    public enum ChoiceMode
-    {
-        None = 0,
-        Single = 1,
-        Multiple = 2,
-    }
-
     public abstract class AbsListView : AdapterView<IListAdapter>
     {
         public new class LayoutParams : ViewGroup.LayoutParams
@@ -300,29 +243,12 @@ namespace Android.Widget
             public int TotalItemCount { get; private set; }
         }
 
-        public class ScrollStateChangedEventArgs : EventArgs
-        {
-            public ScrollStateChangedEventArgs(AbsListView view, ScrollState scrollState) { View = view; ScrollState = scrollState; }
-            public AbsListView View { get; private set; }
-            public ScrollState ScrollState { get; private set; }
-        }
-
         protected AbsListView(Context context) : base(context) { }
         protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected AbsListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected AbsListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public event EventHandler<ScrollEventArgs> Scroll;
-        public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
-
-        public bool FastScrollEnabled { get; set; }
-        public bool StackFromBottom { get; set; }
-        public bool SmoothScrollbarEnabled { get; set; }
-        public Android.Graphics.Color CacheColorHint { get; set; }
-        public ChoiceMode ChoiceMode { get; set; }
-        public bool ScrollingCacheEnabled { get; set; }
-
-        public void SmoothScrollToPosition(int position) { SetSelection(position); }
 
         public void SetSelectionFromTop(int position, int y)
         {
@@ -353,18 +279,8 @@ namespace Android.Widget
         public ListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public Android.Graphics.Drawables.Drawable Divider { get; set; }
-        public int DividerHeight { get; set; }
-        public int HeaderViewsCount { get { return _headers.Count; } }
-        public int FooterViewsCount { get { return _footers.Count; } }
-        public bool ItemsCanFocus { get; set; }
-
         public void AddHeaderView(View v) { _headers.Add(v); OnAdapterChanged(); }
-        public bool RemoveHeaderView(View v) { var removed = _headers.Remove(v); OnAdapterChanged(); return removed; }
         public void AddFooterView(View v) { _footers.Add(v); OnAdapterChanged(); }
-        public bool RemoveFooterView(View v) { var removed = _footers.Remove(v); OnAdapterChanged(); return removed; }
-        public void SetHeaderDividersEnabled(bool headerDividersEnabled) { }
-        public void SetFooterDividersEnabled(bool footerDividersEnabled) { }
 
         public override void MakeRows()
         {
@@ -398,8 +314,6 @@ namespace Android.Widget
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public Spinner(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected Spinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public string Prompt { get; set; }
 
         public override bool PerformItemClick(View view, int position, long id)
         {

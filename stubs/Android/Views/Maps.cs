@@ -26,15 +26,11 @@ namespace Android.Gms.Maps
 
     public sealed class GoogleMap : Java.Lang.Object
     {
-        public const int MapTypeNone = 0;
-        public const int MapTypeNormal = 1;
-        public const int MapTypeSatellite = 2;
-        public const int MapTypeTerrain = 3;
         public const int MapTypeHybrid = 4;
 
         private readonly List<Marker> _markers = new List<Marker>();
 
-        public int MapType { get; set; } = MapTypeNormal;
+        public int MapType { get; set; } = 1;
         public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new LatLng(0, 0), 2f);
         public IList<Marker> Markers { get { return _markers.AsReadOnly(); } }
 
@@ -46,7 +42,6 @@ namespace Android.Gms.Maps
         }
 
         public void MoveCamera(CameraUpdate update) { CameraPosition = update.Position; }
-        public void AnimateCamera(CameraUpdate update) { CameraPosition = update.Position; }
         public void Clear() { _markers.Clear(); }
     }
 
@@ -59,7 +54,6 @@ namespace Android.Gms.Maps
     public static class CameraUpdateFactory
     {
         public static CameraUpdate NewCameraPosition(CameraPosition cameraPosition) { return new CameraUpdate(cameraPosition); }
-        public static CameraUpdate NewLatLngZoom(LatLng latLng, float zoom) { return new CameraUpdate(new CameraPosition(latLng, zoom)); }
     }
 
     public static class MapsInitializer

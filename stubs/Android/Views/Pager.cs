@@ -11,9 +11,6 @@ namespace Android.Support.V4.View
 {
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        public const int PositionUnchanged = -1;
-        public const int PositionNone = -2;
-
         internal event EventHandler Changed;
 
         protected PagerAdapter() { }
@@ -31,8 +28,6 @@ namespace Android.Support.V4.View
         public virtual void FinishUpdate(ViewGroup container) { FinishUpdate((Android.Views.View)container); }
         public virtual IParcelable SaveState() { return null; }
         public virtual void RestoreState(IParcelable state, ClassLoader loader) { }
-        public virtual int GetItemPosition(Java.Lang.Object @object) { return PositionUnchanged; }
-        public virtual ICharSequence GetPageTitleFormatted(int position) { return null; }
 
         public virtual void NotifyDataSetChanged()
         {
@@ -48,34 +43,16 @@ namespace Android.Support.V4.View
             void TransformPage(Android.Views.View page, float position);
         }
 
-        public interface IOnPageChangeListener : IJavaObject
-        {
-            void OnPageScrollStateChanged(int state);
-            void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
-            void OnPageSelected(int position);
-        }
-
-        public class PageSelectedEventArgs : EventArgs
-        {
-            public PageSelectedEventArgs(int position) { Position = position; }
-            public int Position { get; private set; }
-        }
-
         private PagerAdapter _adapter;
         private int _currentItem;
         private Java.Lang.Object _currentObject;
         private int _currentObjectPosition = -1;
-        private IOnPageChangeListener _listener;
 
         public ViewPager(Context context) : base(context) { }
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected ViewPager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public event EventHandler<PageSelectedEventArgs> PageSelected;
-
         public IPageTransformer PageTransformer { get; private set; }
-        public int OffscreenPageLimit { get; set; } = 1;
-        public int PageMargin { get; set; }
 
         public PagerAdapter Adapter
         {
@@ -106,19 +83,10 @@ namespace Android.Support.V4.View
             if (_adapter == null || _adapter.Count == 0)
                 return;
             item = System.Math.Max(0, System.Math.Min(item, _adapter.Count - 1));
-            var changed = item != _currentItem;
             _currentItem = item;
             Populate();
-            if (changed)
-            {
-                if (PageSelected != null)
-                    PageSelected(this, new PageSelectedEventArgs(item));
-                if (_listener != null)
-                    _listener.OnPageSelected(item);
-            }
         }
 
-        public void SetOnPageChangeListener(IOnPageChangeListener listener) { _listener = listener; }
         public void SetPageTransformer(bool reverseDrawingOrder, IPageTransformer transformer) { PageTransformer = transformer; }
 
         private void OnAdapterChanged(object sender, EventArgs e)
@@ -184,11 +152,6 @@ namespace DK.Ostebaronen.Droid.ViewPagerIndicator
 
         public Android.Support.V4.View.ViewPager ViewPager { get; private set; }
         public bool Snap { get; set; }
-        public bool Centered { get; set; }
-        public float Radius { get; set; }
-        public Android.Graphics.Color FillColor { get; set; }
-        public Android.Graphics.Color PageColor { get; set; }
-        public Android.Graphics.Color StrokeColor { get; set; }
 
         public void SetViewPager(Android.Support.V4.View.ViewPager view) { ViewPager = view; }
         public void SetViewPager(Android.Support.V4.View.ViewPager view, int initialPosition) { ViewPager = view; view.CurrentItem = initialPosition; }

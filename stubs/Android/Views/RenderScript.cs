@@ -20,7 +20,6 @@ namespace Android.Renderscripts
     public class RenderScript : Java.Lang.Object
     {
         public static RenderScript Create(Context ctx) { return new RenderScript(); }
-        public void Destroy() { }
     }
 
     public class Element : BaseObj
@@ -56,17 +55,15 @@ namespace Android.Renderscripts
     public sealed class ScriptIntrinsicBlur : ScriptIntrinsic
     {
         public static ScriptIntrinsicBlur Create(RenderScript rs, Element e) { return new ScriptIntrinsicBlur { RenderScript = rs }; }
-        public float Radius { get; private set; }
         public void SetInput(Allocation ain) { }
-        public void SetRadius(float radius) { Radius = radius; }
+        public void SetRadius(float radius) { }
         public void ForEach(Allocation aout) { }
     }
 
     public sealed class ScriptIntrinsicColorMatrix : ScriptIntrinsic
     {
         public static ScriptIntrinsicColorMatrix Create(RenderScript rs, Element e) { return new ScriptIntrinsicColorMatrix { RenderScript = rs }; }
-        public Matrix4f ColorMatrix { get; private set; }
-        public void SetColorMatrix(Matrix4f m) { ColorMatrix = m; }
+        public void SetColorMatrix(Matrix4f m) { }
         public void ForEach(Allocation ain, Allocation aout) { }
     }
 

@@ -20,23 +20,8 @@ namespace Android.Text
         Paragraph = 51,
     }
 
-    [Flags]
-    public enum InputTypes
-    {
-        Null = 0,
-        ClassText = 1,
-        ClassNumber = 2,
-        ClassPhone = 3,
-        TextFlagMultiLine = 131072,
-        TextFlagNoSuggestions = 524288,
-        TextVariationEmailAddress = 32,
-        TextVariationPassword = 128,
-    }
-
     public interface ISpanned : ICharSequence
     {
-        int GetSpanStart(Java.Lang.Object tag);
-        int GetSpanEnd(Java.Lang.Object tag);
     }
 
     public interface ISpannable : ISpanned
@@ -65,11 +50,6 @@ namespace Android.Text
         void OnTextChanged(ICharSequence s, int start, int before, int count);
     }
 
-    public interface IInputFilter : IJavaObject
-    {
-        ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend);
-    }
-
     public class TextChangedEventArgs : EventArgs
     {
         public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after) { Text = text; Start = start; BeforeCount = before; AfterCount = after; }
@@ -77,12 +57,6 @@ namespace Android.Text
         public int Start { get; private set; }
         public int BeforeCount { get; private set; }
         public int AfterCount { get; private set; }
-    }
-
-    public class AfterTextChangedEventArgs : EventArgs
-    {
-        public AfterTextChangedEventArgs(IEditable editable) { Editable = editable; }
-        public IEditable Editable { get; private set; }
     }
 
     public class SpannableStringInternal : Java.Lang.Object, ISpannable, IEnumerable<char>
@@ -95,12 +69,9 @@ namespace Android.Text
         public IList<Java.Lang.Object> Spans { get { return _spans.Select(s => s.Key).ToList(); } }
         public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags) { RemoveSpan(what); _spans.Add(new KeyValuePair<Java.Lang.Object, int[]>(what, new[] { start, end })); }
         public void RemoveSpan(Java.Lang.Object what) { _spans.RemoveAll(s => s.Key == what); }
-        public int GetSpanStart(Java.Lang.Object tag) { var s = _spans.FirstOrDefault(x => x.Key == tag); return s.Key == null ? -1 : s.Value[0]; }
-        public int GetSpanEnd(Java.Lang.Object tag) { var s = _spans.FirstOrDefault(x => x.Key == tag); return s.Key == null ? -1 : s.Value[1]; }
         public char CharAt(int index) { return Chars[index]; }
         public int Length() { return Chars.Length; }
         public ICharSequence SubSequenceFormatted(int start, int end) { return new Java.Lang.String(Chars.ToString(start, end - start)); }
-        public string SubSequence(int start, int end) { return Chars.ToString(start, end - start); }
         public override string ToString() { return Chars.ToString(); }
         public IEnumerator<char> GetEnumerator() { return Chars.ToString().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -110,12 +81,6 @@ namespace Android.Text
     {
         public SpannableString(string source) : base(source) { }
         public SpannableString(ICharSequence source) : base(source == null ? null : source.ToString()) { }
-    }
-
-    public class SpannedString : SpannableStringInternal
-    {
-        public SpannedString(string source) : base(source) { }
-        public SpannedString(ICharSequence source) : base(source == null ? null : source.ToString()) { }
     }
 
     public class SpannableStringBuilder : SpannableStringInternal, IEditable
@@ -147,28 +112,26 @@ namespace Android.Text
         {
             var text = Regex.Replace(source ?? string.Empty, "<br\\s*/?>|</p>", "\n", RegexOptions.IgnoreCase);
             text = Regex.Replace(text, "<[^>]*>", string.Empty);
-            return new SpannedString(System.Net.WebUtility.HtmlDecode(text));
+            return new SpannableString(System.Net.WebUtility.HtmlDecode(text));
         }
-
-        public static string ToHtml(ISpanned text) { return System.Net.WebUtility.HtmlEncode(text.ToString()); }
     }
 
     public static class TextUtils
     {
-        public enum TruncateAt { Start = 0, Middle = 1, End = 2, Marquee = 3 }
+        public sealed class TruncateAt : Java.Lang.Object
+        {
+            public static readonly TruncateAt Start = new TruncateAt(), Middle = new TruncateAt(), End = new TruncateAt(), Marquee = new TruncateAt();
+        }
 
         public static bool IsEmpty(string str) { return string.IsNullOrEmpty(str); }
         public static bool IsEmpty(ICharSequence str) { return str == null || str.Length() == 0; }
-        public static string HtmlEncode(string s) { return System.Net.WebUtility.HtmlEncode(s); }
     }
 
     public class TextPaint : Paint
     {
         public TextPaint() { }
-        public TextPaint(PaintFlags flags) : base(flags) { }
 
         public Color LinkColor { get; set; }
-        public Color BgColor { get; set; }
         public float Density { get; set; } = 1f;
     }
 
@@ -177,13 +140,9 @@ namespace Android.Text
         public enum Alignment { AlignNormal = 0, AlignOpposite = 1, AlignCenter = 2 }
 
         public abstract int LineCount { get; }
-        public abstract int GetLineStart(int line);
         public abstract int GetLineEnd(int line);
-        public virtual int GetLineVisibleEnd(int line) { return GetLineEnd(line); }
         public abstract int Height { get; }
         public abstract int Width { get; }
-        public virtual float GetLineWidth(int line) { return Width; }
-        public virtual int GetEllipsisCount(int line) { return 0; }
         public virtual void Draw(Canvas canvas) { }
     }
 
@@ -223,7 +182,6 @@ namespace Android.Text
         }
 
         public override int LineCount { get { return _lineEnds.Count; } }
-        public override int GetLineStart(int line) { return line == 0 ? 0 : _lineEnds[line - 1]; }
         public override int GetLineEnd(int line) { return _lineEnds[line]; }
         public override int Height { get { return _lineHeight * LineCount; } }
         public override int Width { get { return _width; } }
@@ -234,16 +192,9 @@ namespace Android.Text.Method
 {
     public interface IMovementMethod : IJavaObject { }
 
-    public class BaseMovementMethod : Java.Lang.Object, IMovementMethod { }
-
-    public class ScrollingMovementMethod : BaseMovementMethod
+    public class LinkMovementMethod : Java.Lang.Object, IMovementMethod
     {
-        public static IMovementMethod Instance { get; } = new ScrollingMovementMethod();
-    }
-
-    public class LinkMovementMethod : ScrollingMovementMethod
-    {
-        public static new IMovementMethod Instance { get; } = new LinkMovementMethod();
+        public static IMovementMethod Instance { get; } = new LinkMovementMethod();
     }
 }
 
@@ -254,18 +205,13 @@ namespace Android.Text.Style
         public abstract void UpdateDrawState(TextPaint tp);
     }
 
-    public abstract class MetricAffectingSpan : CharacterStyle
-    {
-        public abstract void UpdateMeasureState(TextPaint p);
-    }
-
-    public class TypefaceSpan : MetricAffectingSpan
+    public class TypefaceSpan : CharacterStyle
     {
         public TypefaceSpan(string family) { Family = family; }
 
         public string Family { get; private set; }
         public override void UpdateDrawState(TextPaint ds) { }
-        public override void UpdateMeasureState(TextPaint paint) { }
+        public virtual void UpdateMeasureState(TextPaint paint) { }
     }
 
     public class ForegroundColorSpan : CharacterStyle
@@ -276,28 +222,14 @@ namespace Android.Text.Style
         public override void UpdateDrawState(TextPaint ds) { ds.Color = ForegroundColor; }
     }
 
-    public class StyleSpan : MetricAffectingSpan
-    {
-        public StyleSpan(TypefaceStyle style) { Style = style; }
-
-        public TypefaceStyle Style { get; private set; }
-        public override void UpdateDrawState(TextPaint ds) { }
-        public override void UpdateMeasureState(TextPaint paint) { }
-    }
-
-    public abstract class ClickableSpan : CharacterStyle
-    {
-        public abstract void OnClick(Android.Views.View widget);
-        public override void UpdateDrawState(TextPaint ds) { ds.UnderlineText = true; ds.Color = ds.LinkColor; }
-    }
-
-    public class URLSpan : ClickableSpan
+    public class URLSpan : CharacterStyle
     {
         public URLSpan(string url) { URL = url; }
 
         public string URL { get; private set; }
         public string Url { get { return URL; } }
-        public override void OnClick(Android.Views.View widget) { }
+        public virtual void OnClick(Android.Views.View widget) { }
+        public override void UpdateDrawState(TextPaint ds) { ds.UnderlineText = true; ds.Color = ds.LinkColor; }
     }
 }
 
@@ -315,6 +247,6 @@ namespace Android.Text.Util
 
     public static class Linkify
     {
-        public static bool AddLinks(Android.Widget.TextView text, MatchOptions mask) { text.AutoLinkMask = mask; return true; }
+        public static bool AddLinks(Android.Widget.TextView text, MatchOptions mask) { return true; }
     }
 }

@@ -1,9 +1,8 @@
 // Stand-in of Android's TypedArray: styled attribute values read by name from the inflated element's attributes.
 using System;
-using System.Globalization;
+using System.Linq;
+using System.Xml.Linq;
 using Android.Content;
-using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.Util;
 
 namespace Android.Content.Res
@@ -12,31 +11,29 @@ namespace Android.Content.Res
     {
         private readonly Context _context;
         private readonly string[] _values;
+        private readonly string[] _names;
 
-        private TypedArray(Context context, string[] values) { _context = context; _values = values; }
+        private TypedArray(Context context, string[] values, string[] names) { _context = context; _values = values; _names = names; }
 
         public static TypedArray Obtain(Context context, IAttributeSet set, int[] attrs)
         {
             var values = new string[attrs == null ? 0 : attrs.Length];
+            var names = new string[values.Length];
             for (var i = 0; set != null && i < values.Length; i++)
             {
                 var name = context.Resources.GetResourceEntryName(attrs[i]);
                 if (name == null)
                     continue;
                 var local = name.Substring(name.IndexOf(':') + 1);
+                names[i] = local;
                 values[i] = name.StartsWith("android:") ? set.GetAttributeValue(Android.Views.LayoutInflater.AndroidNamespace, local) : set.GetAttributeValue("http://schemas.android.com/apk/res-auto", local);
             }
-            return new TypedArray(context, values);
+            return new TypedArray(context, values, names);
         }
-
-        public int Length() { return _values.Length; }
-        public int IndexCount { get { return _values.Length; } }
-        public bool HasValue(int index) { return Value(index) != null; }
 
         private string Value(int index) { return index >= 0 && index < _values.Length ? _values[index] : null; }
 
         public string GetString(int index) { return Android.Views.LayoutInflater.ResolveString(_context, Value(index)); }
-        public Java.Lang.ICharSequence GetText(int index) { var s = GetString(index); return s == null ? null : new Java.Lang.String(s); }
 
         public bool GetBoolean(int index, bool defValue)
         {
@@ -47,36 +44,17 @@ namespace Android.Content.Res
         public int GetInt(int index, int defValue)
         {
             int result;
-            return int.TryParse(Value(index), NumberStyles.Integer, CultureInfo.InvariantCulture, out result) ? result : defValue;
-        }
-
-        public int GetInteger(int index, int defValue) { return GetInt(index, defValue); }
-
-        public float GetFloat(int index, float defValue)
-        {
-            float result;
-            return float.TryParse(Value(index), NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : defValue;
-        }
-
-        public Color GetColor(int index, int defValue)
-        {
-            var v = Value(index);
-            return v != null && v.StartsWith("#") ? Color.ParseColor(v) : new Color(defValue);
-        }
-
-        public float GetDimension(int index, float defValue)
-        {
-            var v = Value(index);
-            if (v == null)
+            var value = Value(index);
+            if (value == null)
                 return defValue;
-            var number = v.TrimEnd('a', 'b', 'c', 'd', 'e', 'f', 'g', 'h', 'i', 'j', 'k', 'l', 'm', 'n', 'o', 'p', 'q', 'r', 's', 't', 'u', 'v', 'w', 'x', 'y', 'z');
-            float result;
-            return float.TryParse(number, NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : defValue;
+            if (int.TryParse(value, out result))
+                return result;
+            var folder = System.IO.Path.Combine(HostDevice.AppDirectory ?? string.Empty, "Resources", "values");
+            var files = System.IO.Directory.Exists(folder) ? System.IO.Directory.GetFiles(folder, "*.xml") : new string[0];
+            var item = files.SelectMany(f => XDocument.Load(f).Descendants("attr")).Where(a => (string)a.Attribute("name") == _names[index])
+                .SelectMany(a => a.Elements()).FirstOrDefault(e => (string)e.Attribute("name") == value);
+            return item == null ? defValue : Convert.ToInt32((string)item.Attribute("value"), ((string)item.Attribute("value")).StartsWith("0x") ? 16 : 10);
         }
-
-        public int GetDimensionPixelSize(int index, int defValue) { return (int)GetDimension(index, defValue); }
-        public int GetDimensionPixelOffset(int index, int defValue) { return (int)GetDimension(index, defValue); }
-        public int GetLayoutDimension(int index, int defValue) { return (int)GetDimension(index, defValue); }
 
         public int GetResourceId(int index, int defValue)
         {
@@ -87,12 +65,6 @@ namespace Android.Content.Res
             var type = v.Substring(1, slash - 1).TrimStart('+');
             var id = _context.Resources.GetIdentifier(v.Substring(slash + 1), type, _context.PackageName);
             return id == 0 ? defValue : id;
-        }
-
-        public Drawable GetDrawable(int index)
-        {
-            var id = GetResourceId(index, 0);
-            return id == 0 ? null : _context.Resources.GetDrawable(id);
         }
 
         public void Recycle() { }

@@ -1,4 +1,4 @@
-// Stand-in of Android's View: a headless view with id, tag, text-free state, listeners and layout numbers kept as given.
+// Stand-in of Android's View: a headless view keeping id, tag, visibility, listeners and layout numbers; ViewRoot lays out a window's tree.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -26,7 +26,6 @@ namespace Android.Views
     public class View : Java.Lang.Object
     {
         public interface IOnClickListener : IJavaObject { void OnClick(View v); }
-        public interface IOnLongClickListener : IJavaObject { bool OnLongClick(View v); }
         public interface IOnTouchListener : IJavaObject { bool OnTouch(View v, MotionEvent e); }
 
         public class LongClickEventArgs : EventArgs
@@ -57,7 +56,6 @@ namespace Android.Views
 
         private Context _context;
         private IOnClickListener _clickListener;
-        private IOnLongClickListener _longClickListener;
         private IOnTouchListener _touchListener;
         private ViewTreeObserver _viewTreeObserver;
         private int _left, _top, _right, _bottom, _measuredWidth, _measuredHeight;
@@ -79,22 +77,13 @@ namespace Android.Views
         public virtual bool Selected { get; set; }
         public virtual bool Pressed { get; set; }
         public virtual bool Clickable { get; set; }
-        public virtual bool LongClickable { get; set; }
-        public virtual bool Focusable { get; set; }
-        public virtual bool FocusableInTouchMode { get; set; }
         public bool IsFocused { get; private set; }
         public virtual float Alpha { get; set; } = 1f;
         public virtual float TranslationX { get; set; }
-        public virtual float TranslationY { get; set; }
         public virtual float ScaleX { get; set; } = 1f;
         public virtual float ScaleY { get; set; } = 1f;
-        public virtual float Rotation { get; set; }
-        public virtual float PivotX { get; set; }
-        public virtual float PivotY { get; set; }
         public virtual float GetX() { return _left + TranslationX; }
-        public virtual float GetY() { return _top + TranslationY; }
         public virtual void SetX(float x) { TranslationX = x - _left; }
-        public virtual void SetY(float y) { TranslationY = y - _top; }
         public bool IsInEditMode { get { return false; } }
         public bool IsShown { get { return Visibility == ViewStates.Visible && (Parent == null || !(Parent is View) || ((View)Parent).IsShown); } }
         public virtual bool HasFocus { get { return IsFocused; } }
@@ -114,23 +103,13 @@ namespace Android.Views
         public int Height { get { return _bottom - _top; } }
         public int MeasuredWidth { get { return _measuredWidth; } }
         public int MeasuredHeight { get { return _measuredHeight; } }
-        public virtual int MinimumHeight { get; set; }
-        public virtual int MinimumWidth { get; set; }
         public virtual Android.Views.Animations.Animation Animation { get; set; }
-        public virtual bool DrawingCacheEnabled { get; set; }
-        public virtual bool HorizontalFadingEdgeEnabled { get; set; }
-        public virtual bool VerticalFadingEdgeEnabled { get; set; }
-        public virtual bool VerticalScrollBarEnabled { get; set; }
-        public virtual bool HorizontalScrollBarEnabled { get; set; }
-        public virtual bool SoundEffectsEnabled { get; set; }
-        public virtual bool WillNotDraw { get; set; }
-        public virtual OverScrollMode OverScrollMode { get; set; }
         public virtual int[] GetDrawableState() { return new int[0]; }
         public Android.OS.IBinder WindowToken { get { return null; } }
-        public View RootView { get { View v = this; while (v.Parent is View) v = (View)v.Parent; return v; } }
         public Android.OS.Handler Handler { get { return null; } }
 
         public ViewTreeObserver ViewTreeObserver { get { return _viewTreeObserver ?? (_viewTreeObserver = new ViewTreeObserver()); } }
+        internal ViewTreeObserver CreatedViewTreeObserver { get { return _viewTreeObserver; } }
 
         public event EventHandler Click;
         public event EventHandler<LongClickEventArgs> LongClick;
@@ -138,11 +117,10 @@ namespace Android.Views
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
         public void SetOnClickListener(IOnClickListener l) { _clickListener = l; Clickable = true; }
-        public void SetOnLongClickListener(IOnLongClickListener l) { _longClickListener = l; LongClickable = true; }
         public void SetOnTouchListener(IOnTouchListener l) { _touchListener = l; }
 
         public virtual bool HasClickHandler { get { return Click != null || _clickListener != null; } }
-        public virtual bool HasLongClickHandler { get { return LongClick != null || _longClickListener != null; } }
+        public virtual bool HasLongClickHandler { get { return LongClick != null; } }
 
         public virtual bool PerformClick()
         {
@@ -164,8 +142,6 @@ namespace Android.Views
                 LongClick(this, args);
                 handled = args.Handled;
             }
-            if (_longClickListener != null)
-                handled = _longClickListener.OnLongClick(this) || handled;
             return handled;
         }
 
@@ -188,7 +164,6 @@ namespace Android.Views
         public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) { return false; }
 
         public virtual bool RequestFocus() { IsFocused = true; if (FocusChange != null) FocusChange(this, new FocusChangeEventArgs(true)); return true; }
-        public virtual void ClearFocus() { IsFocused = false; if (FocusChange != null) FocusChange(this, new FocusChangeEventArgs(false)); }
 
         public View FindViewById(int id) { return FindViewTraversal(id); }
         public T FindViewById<T>(int id) where T : View { return FindViewById(id) as T; }
@@ -238,27 +213,12 @@ namespace Android.Views
                 OnScrollChanged(x, y, oldx, oldy);
         }
 
-        public virtual void ScrollBy(int x, int y) { ScrollTo(ScrollX + x, ScrollY + y); }
-
         public void Invalidate() { }
         public void Invalidate(Rect dirty) { }
         public void Invalidate(int l, int t, int r, int b) { }
         public TouchDelegate TouchDelegate { get; set; }
-        public void PostInvalidate() { }
         public virtual void RequestLayout() { }
-        public void ForceLayout() { }
-        public void RefreshDrawableState() { DrawableStateChanged(); }
-        public virtual void BringToFront() { }
-        public void GetLocationOnScreen(int[] location) { GetLocationInWindow(location); }
-        public void GetLocationInWindow(int[] location)
-        {
-            int x = 0, y = 0;
-            for (View v = this; v != null; v = v.Parent as View) { x += v.Left - v.ScrollX; y += v.Top - v.ScrollY; }
-            location[0] = x; location[1] = y;
-        }
-        public bool GetGlobalVisibleRect(Rect r) { var loc = new int[2]; GetLocationInWindow(loc); r.Set(loc[0], loc[1], loc[0] + Width, loc[1] + Height); return IsShown; }
         public void GetHitRect(Rect outRect) { outRect.Set(_left, _top, _right, _bottom); }
-        public void GetDrawingRect(Rect outRect) { outRect.Set(ScrollX, ScrollY, ScrollX + Width, ScrollY + Height); }
 
         public bool Post(Action action) { HostDevice.Post(action, 0); return true; }
         public bool PostDelayed(Action action, long delayMillis) { HostDevice.Post(action, delayMillis); return true; }
@@ -268,23 +228,30 @@ namespace Android.Views
         public bool RemoveCallbacks(Java.Lang.IRunnable action) { return true; }
 
         public void StartAnimation(Android.Views.Animations.Animation animation) { Animation = animation; if (animation != null) animation.Run(); }
-        public void ClearAnimation() { Animation = null; }
-        public void SetLayerType(LayerType layerType, Paint paint) { }
-        public virtual void SetWillNotDraw(bool willNotDraw) { WillNotDraw = willNotDraw; }
-        public Bitmap GetDrawingCache(bool autoScale) { return Bitmap.CreateBitmap(Math.Max(Width, 1), Math.Max(Height, 1), Bitmap.Config.Argb8888); }
-        public Bitmap DrawingCache { get { return GetDrawingCache(false); } }
-        public void BuildDrawingCache() { }
-        public void DestroyDrawingCache() { }
-        public bool HasOnClickListeners { get { return HasClickHandler; } }
 
-        public static int GetDefaultSize(int size, int measureSpec)
+        public static View Inflate(Context context, int resource, ViewGroup root) { return LayoutInflater.From(context).Inflate(resource, root); }
+    }
+
+    /// The device's part of drawing a window: measures and lays out a view tree at the screen size and tells its global layout listeners.
+    public static class ViewRoot
+    {
+        public static void PerformLayout(View root, int width, int height)
         {
-            var mode = MeasureSpec.GetMode(measureSpec);
-            return mode == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
+            root.Measure(View.MeasureSpec.MakeMeasureSpec(width, MeasureSpecMode.Exactly), View.MeasureSpec.MakeMeasureSpec(height, MeasureSpecMode.Exactly));
+            root.Layout(0, 0, width, height);
+            DispatchGlobalLayout(root);
         }
 
-        public static int ResolveSize(int size, int measureSpec) { return GetDefaultSize(size, measureSpec); }
-        public static View Inflate(Context context, int resource, ViewGroup root) { return LayoutInflater.From(context).Inflate(resource, root); }
+        private static void DispatchGlobalLayout(View view)
+        {
+            if (view.CreatedViewTreeObserver != null)
+                view.CreatedViewTreeObserver.DispatchOnGlobalLayout();
+            var group = view as ViewGroup;
+            if (group == null)
+                return;
+            foreach (var child in new List<View>(group.Children))
+                DispatchGlobalLayout(child);
+        }
     }
 
     public class TouchDelegate : Java.Lang.Object
@@ -301,19 +268,5 @@ namespace Android.Views
         Unspecified = 0,
         Exactly = 1073741824,
         AtMost = -2147483648,
-    }
-
-    public enum LayerType
-    {
-        None = 0,
-        Software = 1,
-        Hardware = 2,
-    }
-
-    public enum OverScrollMode
-    {
-        Always = 0,
-        IfContentScrolls = 1,
-        Never = 2,
     }
 }

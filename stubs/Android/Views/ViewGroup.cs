@@ -8,12 +8,11 @@ using Android.Util;
 
 namespace Android.Views
 {
-    public class ViewGroup : View, IViewParent, IViewManager
+    public class ViewGroup : View, IViewParent
     {
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height) { Width = width; Height = height; }
@@ -60,11 +59,8 @@ namespace Android.Views
         public int ChildCount { get { return _children.Count; } }
         public View GetChildAt(int index) { return index >= 0 && index < _children.Count ? _children[index] : null; }
         public int IndexOfChild(View child) { return _children.IndexOf(child); }
-        public virtual bool ClipChildren { get; set; }
         public virtual bool ClipToPadding { get; set; }
         public virtual void SetClipToPadding(bool clipToPadding) { ClipToPadding = clipToPadding; }
-        public virtual void SetClipChildren(bool clipChildren) { ClipChildren = clipChildren; }
-        public DescendantFocusability DescendantFocusability { get; set; }
 
         public virtual void AddView(View child) { AddView(child, -1); }
         public virtual void AddView(View child, int index) { AddView(child, index, child.LayoutParameters ?? GenerateDefaultLayoutParams()); }
@@ -101,17 +97,12 @@ namespace Android.Views
         }
 
         public virtual void RemoveViewAt(int index) { RemoveView(_children[index]); }
-        public void RemoveViewInLayout(View view) { RemoveView(view); }
-        public void RemoveViews(int start, int count) { for (var i = 0; i < count; i++) RemoveViewAt(start); }
 
         public virtual void RemoveAllViews()
         {
             while (_children.Count > 0)
                 RemoveViewAt(_children.Count - 1);
         }
-
-        public void RemoveAllViewsInLayout() { RemoveAllViews(); }
-        public void UpdateViewLayout(View view, LayoutParams @params) { view.LayoutParameters = @params; }
 
         protected virtual LayoutParams GenerateDefaultLayoutParams() { return new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent); }
         public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) { return new MarginLayoutParams(Context, attrs); }
@@ -149,7 +140,12 @@ namespace Android.Views
         protected void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec) { child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec); }
         protected void MeasureChildren(int widthMeasureSpec, int heightMeasureSpec) { foreach (var child in _children) child.Measure(widthMeasureSpec, heightMeasureSpec); }
         protected void MeasureChildWithMargins(View child, int parentWidthMeasureSpec, int widthUsed, int parentHeightMeasureSpec, int heightUsed) { child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec); }
-        public static int GetChildMeasureSpec(int spec, int padding, int childDimension) { return childDimension >= 0 ? MeasureSpec.MakeMeasureSpec(childDimension, MeasureSpecMode.Exactly) : spec; }
+
+        protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            MeasureChildren(widthMeasureSpec, heightMeasureSpec);
+            base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
+        }
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b)
         {
@@ -166,19 +162,5 @@ namespace Android.Views
         protected virtual bool DrawChild(Canvas canvas, View child, long drawingTime) { child.Draw(canvas); return false; }
 
         IViewParent IViewParent.Parent { get { return Parent; } }
-    }
-
-    public interface IViewManager
-    {
-        void AddView(View view, ViewGroup.LayoutParams @params);
-        void RemoveView(View view);
-        void UpdateViewLayout(View view, ViewGroup.LayoutParams @params);
-    }
-
-    public enum DescendantFocusability
-    {
-        BeforeDescendants = 131072,
-        AfterDescendants = 262144,
-        BlockDescendants = 393216,
     }
 }

@@ -1,11 +1,9 @@
-// Stand-in of Android.Webkit: a WebView that keeps the URL or HTML it was given; settings are kept as set.
+// Stand-in of Android.Webkit: a WebView that keeps the HTML it was given; settings are kept as set.
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
-using Android.Widget;
 
 namespace Android.Webkit
 {
@@ -20,17 +18,8 @@ namespace Android.Webkit
         public string DefaultTextEncodingName { get; set; }
     }
 
-    public class WebViewClient : Java.Lang.Object
+    public class WebView : Android.Views.ViewGroup
     {
-        public virtual bool ShouldOverrideUrlLoading(WebView view, string url) { return false; }
-        public virtual void OnPageStarted(WebView view, string url, Bitmap favicon) { }
-        public virtual void OnPageFinished(WebView view, string url) { }
-    }
-
-    public class WebView : AbsoluteLayout
-    {
-        private WebViewClient _client;
-
         public WebView(Context context) : base(context) { }
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public WebView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
@@ -39,40 +28,12 @@ namespace Android.Webkit
         public WebSettings Settings { get; } = new WebSettings();
         public string Url { get; private set; }
         public string Data { get; private set; }
-        public string BaseUrl { get; private set; }
-        public string MimeType { get; private set; }
-
-        public void SetWebViewClient(WebViewClient client) { _client = client; }
-
-        public void LoadUrl(string url)
-        {
-            if (_client != null && _client.ShouldOverrideUrlLoading(this, url))
-                return;
-            Url = url;
-            Data = null;
-            if (_client != null)
-            {
-                _client.OnPageStarted(this, url, null);
-                _client.OnPageFinished(this, url);
-            }
-        }
-
-        public void LoadData(string data, string mimeType, string encoding) { LoadDataWithBaseURL(null, data, mimeType, encoding, null); }
 
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
         {
-            BaseUrl = baseUrl;
             Data = data;
-            MimeType = mimeType;
             Url = historyUrl ?? "about:blank";
-            if (_client != null)
-                _client.OnPageFinished(this, Url);
         }
-
-        public bool CanGoBack() { return false; }
-        public void GoBack() { }
-        public void StopLoading() { }
-        public void Reload() { }
     }
 
     public class MimeTypeMap : Java.Lang.Object
@@ -93,22 +54,5 @@ namespace Android.Webkit
             string mime;
             return extension != null && Types.TryGetValue(extension, out mime) ? mime : null;
         }
-
-        public static string GetFileExtensionFromUrl(string url)
-        {
-            var dot = url == null ? -1 : url.LastIndexOf('.');
-            return dot < 0 ? string.Empty : url.Substring(dot + 1);
-        }
-    }
-}
-
-namespace Android.Widget
-{
-    public class AbsoluteLayout : Android.Views.ViewGroup
-    {
-        public AbsoluteLayout(Context context) : base(context) { }
-        public AbsoluteLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AbsoluteLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected AbsoluteLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 }

@@ -29,8 +29,6 @@ namespace Android.Widget
         public int ImageResource { get; private set; }
         public ColorFilter ColorFilter { get; private set; }
         public ScaleType CurrentScaleType { get; private set; }
-        public Matrix ImageMatrix { get; set; } = new Matrix();
-        public bool AdjustViewBounds { get; set; }
 
         public virtual void SetImageResource(int resId) { ImageResource = resId; Drawable = resId == 0 ? null : new BitmapDrawable(Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888)); }
         public virtual void SetImageDrawable(Drawable drawable) { Drawable = drawable; }
@@ -39,7 +37,6 @@ namespace Android.Widget
         public void SetColorFilter(ColorFilter cf) { ColorFilter = cf; }
         public void SetColorFilter(Color color, PorterDuff.Mode mode) { ColorFilter = new PorterDuffColorFilter(color, mode); }
         public void SetColorFilter(Color color) { SetColorFilter(color, PorterDuff.Mode.SrcAtop); }
-        public void ClearColorFilter() { ColorFilter = null; }
         public void SetAlpha(int alpha) { Alpha = alpha / 255f; }
     }
 
@@ -68,8 +65,6 @@ namespace Android.Widget
         public FrameLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public Drawable Foreground { get; set; }
-        public bool MeasureAllChildren { get; set; }
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() { return new LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent); }
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) { return new LayoutParams(Context, attrs); }
     }
@@ -79,11 +74,10 @@ namespace Android.Widget
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
+            public LayoutParams(int width, int height, float weight) : base(width, height) { }
             public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
             public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { }
 
-            public float Weight { get; set; }
             public GravityFlags Gravity { get; set; }
         }
 
@@ -99,7 +93,6 @@ namespace Android.Widget
         }
 
         public Orientation Orientation { get; set; }
-        public float WeightSum { get; set; }
         public GravityFlags Gravity { get; private set; }
         public void SetGravity(GravityFlags gravity) { Gravity = gravity; }
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() { return new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent); }
@@ -146,8 +139,6 @@ namespace Android.Widget
 
             public void AddRule(LayoutRules verb) { _rules[(int)verb] = True; }
             public void AddRule(LayoutRules verb, int anchor) { _rules[(int)verb] = anchor; }
-            public void RemoveRule(LayoutRules verb) { _rules[(int)verb] = 0; }
-            public int[] GetRules() { return _rules; }
         }
 
         public RelativeLayout(Context context) : base(context) { }
@@ -168,12 +159,8 @@ namespace Android.Widget
         public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected ScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public bool FillViewport { get; set; }
-        public bool SmoothScrollingEnabled { get; set; } = true;
         public void SmoothScrollTo(int x, int y) { ScrollTo(x, y); }
-        public void SmoothScrollBy(int dx, int dy) { ScrollBy(dx, dy); }
         public virtual void Fling(int velocityY) { }
-        public bool FullScroll(FocusSearchDirection direction) { ScrollTo(ScrollX, direction == FocusSearchDirection.Up ? 0 : int.MaxValue / 2); return true; }
         public override bool OnInterceptTouchEvent(MotionEvent ev) { return false; }
         public override bool OnTouchEvent(MotionEvent e) { return true; }
     }
@@ -185,10 +172,7 @@ namespace Android.Widget
         public HorizontalScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public bool FillViewport { get; set; }
-        public bool SmoothScrollingEnabled { get; set; } = true;
         public void SmoothScrollTo(int x, int y) { ScrollTo(x, y); }
-        public void SmoothScrollBy(int dx, int dy) { ScrollBy(dx, dy); }
         public virtual void Fling(int velocityX) { }
         public override bool OnInterceptTouchEvent(MotionEvent ev) { return false; }
         public override bool OnTouchEvent(MotionEvent e) { return true; }
@@ -205,7 +189,6 @@ namespace Android.Widget
         public virtual int Max { get; set; } = 100;
         public virtual bool Indeterminate { get; set; }
         public Drawable ProgressDrawable { get; set; } = DefaultProgressDrawable();
-        public Drawable IndeterminateDrawable { get; set; }
 
         private static Drawable DefaultProgressDrawable()
         {
@@ -216,14 +199,7 @@ namespace Android.Widget
         }
     }
 
-    public class AbsSeekBar : ProgressBar
-    {
-        public AbsSeekBar(Context context) : base(context) { }
-        public AbsSeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AbsSeekBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-    }
-
-    public class SeekBar : AbsSeekBar
+    public class SeekBar : ProgressBar
     {
         public class ProgressChangedEventArgs : EventArgs
         {
@@ -253,40 +229,6 @@ namespace Android.Widget
         }
     }
 
-    public class RatingBar : AbsSeekBar
-    {
-        public class RatingBarChangeEventArgs : EventArgs
-        {
-            public RatingBarChangeEventArgs(RatingBar ratingBar, float rating, bool fromUser) { RatingBar = ratingBar; Rating = rating; FromUser = fromUser; }
-            public RatingBar RatingBar { get; private set; }
-            public float Rating { get; private set; }
-            public bool FromUser { get; private set; }
-        }
-
-        private float _rating;
-
-        public RatingBar(Context context) : base(context) { }
-        public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public RatingBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-
-        public event EventHandler<RatingBarChangeEventArgs> RatingBarChange;
-
-        public int NumStars { get; set; } = 5;
-        public float StepSize { get; set; } = 0.5f;
-        public bool IsIndicator { get; set; }
-
-        public float Rating
-        {
-            get { return _rating; }
-            set
-            {
-                _rating = value;
-                if (RatingBarChange != null)
-                    RatingBarChange(this, new RatingBarChangeEventArgs(this, value, false));
-            }
-        }
-    }
-
     public enum ToastLength
     {
         Short = 0,
@@ -299,7 +241,6 @@ namespace Android.Widget
 
         public Toast(Context context) { }
 
-        public static IList<string> ShownTexts { get { lock (Shown) return Shown.ToArray(); } }
         public static string TakeShown() { lock (Shown) { var all = string.Join("\n", Shown); Shown.Clear(); return all; } }
 
         public string Text { get; private set; }
@@ -359,13 +300,4 @@ namespace Android
 
 namespace Android.Views
 {
-    public enum FocusSearchDirection
-    {
-        Backward = 1,
-        Forward = 2,
-        Left = 17,
-        Up = 33,
-        Right = 66,
-        Down = 130,
-    }
 }

@@ -47,15 +47,13 @@ namespace Android.Views
         public int X { get; set; }
         public int Y { get; set; }
         public WindowManagerFlags Flags { get; set; }
-        public float DimAmount { get; set; }
-        public SoftInput SoftInputMode { get; set; }
 
         public int CopyFrom(WindowManagerLayoutParams o)
         {
             if (o == null)
                 return 0;
             Width = o.Width; Height = o.Height; Gravity = o.Gravity; HorizontalMargin = o.HorizontalMargin;
-            VerticalMargin = o.VerticalMargin; X = o.X; Y = o.Y; Flags = o.Flags; DimAmount = o.DimAmount; SoftInputMode = o.SoftInputMode;
+            VerticalMargin = o.VerticalMargin; X = o.X; Y = o.Y; Flags = o.Flags;
             return 1;
         }
     }
@@ -78,12 +76,8 @@ namespace Android.Views
         }
 
         public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) { _attributes.Flags = (_attributes.Flags & ~mask) | (flags & mask); }
-        public void AddFlags(WindowManagerFlags flags) { _attributes.Flags |= flags; }
         public void ClearFlags(WindowManagerFlags flags) { _attributes.Flags &= ~flags; }
         public void SetBackgroundDrawable(Drawable drawable) { BackgroundDrawable = drawable; }
-        public void SetBackgroundDrawableResource(int resid) { }
-        public void SetSoftInputMode(SoftInput mode) { _attributes.SoftInputMode = mode; }
-        public void SetLayout(int width, int height) { _attributes.Width = width; _attributes.Height = height; }
         public void SetGravity(GravityFlags gravity) { _attributes.Gravity = gravity; }
 
         public bool RequestFeature(WindowFeatures featureId)
@@ -92,18 +86,6 @@ namespace Android.Views
             Features = list.ToArray();
             return true;
         }
-    }
-
-    public interface IWindowManager : IViewManager
-    {
-        Display DefaultDisplay { get; }
-    }
-
-    public class Display : Java.Lang.Object
-    {
-        public int Width { get { return 480; } }
-        public int Height { get { return 800; } }
-        public void GetSize(Android.Graphics.Point outSize) { outSize.X = Width; outSize.Y = Height; }
     }
 }
 
@@ -125,25 +107,11 @@ namespace Android.Views.InputMethods
         Forced = 2,
     }
 
-    [Flags]
-    public enum ImeAction
-    {
-        ImeNull = 0,
-        Unspecified = 0,
-        None = 1,
-        Go = 2,
-        Search = 3,
-        Send = 4,
-        Next = 5,
-        Done = 6,
-    }
-
     public sealed class InputMethodManager : Java.Lang.Object
     {
         public bool IsKeyboardShown { get; private set; }
 
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags) { IsKeyboardShown = false; return true; }
         public void ToggleSoftInputFromWindow(IBinder windowToken, ShowSoftInputFlags showFlags, HideSoftInputFlags hideFlags) { IsKeyboardShown = !IsKeyboardShown; }
-        public bool ShowSoftInput(View view, ShowSoftInputFlags flags) { IsKeyboardShown = true; return true; }
     }
 }

@@ -169,7 +169,7 @@ namespace Events.Android.Controls.Navigation
             get { return Color.ParseColor(_conferenceManager.CurrentConferece.ConferenceColor); }
         }
 
-		public void Setup (int actionIconId, ActionType actionType, AdditionalType additionalType)
+		public void Setup (int actionIconId, ActionType actionType, AdditionalType additionalType = AdditionalType.None)
 		{
 			_actionIconResourceId = actionIconId;
 			_actionType = actionType;

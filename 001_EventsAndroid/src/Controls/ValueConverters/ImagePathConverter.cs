@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using Android.App;
-using Android.Preferences;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Converters;
 using Events.EVResource;

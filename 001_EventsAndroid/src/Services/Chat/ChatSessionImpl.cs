@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using QuickBlox.Users.Model;
 using Events.Services.Chat;
-using Com.Quickblox.Core.Model;
 
 namespace Events.Android.Services.Chat
 {

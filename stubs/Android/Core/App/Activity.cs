@@ -2,7 +2,6 @@
 using System;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 
 namespace Android.App
@@ -17,7 +16,6 @@ namespace Android.App
     public class Application : ContextWrapper
     {
         public Application() : base(null) { }
-        public Application(IntPtr handle, JniHandleOwnership transfer) : base(null) { }
 
         public static Context Context { get { return HostDevice.Application; } }
 
@@ -36,12 +34,10 @@ namespace Android.App
         private bool _backTracking;
 
         public Activity() : base(null) { }
-        public Activity(IntPtr handle, JniHandleOwnership transfer) : base(null) { }
 
         public Intent Intent { get; set; }
         public Application Application { get { return HostDevice.Application; } }
         public bool IsFinishing { get; internal set; }
-        public bool IsDestroyed { get { return State == ActivityState.Destroyed; } }
         public Window Window { get { return _window ?? (_window = new Window(this)); } }
         public LayoutInflater LayoutInflater { get { return _layoutInflater ?? (_layoutInflater = LayoutInflater.From(this)); } }
         public FragmentManager FragmentManager { get { return _fragmentManager ?? (_fragmentManager = new FragmentManager(this)); } }
@@ -115,9 +111,9 @@ namespace Android.App
         public virtual void FinishActivity(int requestCode) { HostDevice.FinishActivity(this, requestCode); }
 
         internal void PerformCreate(Bundle state) { OnCreate(state); }
-        internal void PerformStart() { OnStart(); FragmentManager.MoveAll(FragmentState.Started); }
+        internal void PerformStart() { FragmentManager.ExecutePendingIfIdle(); OnStart(); FragmentManager.MoveAll(FragmentState.Started); }
         internal void PerformRestart() { OnRestart(); }
-        internal void PerformResume() { OnResume(); FragmentManager.MoveAll(FragmentState.Resumed); }
+        internal void PerformResume() { FragmentManager.ExecutePendingIfIdle(); OnResume(); FragmentManager.MoveAll(FragmentState.Resumed); }
         internal void PerformPause() { FragmentManager.MoveAll(FragmentState.Started); OnPause(); }
         internal void PerformStop() { FragmentManager.MoveAll(FragmentState.Created); OnStop(); }
         internal void PerformDestroy() { FragmentManager.MoveAll(FragmentState.None); OnDestroy(); }

@@ -34,13 +34,8 @@ namespace Android.App
         public View View { get; internal set; }
         public int Id { get; internal set; }
         public string Tag { get; internal set; }
-        public Bundle Arguments { get; set; }
-        public bool RetainInstance { get; set; }
         public bool IsAdded { get; internal set; }
         public bool IsRemoving { get; internal set; }
-        public bool IsHidden { get; internal set; }
-        public bool IsVisible { get { return IsAdded && !IsHidden && View != null; } }
-        public bool IsResumed { get { return State == FragmentState.Resumed; } }
         public Resources Resources { get { return Activity.Resources; } }
 
         internal FragmentState State { get; set; }
@@ -48,7 +43,6 @@ namespace Android.App
         public virtual void OnAttach(Activity activity) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) { return null; }
-        public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
         public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnViewStateRestored(Bundle savedInstanceState) { }
         public virtual void OnStart() { }
@@ -62,16 +56,11 @@ namespace Android.App
         public virtual void OnHiddenChanged(bool hidden) { }
         public virtual void OnLowMemory() { }
 
-        public void StartActivity(Android.Content.Intent intent) { Activity.StartActivity(intent); }
-
         internal virtual View PerformCreateView(LayoutInflater inflater, ViewGroup container) { return OnCreateView(inflater, container, null); }
     }
 
     public class DialogFragment : Fragment
     {
-        public DialogFragment() { }
-        public DialogFragment(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
-
         public Dialog Dialog { get; private set; }
         public bool Cancelable { get; set; } = true;
 
@@ -152,7 +141,12 @@ namespace Android.App
             return any;
         }
 
-        public void PopBackStack() { HostDevice.Post(() => PopBackStackImmediate(), 0); }
+        internal void ExecutePendingIfIdle()
+        {
+            if (!_executing)
+                ExecutePendingTransactions();
+        }
+
         public bool PopBackStackImmediate() { return PopBackStackImmediate(null, PopBackStackFlags.None); }
 
         public bool PopBackStackImmediate(string name, PopBackStackFlags flags)
@@ -191,7 +185,7 @@ namespace Android.App
         internal int Enqueue(FragmentTransaction transaction)
         {
             _pending.Add(transaction);
-            HostDevice.Post(() => { if (!_executing) ExecutePendingTransactions(); }, 0);
+            HostDevice.Post(ExecutePendingIfIdle, 0);
             return transaction.AddToBackStackCalled ? _backStack.Count : -1;
         }
 
@@ -230,21 +224,13 @@ namespace Android.App
 
         internal List<Fragment> InContainer(int containerId) { return _added.Where(f => f.Id == containerId).ToList(); }
 
-        internal void SetHidden(Fragment fragment, bool hidden)
-        {
-            if (fragment.IsHidden == hidden)
-                return;
-            fragment.IsHidden = hidden;
-            if (fragment.View != null)
-                fragment.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
-            fragment.OnHiddenChanged(hidden);
-        }
-
         internal void MoveAll(FragmentState state)
         {
+            var down = state < _state;
             _state = state;
             foreach (var fragment in _added.ToList())
-                MoveTo(fragment, state);
+                if (!down || fragment.State > state)
+                    MoveTo(fragment, state);
         }
 
         private void MoveTo(Fragment f, FragmentState target)
@@ -262,14 +248,8 @@ namespace Android.App
                         if (f.Id != 0 && container == null)
                             throw new Java.Lang.IllegalArgumentException("No view found for id 0x" + f.Id.ToString("x") + " for fragment " + f.GetType().Name);
                         f.View = f.PerformCreateView(_activity.LayoutInflater, container);
-                        if (f.View != null)
-                        {
-                            if (container != null)
-                                container.AddView(f.View);
-                            if (f.IsHidden)
-                                f.View.Visibility = ViewStates.Gone;
-                            f.OnViewCreated(f.View, null);
-                        }
+                        if (f.View != null && container != null)
+                            container.AddView(f.View);
                         f.OnActivityCreated(null);
                         f.OnViewStateRestored(null);
                         f.State = FragmentState.Created;
@@ -314,7 +294,7 @@ namespace Android.App
 
     public class FragmentTransaction : Java.Lang.Object
     {
-        private enum Command { Add, Remove, Show, Hide }
+        private enum Command { Add, Remove }
 
         private sealed class Op
         {
@@ -322,6 +302,7 @@ namespace Android.App
             public Fragment Fragment;
             public int ContainerId;
             public string Tag;
+            public bool Replacing;
         }
 
         private readonly FragmentManager _manager;
@@ -333,7 +314,6 @@ namespace Android.App
         internal string Name { get; private set; }
         internal bool AddToBackStackCalled { get; private set; }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) { return Add(containerViewId, fragment, null); }
         public FragmentTransaction Add(Fragment fragment, string tag) { return Add(0, fragment, tag); }
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
@@ -342,17 +322,14 @@ namespace Android.App
             return this;
         }
 
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) { return Replace(containerViewId, fragment, null); }
-
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
         {
             _ops.Add(new Op { Command = Command.Remove, ContainerId = containerViewId });
-            return Add(containerViewId, fragment, tag);
+            _ops.Add(new Op { Command = Command.Add, Fragment = fragment, ContainerId = containerViewId, Tag = tag, Replacing = true });
+            return this;
         }
 
         public FragmentTransaction Remove(Fragment fragment) { _ops.Add(new Op { Command = Command.Remove, Fragment = fragment }); return this; }
-        public FragmentTransaction Show(Fragment fragment) { _ops.Add(new Op { Command = Command.Show, Fragment = fragment }); return this; }
-        public FragmentTransaction Hide(Fragment fragment) { _ops.Add(new Op { Command = Command.Hide, Fragment = fragment }); return this; }
 
         public FragmentTransaction AddToBackStack(string name)
         {
@@ -368,8 +345,6 @@ namespace Android.App
             _committed = true;
             return _manager.Enqueue(this);
         }
-
-        public int CommitAllowingStateLoss() { return Commit(); }
 
         internal void Run(bool reverse)
         {
@@ -387,6 +362,8 @@ namespace Android.App
                         }
                         continue;
                     }
+                    if (op.Replacing && op.Fragment.IsAdded)
+                        continue;
                     Apply(op, false);
                     done.Add(new Op { Command = op.Command, Fragment = op.Fragment, ContainerId = op.Command == Command.Remove ? op.Fragment.Id : op.ContainerId, Tag = op.Command == Command.Remove ? op.Fragment.Tag : op.Tag });
                 }
@@ -402,16 +379,10 @@ namespace Android.App
 
         private void Apply(Op op, bool reverse)
         {
-            var command = op.Command;
-            if (reverse)
-                command = command == Command.Add ? Command.Remove : command == Command.Remove ? Command.Add : command == Command.Show ? Command.Hide : Command.Show;
-            switch (command)
-            {
-                case Command.Add: _manager.Add(op.Fragment, op.ContainerId, op.Tag); break;
-                case Command.Remove: _manager.Remove(op.Fragment); break;
-                case Command.Show: _manager.SetHidden(op.Fragment, false); break;
-                case Command.Hide: _manager.SetHidden(op.Fragment, true); break;
-            }
+            if ((op.Command == Command.Add) != reverse)
+                _manager.Add(op.Fragment, op.ContainerId, op.Tag);
+            else
+                _manager.Remove(op.Fragment);
         }
     }
 }

@@ -16,46 +16,34 @@ namespace Android.App
 
     public sealed class PendingIntent : Java.Lang.Object
     {
-        internal enum Kind { Activity, Service, Broadcast }
-
-        private PendingIntent(Kind kind, int requestCode, Intent intent)
+        private PendingIntent(int requestCode, Intent intent)
         {
-            Target = kind;
             RequestCode = requestCode;
             Intent = intent;
         }
 
-        internal Kind Target { get; private set; }
         internal int RequestCode { get; private set; }
         public Intent Intent { get; private set; }
         public bool IsCanceled { get; private set; }
 
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent(Kind.Activity, requestCode, intent); }
-        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent(Kind.Service, requestCode, intent); }
-        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent(Kind.Broadcast, requestCode, intent); }
+        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent(requestCode, intent); }
 
         public void Cancel() { IsCanceled = true; }
 
         public void Send()
         {
-            if (IsCanceled)
-                return;
-            switch (Target)
-            {
-                case Kind.Activity: HostDevice.StartActivity(Intent.AddFlags(ActivityFlags.NewTask), null, -1); break;
-                case Kind.Service: HostDevice.StartService(Intent); break;
-                case Kind.Broadcast: HostDevice.SendBroadcast(Intent); break;
-            }
+            if (!IsCanceled)
+                HostDevice.StartService(Intent);
         }
 
         public override bool Equals(object obj)
         {
             var other = obj as PendingIntent;
-            return other != null && other.Target == Target && other.RequestCode == RequestCode && Intent.FilterEquals(other.Intent);
+            return other != null && other.RequestCode == RequestCode && Intent.FilterEquals(other.Intent);
         }
 
         public override int GetHashCode() { return RequestCode; }
-        public override string ToString() { return "PendingIntent{" + Target + " " + Intent + "}"; }
+        public override string ToString() { return "PendingIntent{service " + Intent + "}"; }
     }
 
     public enum AlarmType
@@ -121,7 +109,6 @@ namespace Android.App
 
         public void Notify(int id, Notification notification) { HostDevice.SetNotification(id, notification); }
         public void Cancel(int id) { HostDevice.SetNotification(id, null); }
-        public void CancelAll() { HostDevice.ClearNotifications(); }
     }
 }
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 
 namespace Android.App
 {
@@ -26,13 +25,11 @@ namespace Android.App
     public abstract class Service : ContextWrapper
     {
         protected Service() : base(null) { }
-        protected Service(IntPtr handle, JniHandleOwnership transfer) : base(null) { }
 
         public Application Application { get { return HostDevice.Application; } }
 
         public virtual void OnCreate() { }
         public abstract IBinder OnBind(Intent intent);
-        public virtual bool OnUnbind(Intent intent) { return false; }
         public virtual void OnDestroy() { }
         public virtual void OnLowMemory() { }
 
@@ -54,7 +51,6 @@ namespace Android.App
 
         protected IntentService() { }
         protected IntentService(string name) { }
-        protected IntentService(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
 
         protected abstract void OnHandleIntent(Intent intent);
 

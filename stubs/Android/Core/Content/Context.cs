@@ -41,20 +41,14 @@ namespace Android.Content
 
         public virtual void StartActivity(Intent intent) { HostDevice.StartActivity(intent, null, -1); }
         public virtual ComponentName StartService(Intent service) { return HostDevice.StartService(service); }
-        public virtual bool StopService(Intent service) { return HostDevice.StopService(service); }
         public virtual bool BindService(Intent service, IServiceConnection conn, Bind flags) { return HostDevice.BindService(service, conn, flags); }
         public virtual void UnbindService(IServiceConnection conn) { HostDevice.UnbindService(conn); }
         public virtual void SendBroadcast(Intent intent) { HostDevice.SendBroadcast(intent); }
-        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) { HostDevice.RegisterReceiver(receiver, filter); return null; }
-        public virtual void UnregisterReceiver(BroadcastReceiver receiver) { HostDevice.UnregisterReceiver(receiver); }
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) { return SharedPreferences.Get(name); }
 
         public virtual Java.IO.File GetExternalFilesDir(string type) { return DeviceFolder(type == null ? Path.Combine("external", "files") : Path.Combine("external", "files", type)); }
         public virtual Java.IO.File CacheDir { get { return DeviceFolder("cache"); } }
-        public virtual Java.IO.File FilesDir { get { return DeviceFolder("files"); } }
-
-        public virtual string GetString(int resId) { return Resources.GetString(resId); }
 
         private static Java.IO.File DeviceFolder(string relative)
         {
@@ -79,9 +73,6 @@ namespace Android.Content
 
     public abstract class BroadcastReceiver : Java.Lang.Object
     {
-        protected BroadcastReceiver() { }
-        protected BroadcastReceiver(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer) { }
-
         public abstract void OnReceive(Context context, Intent intent);
     }
 

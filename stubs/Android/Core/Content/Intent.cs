@@ -1,4 +1,4 @@
-// Stand-in of Android's Intent, IntentFilter and ComponentName: plain data the device reads to start activities, services and receivers.
+// Stand-in of Android's Intent and ComponentName: plain data the device reads to start activities, services and receivers.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,22 +45,16 @@ namespace Android.Content
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent AddCategory(string category) { _categories.Add(category); return this; }
-        public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public Intent SetDataAndType(Android.Net.Uri data, string type) { Data = data; Type = type; return this; }
 
         private Bundle ExtrasForWrite { get { return _extras ?? (_extras = new Bundle()); } }
 
         public Intent PutExtra(string name, string value) { ExtrasForWrite.PutString(name, value); return this; }
         public Intent PutExtra(string name, int value) { ExtrasForWrite.PutInt(name, value); return this; }
-        public Intent PutExtra(string name, long value) { ExtrasForWrite.PutLong(name, value); return this; }
-        public Intent PutExtra(string name, bool value) { ExtrasForWrite.PutBoolean(name, value); return this; }
         public Intent PutExtras(Bundle extras) { ExtrasForWrite.PutAll(extras); return this; }
 
-        public bool HasExtra(string name) { return _extras != null && _extras.ContainsKey(name); }
         public string GetStringExtra(string name) { return _extras == null ? null : _extras.GetString(name); }
         public int GetIntExtra(string name, int defaultValue) { return _extras == null ? defaultValue : _extras.GetInt(name, defaultValue); }
-        public long GetLongExtra(string name, long defaultValue) { return _extras == null ? defaultValue : _extras.GetLong(name, defaultValue); }
-        public bool GetBooleanExtra(string name, bool defaultValue) { return _extras == null ? defaultValue : _extras.GetBoolean(name, defaultValue); }
 
         internal bool FilterEquals(Intent other)
         {
@@ -80,17 +74,6 @@ namespace Android.Content
             if (_extras != null) parts.Add("(has extras)");
             return "Intent { " + string.Join(" ", parts) + " }";
         }
-    }
-
-    public class IntentFilter : Java.Lang.Object
-    {
-        private readonly List<string> _actions = new List<string>();
-
-        public IntentFilter() { }
-        public IntentFilter(string action) { AddAction(action); }
-
-        public void AddAction(string action) { _actions.Add(action); }
-        public bool HasAction(string action) { return _actions.Contains(action); }
     }
 
     public sealed class ComponentName : Java.Lang.Object

@@ -1,6 +1,5 @@
 // Stand-in of Android's PackageManager: knows the app itself (manifest versionCode) and a viewer for ACTION_VIEW; other packages are not installed.
 using System;
-using Android.Runtime;
 
 namespace Android.Content.PM
 {

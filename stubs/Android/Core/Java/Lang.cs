@@ -20,7 +20,6 @@ namespace Java.Lang
     {
         private readonly string _value;
 
-        public String() : this(string.Empty) { }
         public String(string value) { _value = value ?? string.Empty; }
 
         public int Length() { return _value.Length; }
@@ -54,10 +53,9 @@ namespace Java.Lang
     {
         private readonly Action _handler;
 
-        public Runnable() { }
         public Runnable(Action handler) { _handler = handler; }
 
-        public virtual void Run()
+        public void Run()
         {
             if (_handler != null)
                 _handler();
@@ -70,7 +68,6 @@ namespace Java.Lang
 
         public Type Type { get; private set; }
         public string Name { get { return Type.FullName; } }
-        public string SimpleName { get { return Type.Name; } }
 
         public static Class FromType(Type type) { return new Class(type); }
         public override string ToString() { return "class " + Name; }
@@ -84,8 +81,6 @@ namespace Java.Lang
     {
         public Throwable() { }
         public Throwable(string message) : base(message) { }
-        public Throwable(string message, System.Exception cause) : base(message, cause) { }
-        public Throwable(IntPtr handle, JniHandleOwnership transfer) { }
 
         public IntPtr Handle { get { return IntPtr.Zero; } }
         public void Dispose() { }
@@ -95,8 +90,6 @@ namespace Java.Lang
     {
         public Exception() { }
         public Exception(string message) : base(message) { }
-        public Exception(string message, System.Exception cause) : base(message, cause) { }
-        public Exception(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
 
     public class RuntimeException : Exception
@@ -137,7 +130,6 @@ namespace Java.Lang
         public static Runtime GetRuntime() { return Current; }
 
         public long MaxMemory() { return 256L * 1024 * 1024; }
-        public long TotalMemory() { return GC.GetTotalMemory(false); }
     }
 }
 
@@ -150,17 +142,11 @@ namespace Java.Lang.Ref
         protected Reference(Java.Lang.Object referent) { _referent = referent; }
 
         public Java.Lang.Object Get() { return _referent; }
-        public void Clear() { _referent = null; }
     }
 
     public class SoftReference : Reference
     {
         public SoftReference(Java.Lang.Object referent) : base(referent) { }
-    }
-
-    public class WeakReference : Reference
-    {
-        public WeakReference(Java.Lang.Object referent) : base(referent) { }
     }
 }
 

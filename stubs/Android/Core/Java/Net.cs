@@ -1,5 +1,4 @@
 // Stand-in of java.net: URL and HttpURLConnection making a GET over HttpClient, with host names mapped through the device's hosts table.
-using System;
 using System.IO;
 using System.Net.Http;
 

@@ -11,8 +11,6 @@ namespace Android.Net
         public static Uri FromFile(Java.IO.File file) { return new Uri("file://" + file.AbsolutePath); }
         public static Uri WithAppendedPath(Uri baseUri, string pathSegment) { return new Uri(baseUri._value.TrimEnd('/') + "/" + pathSegment); }
 
-        public string Scheme { get { var i = _value.IndexOf(':'); return i < 0 ? null : _value.Substring(0, i); } }
-
         public override string ToString() { return _value; }
         public override bool Equals(object obj) { var other = obj as Uri; return other != null && other._value == _value; }
         public override int GetHashCode() { return _value.GetHashCode(); }

@@ -10,13 +10,6 @@ namespace Android.OS
         public Bundle() { }
         public Bundle(Bundle other) { PutAll(other); }
 
-        public int Size() { return _values.Count; }
-        public bool IsEmpty { get { return _values.Count == 0; } }
-        public bool ContainsKey(string key) { return _values.ContainsKey(key); }
-        public ICollection<string> KeySet() { return new List<string>(_values.Keys); }
-        public void Remove(string key) { _values.Remove(key); }
-        public void Clear() { _values.Clear(); }
-
         public void PutAll(Bundle other)
         {
             if (other == null)
@@ -28,9 +21,7 @@ namespace Android.OS
         public void PutString(string key, string value) { _values[key] = value; }
         public void PutInt(string key, int value) { _values[key] = value; }
         public void PutLong(string key, long value) { _values[key] = value; }
-        public void PutBoolean(string key, bool value) { _values[key] = value; }
         public void PutStringArray(string key, string[] value) { _values[key] = value; }
-        public void PutBundle(string key, Bundle value) { _values[key] = value; }
 
         public string GetString(string key) { return Get<string>(key, null); }
         public string GetString(string key, string defaultValue) { return Get(key, defaultValue) ?? defaultValue; }
@@ -38,16 +29,7 @@ namespace Android.OS
         public int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
         public long GetLong(string key) { return Get(key, 0L); }
         public long GetLong(string key, long defaultValue) { return Get(key, defaultValue); }
-        public bool GetBoolean(string key) { return Get(key, false); }
-        public bool GetBoolean(string key, bool defaultValue) { return Get(key, defaultValue); }
         public string[] GetStringArray(string key) { return Get<string[]>(key, null); }
-        public Bundle GetBundle(string key) { return Get<Bundle>(key, null); }
-
-        internal object GetValue(string key)
-        {
-            object value;
-            return _values.TryGetValue(key, out value) ? value : null;
-        }
 
         private T Get<T>(string key, T defaultValue)
         {

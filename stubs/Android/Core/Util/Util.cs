@@ -46,7 +46,6 @@ namespace Android.Util
         public float Density { get; set; } = 1.5f;
         public float ScaledDensity { get; set; } = 1.5f;
         public float Xdpi { get; set; } = 240f;
-        public float Ydpi { get; set; } = 240f;
     }
 
     public enum ComplexUnitType
@@ -144,7 +143,7 @@ namespace Android.Util
             return previous;
         }
 
-        public void TrimToSize(int maxSize)
+        private void TrimToSize(int maxSize)
         {
             while (true)
             {
@@ -164,7 +163,6 @@ namespace Android.Util
 
         public void EvictAll() { TrimToSize(-1); }
         public int Size() { lock (_map) return _size; }
-        public int MaxSize() { return _maxSize; }
         public int HitCount() { lock (_map) return _hitCount; }
         public int MissCount() { lock (_map) return _missCount; }
     }

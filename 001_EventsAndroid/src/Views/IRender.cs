@@ -1,0 +1,6 @@
+namespace Events.Android.Views
+{
+    public interface IRender
+    {
+    }
+}
