@@ -1,7 +1,9 @@
 // Stand-in of MvvmCross's Android setup: creates the IoC container, runs the plugin bootstraps, registers the presenter and view lookup, creates the App; plus the setup singleton and the saved-state converter.
 using System;
 using System.Linq;
+using System.IO;
 using System.Reflection;
+using Android;
 using Android.Content;
 using Android.OS;
 using Cirrious.CrossCore;
@@ -10,6 +12,9 @@ using Cirrious.CrossCore.Droid.Platform;
 using Cirrious.CrossCore.IoC;
 using Cirrious.CrossCore.Platform;
 using Cirrious.MvvmCross.Droid.Views;
+using Cirrious.MvvmCross.Plugins.File;
+using Cirrious.MvvmCross.Plugins.Network.Rest;
+using Cirrious.MvvmCross.Plugins.WebBrowser;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
 
@@ -42,6 +47,11 @@ namespace Cirrious.MvvmCross.Droid.Platform
 
         public virtual void Initialize()
         {
+            // The platform halves of the File, Network and WebBrowser plugins: the device's folder, network and browser.
+            MvxFileStore.RootFolder = Path.Combine(HostDevice.DataDirectory, "files");
+            MvxRestClient.Handler = HostDevice.CreateHttpHandler();
+            MvxWebBrowserTask.ShowWebPageAction = url => ApplicationContext.StartActivity(
+                new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(url)).SetFlags(ActivityFlags.NewTask));
             var iocProvider = MvxSimpleIoCContainer.Initialize(new MvxIocOptions());
             Mvx.RegisterSingleton<IMvxIoCProvider>(iocProvider);
             Mvx.RegisterSingleton<IMvxAndroidCurrentTopActivity>(MvxAndroidLifetimeMonitor.Instance);

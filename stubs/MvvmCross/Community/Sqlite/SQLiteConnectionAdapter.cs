@@ -50,10 +50,38 @@ namespace Cirrious.MvvmCross.Community.Plugins.Sqlite
             var extra = mapping.MappedType.GetProperties(BindingFlags.Instance | BindingFlags.Public)
                 .Where(p => p.SetMethod != null && !p.SetMethod.IsPublic && !Attribute.IsDefined(p, typeof(SQLite.IgnoreAttribute), true)
                     && mapping.FindColumnWithPropertyName(p.Name) == null)
-                .Select(p => new SQLite.TableMapping.Column(p, mapping.CreateFlags))
+                .Select(p => new SQLite.TableMapping.Column(new NonPublicSetterProperty(p), mapping.CreateFlags))
                 .ToArray();
             if (extra.Length > 0)
                 typeof(SQLite.TableMapping).GetProperty("Columns").SetValue(mapping, mapping.Columns.Concat(extra).ToArray());
+        }
+
+        /// <summary>
+        /// Hands sqlite-net the property's non-public setter where it asks for the public one.
+        /// </summary>
+        private sealed class NonPublicSetterProperty : PropertyInfo
+        {
+            private readonly PropertyInfo _inner;
+
+            public NonPublicSetterProperty(PropertyInfo inner) { _inner = inner; }
+
+            public override PropertyAttributes Attributes { get { return _inner.Attributes; } }
+            public override bool CanRead { get { return true; } }
+            public override bool CanWrite { get { return true; } }
+            public override Type PropertyType { get { return _inner.PropertyType; } }
+            public override Type DeclaringType { get { return _inner.DeclaringType; } }
+            public override string Name { get { return _inner.Name; } }
+            public override Type ReflectedType { get { return _inner.ReflectedType; } }
+            public override IEnumerable<CustomAttributeData> CustomAttributes { get { return _inner.CustomAttributes; } }
+            public override MethodInfo[] GetAccessors(bool nonPublic) { return _inner.GetAccessors(true); }
+            public override MethodInfo GetGetMethod(bool nonPublic) { return _inner.GetGetMethod(true); }
+            public override MethodInfo GetSetMethod(bool nonPublic) { return _inner.GetSetMethod(true); }
+            public override ParameterInfo[] GetIndexParameters() { return _inner.GetIndexParameters(); }
+            public override object GetValue(object obj, BindingFlags invokeAttr, Binder binder, object[] index, System.Globalization.CultureInfo culture) { return _inner.GetValue(obj, invokeAttr, binder, index, culture); }
+            public override void SetValue(object obj, object value, BindingFlags invokeAttr, Binder binder, object[] index, System.Globalization.CultureInfo culture) { _inner.SetValue(obj, value, invokeAttr, binder, index, culture); }
+            public override object[] GetCustomAttributes(bool inherit) { return _inner.GetCustomAttributes(inherit); }
+            public override object[] GetCustomAttributes(Type attributeType, bool inherit) { return _inner.GetCustomAttributes(attributeType, inherit); }
+            public override bool IsDefined(Type attributeType, bool inherit) { return _inner.IsDefined(attributeType, inherit); }
         }
 
         public string DatabasePath { get { return _connection.DatabasePath; } }

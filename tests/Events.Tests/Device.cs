@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Linq;
+using AndroidHost;
+using Events.Servers;
+using Xunit;
+
+namespace Events.Tests
+{
+    /// <summary>
+    /// One device for the whole run, as the host starts it: a fresh data folder, the data server on a free port
+    /// and a hosts table pointing the app's server names at it. Job tests go on from whatever screen is on top.
+    /// </summary>
+    static class Device
+    {
+        private static readonly object Sync = new object();
+        private static bool _started;
+
+        public static DataServer Server { get; private set; }
+        public static string DataDirectory { get; private set; }
+
+        public static string Start()
+        {
+            lock (Sync)
+            {
+                if (!_started)
+                {
+                    var root = Path.Combine(Path.GetTempPath(), "events-tests-" + Guid.NewGuid().ToString("N"));
+                    var serverData = Path.Combine(root, "server");
+                    foreach (var file in Directory.GetFiles(DataServer.DefaultDataDir, "*", SearchOption.AllDirectories))
+                    {
+                        var copy = Path.Combine(serverData, Path.GetRelativePath(DataServer.DefaultDataDir, file));
+                        Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                        File.Copy(file, copy);
+                    }
+                    Server = new DataServer();
+                    Server.Start(0, serverData);
+                    DataDirectory = Path.Combine(root, "device");
+                    var hosts = Path.Combine(root, "hosts.txt");
+                    File.WriteAllLines(hosts, File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "hosts.txt"))
+                        .Select(l => l.Replace("127.0.0.1:5088", "127.0.0.1:" + Server.Port)));
+                    DeviceHost.Start(new HostOptions { DataDirectory = DataDirectory, HostsFile = hosts, OwnerName = "Test Owner" });
+                    _started = true;
+                }
+                return DeviceHost.Screen();
+            }
+        }
+
+        public static string Run(string command)
+        {
+            bool quit;
+            return DeviceHost.Run(command, out quit);
+        }
+    }
+}
