@@ -43,7 +43,7 @@ namespace AndroidHost
             HostDevice.AppAssembly = Assembly.Load("Events.Android");
             HostDevice.AttachUiThread();
             HostDevice.LaunchApp();
-            HostDevice.RunUntilIdle(IdleMillis);
+            Frame();
         }
 
         /// <summary>
@@ -94,8 +94,20 @@ namespace AndroidHost
                     error = "commands: tap ID [N], longtap ID [N], type ID TEXT, back, alarm, boot, notification [N], quit";
                     break;
             }
-            HostDevice.RunUntilIdle(IdleMillis);
+            Frame();
             return (error == null ? string.Empty : "! " + error + "\n") + Screen();
+        }
+
+        /// <summary>
+        /// What the device does between two inputs: runs the posted work, then lays the screen out at the display's size.
+        /// </summary>
+        private static void Frame()
+        {
+            HostDevice.RunUntilIdle(IdleMillis);
+            var metrics = HostDevice.Resources.DisplayMetrics;
+            foreach (var root in Roots().ToList())
+                ViewRoot.PerformLayout(root, metrics.WidthPixels, metrics.HeightPixels);
+            HostDevice.RunUntilIdle(IdleMillis);
         }
 
         private static string Tap(string[] words, bool longTap)

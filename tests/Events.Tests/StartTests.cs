@@ -12,6 +12,7 @@ namespace Events.Tests
             Assert.StartsWith("== MainMenuView [ScheduleView", screen);
             Assert.Contains(": Hall A", screen);
             Assert.Contains(": Room C", screen);
+            Assert.Contains("txt_title: Opening keynote", screen);
         }
     }
 }

@@ -88,7 +88,8 @@ namespace Android.Views
         public bool IsShown { get { return Visibility == ViewStates.Visible && (Parent == null || !(Parent is View) || ((View)Parent).IsShown); } }
         public virtual bool HasFocus { get { return IsFocused; } }
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
-        public virtual Drawable Background { get; set; }
+        private Drawable _background;
+        public virtual Drawable Background { get { return _background; } set { _background = value; } }
         public virtual int ScrollX { get; set; }
         public virtual int ScrollY { get; set; }
         public virtual int PaddingLeft { get; private set; }
@@ -172,10 +173,9 @@ namespace Android.Views
         protected internal virtual View FindViewWithTagTraversal(Java.Lang.Object tag) { return Tag != null && Tag.Equals(tag) ? this : null; }
 
         public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
-        public virtual void SetBackgroundColor(Color color) { Background = new ColorDrawable(color); }
-        public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; Background = new ColorDrawable(Color.Transparent); }
-        public int BackgroundResource { get; private set; }
-        public void SetBackgroundDrawable(Drawable d) { Background = d; }
+        public virtual void SetBackgroundColor(Color color) { _background = new ColorDrawable(color); }
+        public virtual void SetBackgroundResource(int resid) { _background = new ColorDrawable(Color.Transparent); }
+        public void SetBackgroundDrawable(Drawable d) { _background = d; }
 
         public void Measure(int widthMeasureSpec, int heightMeasureSpec) { OnMeasure(widthMeasureSpec, heightMeasureSpec); }
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { SetMeasuredDimension(MeasureSpec.GetSize(widthMeasureSpec), MeasureSpec.GetSize(heightMeasureSpec)); }
