@@ -75,6 +75,10 @@ namespace AndroidHost
                 case "back":
                     HostDevice.Back();
                     break;
+                case "menu":
+                    if (HostDevice.TopActivity != null)
+                        HostDevice.TopActivity.OnKeyUp(Keycode.Menu, new KeyEvent(KeyEventActions.Up, Keycode.Menu));
+                    break;
                 case "alarm":
                     if (!HostDevice.FireNextAlarm())
                         error = "no alarm set";
@@ -91,7 +95,7 @@ namespace AndroidHost
                         notifications[index].ContentIntent.Send();
                     break;
                 default:
-                    error = "commands: tap ID [N], longtap ID [N], type ID TEXT, back, alarm, boot, notification [N], quit";
+                    error = "commands: tap ID [N], longtap ID [N], type ID TEXT, back, menu, alarm, boot, notification [N], quit";
                     break;
             }
             Frame();

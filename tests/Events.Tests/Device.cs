@@ -46,6 +46,19 @@ namespace Events.Tests
             }
         }
 
+        /// <summary>
+        /// Opens the side menu with the device's menu key and taps the item with that title.
+        /// </summary>
+        public static string OpenMenuItem(string title)
+        {
+            Start();
+            var screen = DeviceHost.Screen();
+            if (!screen.Contains("menu_listView"))
+                screen = Run("menu");
+            var rows = screen.Split('\n').Where(l => l.Trim().StartsWith("menu_title: ")).Select(l => l.Trim()).ToList();
+            return Run("tap menu_title " + (rows.IndexOf("menu_title: " + title) + 1));
+        }
+
         public static string Run(string command)
         {
             bool quit;

@@ -70,8 +70,17 @@ namespace Events.ViewModels
             return false;
         }
 
+        /// <summary>
+        /// The header's menu button.
+        /// </summary>
+        public ICommand ShowMenuCommand
+        {
+            get { return new MvxCommand(OnMenuClicked); }
+        }
+
         protected virtual void OnMenuClicked()
         {
+            ShowViewModel<MainMenuViewModel>();
         }
 
         protected void ShowPage(string uri)
