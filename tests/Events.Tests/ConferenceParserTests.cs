@@ -26,8 +26,7 @@ namespace Events.Tests
 
         private static Conference Parse(string xml)
         {
-            TestIoC.Init();
-            Mvx.RegisterSingleton(new ComponentManager(null));
+            Device.Start();
             return new ConferenceParser().Parse(xml);
         }
 
