@@ -60,6 +60,9 @@ namespace Events.Android {
 			public const int actionContainer = 2131165400;
 			public const int auth_btnLogin = 2131165401;
 			public const int auth_fb_login = 2131165402;
+			public const int auth_google_login = 2131165700;
+			public const int auth_message = 2131165701;
+			public const int auth_vk_login = 2131165702;
 			public const int auth_login_edit = 2131165403;
 			public const int bg = 2131165404;
 			public const int btnQuestion = 2131165405;
@@ -102,7 +105,6 @@ namespace Events.Android {
 			public const int relativeLayout1 = 2131165442;
 			public const int reportItem = 2131165443;
 			public const int reportTimeView = 2131165444;
-			public const int right_fragment = 2131165445;
 			public const int scrollView = 2131165446;
 			public const int scroll_content = 2131165447;
 			public const int speakerList = 2131165448;
@@ -113,6 +115,10 @@ namespace Events.Android {
 			public const int txt_title = 2131165453;
 			public const int txt_verticalTitle = 2131165454;
 			public const int type_event_description_text_view = 2131165455;
+			public const int position = 2131165611;
+			public const int speaker_link = 2131165612;
+			public const int speaker_links = 2131165613;
+			public const int speaker_sessions = 2131165614;
 		}
 		public partial class Layout {
 			public const int AboutView = 2130903150;
@@ -161,12 +167,16 @@ namespace Events.Android {
 			public const int view_media_about_description = 2130903193;
 			public const int view_splash = 2130903194;
 		}
+		public partial class String {
+			public const int favorites_empty = 2131034500;
+			public const int whats_on_empty = 2131034501;
+		}
 		public partial class Style {
 			public const int Dialog_Fullscreen_Alert = 2131099822;
 			public const int ToastStyle = 2131099823;
 		}
 		public partial class Styleable {
-			public const int NavigationHeader_additionalType = 4;
+			public const int NavigationHeader_additionalType = NavigationHeader_additional;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// The service stand-ins' own hooks for the host and tests: what push and the hub were given, posting into a chat room, delivering a push, the tables' folder.
+// The service stand-ins' own hooks for the host and tests: what push, the hub and Flurry were given, posting into a chat room, delivering a push, the tables' folder.
 using System.Collections.Generic;
 using Android.Content;
 using ByteSmith.WindowsAzure.Messaging;
@@ -17,6 +17,11 @@ namespace Stubs.Services
         /// Registrations the notification hub was given.
         /// </summary>
         public static readonly List<Registration> HubRegistrations = new List<Registration>();
+
+        /// <summary>
+        /// The sessions and events Flurry was given, in order.
+        /// </summary>
+        public static readonly List<string> AnalyticsEvents = new List<string>();
 
         /// <summary>
         /// The folder holding one JSON file per mobile service table.
@@ -45,6 +50,17 @@ namespace Stubs.Services
                 }
             }
             record.Post(login, body);
+        }
+
+        /// <summary>
+        /// The names of the chat rooms there are.
+        /// </summary>
+        public static List<string> ChatRooms()
+        {
+            lock (ChatRoomRecord.All)
+            {
+                return new List<string>(ChatRoomRecord.All.Keys);
+            }
         }
 
         /// <summary>

@@ -37,6 +37,11 @@ namespace Events.Servers
 
         public string DataDir { get; private set; }
 
+        /// <summary>
+        /// Bytes of a body sent each second, as a slow network would; 0 sends it at once.
+        /// </summary>
+        public int BytesPerSecond { get; set; }
+
         public string Url
         {
             get { return "http://127.0.0.1:" + Port + "/"; }
@@ -164,7 +169,7 @@ namespace Events.Servers
             return line.ToString();
         }
 
-        private static void Respond(Stream stream, int status, string reason, string contentType, byte[] body, bool head)
+        private void Respond(Stream stream, int status, string reason, string contentType, byte[] body, bool head)
         {
             string header = "HTTP/1.1 " + status + " " + reason + "\r\n"
                 + "Content-Type: " + contentType + "\r\n"
@@ -172,8 +177,15 @@ namespace Events.Servers
                 + "Connection: close\r\n\r\n";
             byte[] headerBytes = Encoding.ASCII.GetBytes(header);
             stream.Write(headerBytes, 0, headerBytes.Length);
-            if (!head)
-                stream.Write(body, 0, body.Length);
+            int rate = BytesPerSecond;
+            int chunk = rate > 0 ? rate / 10 + 1 : body.Length;
+            for (int sent = 0; !head && sent < body.Length; sent += chunk)
+            {
+                stream.Write(body, sent, Math.Min(chunk, body.Length - sent));
+                stream.Flush();
+                if (rate > 0)
+                    System.Threading.Thread.Sleep(100);
+            }
             stream.Flush();
         }
     }

@@ -19,6 +19,11 @@ namespace Events.Tests
         public static DataServer Server { get; private set; }
         public static string DataDirectory { get; private set; }
 
+        /// <summary>
+        /// The screen the host printed right after the start.
+        /// </summary>
+        public static string StartScreen { get; private set; }
+
         public static string Start()
         {
             lock (Sync)
@@ -40,6 +45,7 @@ namespace Events.Tests
                     File.WriteAllLines(hosts, File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "hosts.txt"))
                         .Select(l => l.Replace("127.0.0.1:5088", "127.0.0.1:" + Server.Port)));
                     DeviceHost.Start(new HostOptions { DataDirectory = DataDirectory, HostsFile = hosts, OwnerName = "Test Owner" });
+                    StartScreen = DeviceHost.Screen();
                     _started = true;
                 }
                 return DeviceHost.Screen();
@@ -47,16 +53,17 @@ namespace Events.Tests
         }
 
         /// <summary>
-        /// Opens the side menu with the device's menu key and taps the item with that title.
+        /// Opens the side menu with the device's menu key and taps the item with that title (the Nth of that title).
         /// </summary>
-        public static string OpenMenuItem(string title)
+        public static string OpenMenuItem(string title, int nth = 1)
         {
             Start();
             var screen = DeviceHost.Screen();
             if (!screen.Contains("menu_listView"))
                 screen = Run("menu");
             var rows = screen.Split('\n').Where(l => l.Trim().StartsWith("menu_title: ")).Select(l => l.Trim()).ToList();
-            return Run("tap menu_title " + (rows.IndexOf("menu_title: " + title) + 1));
+            var row = Enumerable.Range(0, rows.Count).Where(i => rows[i] == "menu_title: " + title).Skip(nth - 1).DefaultIfEmpty(-1).First();
+            return Run("tap menu_title " + (row + 1));
         }
 
         public static string Run(string command)

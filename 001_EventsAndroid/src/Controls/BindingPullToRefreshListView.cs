@@ -9,7 +9,8 @@ namespace Events.Android.Controls
 {
     /// <summary>
     /// Bound list whose pull down runs RefreshHeadCommand and pull up runs RefreshTailCommand; the
-    /// pulled view stays open until the bound IsRefreshingHead/IsRefreshingTail turns false.
+    /// pulled view stays open until the bound IsRefreshingHead/IsRefreshingTail turns false, or
+    /// closes at once when the command started no refresh (as when offline).
     /// </summary>
     public class BindingPullToRefreshListView : MvxListView
     {
@@ -25,8 +26,16 @@ namespace Events.Android.Controls
             AddHeaderView (upperView);
             AddFooterView (lowerView);
             _pullToRefreshComponent = new PullToRefreshComponent (upperView, lowerView, this);
-            _pullToRefreshComponent.SetOnPullDownRefreshAction (new ActionBasedRefreshListener (() => Execute (RefreshHeadCommand)));
-            _pullToRefreshComponent.SetOnPullUpRefreshAction (new ActionBasedRefreshListener (() => Execute (RefreshTailCommand)));
+            _pullToRefreshComponent.SetOnPullDownRefreshAction (new ActionBasedRefreshListener (() => {
+                Execute (RefreshHeadCommand);
+                if (!IsRefreshingHead)
+                    _pullToRefreshComponent.RefreshFinished (_pullToRefreshComponent.GetOnUpperRefreshAction ());
+            }));
+            _pullToRefreshComponent.SetOnPullUpRefreshAction (new ActionBasedRefreshListener (() => {
+                Execute (RefreshTailCommand);
+                if (!IsRefreshingTail)
+                    _pullToRefreshComponent.RefreshFinished (_pullToRefreshComponent.GetOnLowerRefreshAction ());
+            }));
         }
 
         public ICommand RefreshHeadCommand { get; set; }

@@ -6,11 +6,10 @@ using Events.PlatformBridge;
 namespace Events.Android.PlatformBridge
 {
 	/// <summary>
-	/// Listens only for this app-defined action; something has to broadcast it for changes to be
-	/// reported.
+	/// Listens for the system's connectivity change and for this app-defined action.
 	/// </summary>
 	[BroadcastReceiver]
-	[IntentFilter(new string[] { "events.android.platformbridge.NetworkChangeReceiver" })]
+	[IntentFilter(new string[] { "events.android.platformbridge.NetworkChangeReceiver", ConnectivityManager.ConnectivityAction })]
 	public class NetworkChangeReceiver : BroadcastReceiver
 	{
 		public NetworkChangeReceiver()

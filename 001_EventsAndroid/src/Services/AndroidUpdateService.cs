@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 using Android.App;
 using Android.Content;
@@ -150,9 +151,10 @@ namespace Events.Android.Services
             }
         }
 
-        // Also async void: failures are only logged, and ConfigureAwait(false) lets the
-        // continuation run off the worker thread.
-        public async void StartNotificationsUpdate()
+        // Failures are only logged, and ConfigureAwait(false) lets the continuation run off the
+        // worker thread; the worker waits for it, so the data update queued next does not hold
+        // the database while the notifications are merged.
+        public async Task StartNotificationsUpdate()
         {
             try
             {
@@ -188,7 +190,7 @@ namespace Events.Android.Services
                     else if (ActionRequestNotificationsUpdate.Equals(intent.Action))
                     {
                         Log.Debug(Tag, "Notifications update requested");
-                        StartNotificationsUpdate();
+                        StartNotificationsUpdate().Wait();
                     }
                 }
             }

@@ -30,14 +30,15 @@ namespace Events.Android.Services
         }
 
         /// <summary>
-        /// Only the stored notification ids for both kinds are cleared here; nothing is rescheduled
-        /// directly in this method.
+        /// The stored notification ids for both kinds are cleared, then NotificationController
+        /// reschedules both kinds on NotificationsUpdated.
         /// </summary>
         private void RestartSchedulingNotifications()
         {
             var idStorage = Mvx.Resolve<IIdStorage>();
-            idStorage.ClearForKey(IdStorageKeys.Notification);
-            idStorage.ClearForKey(IdStorageKeys.NotificationForFavorite);
+            idStorage.ClearForKey(IdStorageKeys.SystemNotificationKey);
+            idStorage.ClearForKey(IdStorageKeys.ReportNotificationKey);
+            Mvx.Resolve<NotificationCenter>().PostNotification(StandartNotificationsList.NotificationsUpdated);
         }
 
         /// <summary>

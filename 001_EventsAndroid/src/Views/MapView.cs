@@ -86,10 +86,12 @@ namespace Events.Android.Views
 
 		void ShowPreviousScreen()
 		{
-			// Assumes the right-hand fragment is a segmented view with at least one item.
-			var view = (BaseView)FragmentManager.FindFragmentById (Resource.Id.right_fragment);
+			// A segmented parent in MainContent goes back to its first item; a map opened from the
+			// menu has none and stays.
+			var view = (BaseView)FragmentManager.FindFragmentById (Resource.Id.MainContent);
 			var viewModel = view.ViewModel as SegmentedViewModel;
-			viewModel.SelectedItem = viewModel.SegmentItems[0];
+			if (viewModel != null)
+				viewModel.SelectedItem = viewModel.SegmentItems[0];
 		}
 			
 		public override void OnCreate (Bundle savedInstanceState)

@@ -93,9 +93,9 @@ namespace Events.Android.Views
         private void ReplaceView(IMvxViewModel viewModel, Type viewType)
         {
             var oldFragment = FragmentManager.FindFragmentById(Resource.Id.MainFragmentContainer);
-            // Nothing happens when the requested view type is already the current or the displayed
-            // fragment, so repeated requests for the same page are ignored.
-            if (mContent == null || !(mContent.GetType().Equals(viewType)))
+            // Nothing happens when the requested view type is this host, the current or the
+            // displayed fragment, so repeated requests for the same page are ignored.
+            if (!GetType().Equals(viewType) && (mContent == null || !(mContent.GetType().Equals(viewType))))
             {
                 if (oldFragment == null || !oldFragment.GetType().Equals(viewType))
                 {
@@ -211,6 +211,12 @@ namespace Events.Android.Views
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            // The presenter sets RequestedBy only after Start, so a pop request restores the saved
+            // tab here, before the view shows the selected one.
+            if (ViewModel != null)
+            {
+                ViewModel.PostInit();
+            }
             // Subscribes only when a selection exists; OnDestroy checks the same condition, but if
             // SelectedItem changes in between the unsubscribe may be skipped.
             if (ViewModel != null && ViewModel.SelectedItem != null)

@@ -9,9 +9,7 @@ namespace Events.DAL
     {
         FavoriteKey,
         SystemNotificationKey,
-        ReportNotificationKey,
-        Notification = SystemNotificationKey,
-        NotificationForFavorite = ReportNotificationKey
+        ReportNotificationKey
     }
 
     /// <summary>

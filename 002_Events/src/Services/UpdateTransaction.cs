@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Cirrious.CrossCore;
+using Cirrious.CrossCore.Core;
 
 using static Events.EVResources;
 using Events.EVResource;
@@ -258,7 +259,7 @@ namespace Events.Services
 		{
 			var info = LoadConferenceInfo(Mvx.Resolve<IServerPreferences>().ServerUrl);
 
-			if (!RestoreConferenceInfo().Equals(info))
+			if (!RestoreConferenceInfo().DateVersion.Equals(info.DateVersion))
 			{
 				SaveConferenceInfo(info);
 				UpdatedContent content = null;
@@ -279,6 +280,7 @@ namespace Events.Services
                 UpdatedExtendedContent extendedContent = UpdatedExtendedContent.LoadFromDatabase();
                 DownloadResources(Mvx.Resolve<IServerPreferences>().ServerUrl, content, extendedContent);
                 _currentUpdate = new Update(content, extendedContent);
+                CurrentTransaction = this;
 
                 NotifyUpdateDownloaded();
 
@@ -344,6 +346,7 @@ namespace Events.Services
 			{
 				theEvent(this, new UpdateDownloadEventArgs(_currentUpdate));
 			}
+			Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(() => Mvx.Resolve<NotificationCenter>().PostNotification(StandartNotificationsList.UpdateDownloaded, null));
 		}
 
         /// <summary>

@@ -1,12 +1,17 @@
+using System;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
+using Events.PlatformBridge;
 using Events.Services;
+using Events.Services.Authentication;
 
 namespace Events.ViewModels
 {
     /// <summary>
-    /// Sign-in screen: the entered name is handed to AuthService, which keeps the signed-in user.
+    /// Sign-in screen: the entered name, or the Google, Facebook or VK account's name, is handed to
+    /// AuthService, which keeps the signed-in user.
     /// </summary>
     public sealed class AuthViewModel : BaseViewModel
     {
@@ -73,6 +78,21 @@ namespace Events.ViewModels
             get { return new MvxCommand(SignUp, () => CanSignUp); }
         }
 
+        public ICommand GoogleSignInCommand
+        {
+            get { return new MvxCommand(() => SignIn(Mvx.Resolve<IGPAuthService>().SignInAsync, user => FullName(user.FirstName, user.LastName), AuthService.LoginType.Google, Strings.Chat_signInFailedMessage)); }
+        }
+
+        public ICommand FacebookSignInCommand
+        {
+            get { return new MvxCommand(() => SignIn(Mvx.Resolve<IFBAuthService>().SignInAsync, user => FullName(user.FirstName, user.LastName), AuthService.LoginType.Facebook, null)); }
+        }
+
+        public ICommand VKSignInCommand
+        {
+            get { return new MvxCommand(() => SignIn(Mvx.Resolve<IVKAuthService>().SignInAsync, user => FullName(user.FirstName, user.LastName), AuthService.LoginType.Vkontakte, null)); }
+        }
+
         public override string Title
         {
             get { return Strings.Title_signup; }
@@ -84,6 +104,31 @@ namespace Events.ViewModels
         private void SignUp()
         {
             _authService.Authorize(UserName.Trim(), AuthService.LoginType.ByName);
+        }
+
+        /// <summary>
+        /// A failed sign-in shows failedMessage, or the service's own message when there is none.
+        /// </summary>
+        private async void SignIn<TUser>(Func<Task<TUser>> signIn, Func<TUser, string> userName, AuthService.LoginType type, string failedMessage)
+        {
+            try
+            {
+                var user = await signIn();
+                _authService.Authorize(userName(user), type);
+            }
+            catch (Exception e)
+            {
+                Mvx.Resolve<IAlertService>().Show(new UIAlert
+                {
+                    Title = Strings.Chat_signInFailedTitle,
+                    Message = failedMessage ?? e.Message
+                });
+            }
+        }
+
+        private static string FullName(string firstName, string lastName)
+        {
+            return (firstName + " " + lastName).Trim();
         }
 
         public override bool HandleBackButtonPress()

@@ -319,7 +319,7 @@ namespace Events.ViewModels
             var confirmation = new Confirmation
             {
                 Title = Strings.Auth_logoutConfirmTitle,
-                Message = Strings.Auth_logoutConfirmMessage,
+                Message = string.Format(Strings.Auth_logoutConfirmMessage, UserName),
 
                 PositiveButtonText = Strings.Auth_logoutYes,
                 NegativeButtonText = Strings.Auth_logoutNo,

@@ -67,6 +67,7 @@ namespace Android
         public static string OwnerName { get; set; } = "Device Owner";
         public static HashSet<string> AccountTypes { get; } = new HashSet<string>();
         public static bool NetworkConnected { get; set; } = true;
+        public static bool PlayServicesAvailable { get; set; } = true;
         public static bool LogEnabled { get; set; } = true;
 
         public static Assembly AppAssembly
@@ -262,10 +263,21 @@ namespace Android
                 return base.Send(request, cancellationToken);
             }
 
-            protected override System.Threading.Tasks.Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            // A request in flight keeps the device busy, and so does its answer for a moment, while the app hands it on to the UI thread.
+            protected override async System.Threading.Tasks.Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
             {
+                if (!NetworkConnected)
+                    throw new HttpRequestException("Network is unreachable");
                 request.RequestUri = new Uri(MapUrl(request.RequestUri.ToString()));
-                return base.SendAsync(request, cancellationToken);
+                BeginWork();
+                try
+                {
+                    return await base.SendAsync(request, cancellationToken);
+                }
+                finally
+                {
+                    Post(EndWork, 200);
+                }
             }
         }
 
@@ -297,6 +309,15 @@ namespace Android
                 return;
             top.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back));
             top.OnKeyUp(Keycode.Back, new KeyEvent(KeyEventActions.Up, Keycode.Back));
+        }
+
+        public static bool InForeground { get { var top = TopActivity; return top != null && top.State != ActivityState.Stopped; } }
+
+        public static void Home()
+        {
+            var top = TopActivity;
+            if (top != null)
+                Post(() => Move(top, ActivityState.Stopped), 0);
         }
 
         internal static void StartActivity(Intent intent, Activity caller, int requestCode)
@@ -547,6 +568,34 @@ namespace Android
         {
             lock (Sync)
                 AlarmList.RemoveAll(a => a.Operation.Equals(operation));
+        }
+
+        /// <summary>
+        /// A restart as far as one process allows: the app goes to the background, the alarms and notifications are gone,
+        /// then BOOT_COMPLETED is sent.
+        /// </summary>
+        public static void Reboot()
+        {
+            Home();
+            lock (Sync)
+            {
+                AlarmList.Clear();
+                NotificationMap.Clear();
+            }
+            SendBroadcast(new Intent(Intent.ActionBootCompleted));
+        }
+
+        public static void TapNotification(int id)
+        {
+            Notification notification;
+            lock (Sync)
+            {
+                if (!NotificationMap.TryGetValue(id, out notification))
+                    return;
+                if ((notification.Flags & NotificationFlags.AutoCancel) != 0)
+                    NotificationMap.Remove(id);
+            }
+            notification.ContentIntent.Send();
         }
 
         internal static void SetNotification(int id, Notification notification)

@@ -1,5 +1,8 @@
-// Stand-in of Mono.Android's JNI surface (JNIEnv, JValue, JNINativeWrapper, Java.Interop): there is no Java VM, so lookups and calls answer zero handles and defaults.
+// Stand-in of Mono.Android's JNI surface (JNIEnv, JValue, JNINativeWrapper, Java.Interop): there is no Java VM, so lookups and calls answer zero handles and defaults, but for the static methods a Java-side stand-in registers.
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
 using Android.Runtime;
 
 namespace Android.Runtime
@@ -15,7 +18,9 @@ namespace Android.Runtime
         public JValue(long value) { this.value = value; }
         public JValue(float value) { this.value = BitConverter.SingleToInt32Bits(value); }
         public JValue(IntPtr value) { this.value = (long)value; }
-        public JValue(IJavaObject value) { this.value = value == null ? 0 : (long)value.Handle; }
+        public JValue(IJavaObject value) { this.value = value == null ? 0 : (long)value.Handle; JNIEnv.PassedPeers[this.value] = value; }
+
+        internal IJavaObject Peer { get { IJavaObject peer; return JNIEnv.PassedPeers.TryGetValue(value, out peer) ? peer : null; } }
     }
 
     public static class JNINativeWrapper
@@ -36,7 +41,23 @@ namespace Android.Runtime
         }
 
         public static IntPtr GetMethodID(IntPtr kls, string name, string signature) { return IntPtr.Zero; }
-        public static IntPtr GetStaticMethodID(IntPtr jclass, string name, string signature) { return IntPtr.Zero; }
+        /// <summary>
+        /// Java-side stand-ins of bound libraries: static void methods by JNI name and signature, called with the objects passed.
+        /// </summary>
+        public static readonly Dictionary<string, Action<IJavaObject[]>> JavaStaticMethods = new Dictionary<string, Action<IJavaObject[]>>();
+        private static readonly List<string> staticMethodIds = new List<string>();
+        internal static readonly ConcurrentDictionary<long, IJavaObject> PassedPeers = new ConcurrentDictionary<long, IJavaObject>();
+
+        public static IntPtr GetStaticMethodID(IntPtr jclass, string name, string signature)
+        {
+            if (!JavaStaticMethods.ContainsKey(name + signature))
+                return IntPtr.Zero;
+            lock (staticMethodIds)
+            {
+                staticMethodIds.Add(name + signature);
+                return new IntPtr(staticMethodIds.Count);
+            }
+        }
         public static IntPtr GetFieldID(IntPtr jclass, string name, string sig) { return IntPtr.Zero; }
         public static IntPtr GetStaticFieldID(IntPtr jclass, string name, string sig) { return IntPtr.Zero; }
 
@@ -55,7 +76,16 @@ namespace Android.Runtime
         public static IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return IntPtr.Zero; }
         public static int CallNonvirtualIntMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return 0; }
 
-        public static void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms) { }
+        public static void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms)
+        {
+            if (jmethod != IntPtr.Zero)
+            {
+                string method;
+                lock (staticMethodIds)
+                    method = staticMethodIds[(int)jmethod - 1];
+                JavaStaticMethods[method](parms.Select(p => p.Peer).ToArray());
+            }
+        }
         public static void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) { }
         public static IntPtr CallStaticObjectMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return IntPtr.Zero; }
         public static int CallStaticIntMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return 0; }

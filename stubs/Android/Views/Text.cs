@@ -228,7 +228,7 @@ namespace Android.Text.Style
 
         public string URL { get; private set; }
         public string Url { get { return URL; } }
-        public virtual void OnClick(Android.Views.View widget) { }
+        public virtual void OnClick(Android.Views.View widget) { widget.Context.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(URL))); }
         public override void UpdateDrawState(TextPaint ds) { ds.UnderlineText = true; ds.Color = ds.LinkColor; }
     }
 }

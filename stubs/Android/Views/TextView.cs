@@ -1,6 +1,7 @@
 // Stand-in of Android's TextView family (TextView, EditText, Button, CheckBox...): keeps the text, its style and listeners.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -116,6 +117,27 @@ namespace Android.Widget
         public virtual int CompoundPaddingEnd { get { return PaddingRight; } }
         public void Append(string text) { SetText(new Java.Lang.String(Text + text), BufferType.Normal); }
         public void Append(ICharSequence text) { Append(text == null ? string.Empty : text.ToString()); }
+
+        // With LinkMovementMethod a tap on the text goes to its link span.
+        private Android.Text.Style.URLSpan Link
+        {
+            get
+            {
+                var spanned = _text as SpannableStringInternal;
+                return MovementMethod is LinkMovementMethod && spanned != null ? spanned.Spans.OfType<Android.Text.Style.URLSpan>().FirstOrDefault() : null;
+            }
+        }
+
+        public override bool HasClickHandler { get { return Link != null || base.HasClickHandler; } }
+
+        public override bool PerformClick()
+        {
+            var link = Link;
+            if (link == null)
+                return base.PerformClick();
+            link.OnClick(this);
+            return true;
+        }
     }
 
     public class EditText : TextView

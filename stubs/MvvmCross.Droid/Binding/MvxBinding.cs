@@ -211,7 +211,16 @@ namespace Cirrious.MvvmCross.Binding
                 return;
             ClearSourceListeners();
             bool found;
-            var value = ReadSource(out found);
+            object value = null;
+            try
+            {
+                value = ReadSource(out found);
+            }
+            catch (TargetInvocationException e)
+            {
+                Report(e);
+                found = false;
+            }
             _sourceValue = value;
             if (_description.Mode == MvxBindingMode.OneWayToSource)
                 return;

@@ -23,7 +23,7 @@ namespace Events.Android.Services.Notifications
         {
             ScheduledNotification notification = null;
 
-            if (notificationType == NotificationType.Favorite)
+            if (notificationType == NotificationType.Report)
             {
                 EventShortEntity eventEntity = GetEventById(entityId);
                 var analytics = Mvx.Resolve<IAnalyticsService>();
@@ -37,7 +37,7 @@ namespace Events.Android.Services.Notifications
                 notification.Time -= TimeSpan.FromMinutes(5);
                 ScheduledNotificationsConsumerService.ScheduleFavoriteNotification(applicationContext, (FavoriteNotification)notification);
             }
-            else if (notificationType == NotificationType.Notification)
+            else if (notificationType == NotificationType.System)
             {
                 notification = (ScheduledNotification)GetNotificationById(entityId);
                 // Notifications whose time has already passed are not scheduled.
@@ -79,7 +79,7 @@ namespace Events.Android.Services.Notifications
                 return;
 
             Notification notification;
-            if (notificationType == NotificationType.Favorite)
+            if (notificationType == NotificationType.Report)
             {
                 // For favorites the event id doubles as the notification id, matching how favorite
                 // reminders are keyed when they are scheduled.

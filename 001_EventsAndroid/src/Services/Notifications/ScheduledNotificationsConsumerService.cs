@@ -61,7 +61,12 @@ namespace Events.Android.Services.Notifications
             lock (_favoriteNotificationsByTimeMap)
             {
                 // Only the first favourite for a time schedules an alarm; later ones join the list
-                // and are shown when that alarm fires.
+                // and are shown when that alarm fires. The same favourite scheduled again replaces
+                // its entry.
+                List<FavoriteNotification> scheduled;
+                if (_favoriteNotificationsByTimeMap.TryGetValue(notification.Time, out scheduled))
+                    scheduled.RemoveAll(n => n.Id == notification.Id);
+
                 if (!_favoriteNotificationsByTimeMap.ContainsKey(notification.Time))
                 {
                     _favoriteNotificationsByTimeMap.Add(notification.Time, new List<FavoriteNotification>());
@@ -102,8 +107,9 @@ namespace Events.Android.Services.Notifications
             {
                 var am = context.GetSystemService(AlarmService) as AlarmManager;
                 var intent = new Intent(context, SelfType);
-                // This intent has no action and the schedule path used a random request code, so
-                // it may not match the pending intent that was scheduled.
+                // The same action and request code as the schedule path, so it matches the
+                // pending intent that was scheduled.
+                intent.SetAction(IntentActionShowNotification);
                 var pintent = PendingIntent.GetService(context, notification.Id, intent, PendingIntentFlags.CancelCurrent);
 
                 pintent.Cancel();
@@ -122,9 +128,10 @@ namespace Events.Android.Services.Notifications
 				intent.SetAction(intentAction);
                 intent.PutExtras(notification.ToBundle());
 
-                // A random request code keeps each PendingIntent distinct, so scheduling one never
-                // replaces another's extras.
-                var pintent = PendingIntent.GetService(context, _random.Next(), intent, 0);
+                // A random request code keeps each favourites PendingIntent distinct; a notice uses
+                // its id, so scheduling it again replaces its alarm and it can be cancelled.
+                var requestCode = intentAction == IntentActionShowNotification ? notification.Id : _random.Next();
+                var pintent = PendingIntent.GetService(context, requestCode, intent, PendingIntentFlags.UpdateCurrent);
                 var am = context.GetSystemService(AlarmService) as AlarmManager;
 
                 var time = notification.Time.ToUnixTimestampSeconds();

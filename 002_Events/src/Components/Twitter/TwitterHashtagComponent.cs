@@ -1,6 +1,8 @@
 using System;
 using System.Xml.Serialization;
+using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
+using Events.Services;
 using Events.Components.Twitter.ViewModel;
 
 namespace Events.Components.Twitter
@@ -55,7 +57,8 @@ namespace Events.Components.Twitter
         [OnApplicationStarted]
         public void OnStarted()
         {
-            
+            Mvx.RegisterSingleton<ITwitterTimelineService>(new TwitterTimelineService(Mvx.Resolve<Logger>(), User));
+            Mvx.RegisterSingleton<ITwitterHashtagService>(new TwitterHashtagService(Mvx.Resolve<Logger>(), HashTag));
         }
 
         public string SegmentImageName

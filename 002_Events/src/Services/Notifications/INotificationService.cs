@@ -8,9 +8,7 @@ namespace Events.Services.Notifications
     public enum NotificationType
     {
         System,
-        Report,
-        Favorite = Report,
-        Notification = System
+        Report
     }
 
     /// <summary>

@@ -50,12 +50,11 @@ namespace Events.Services.Notifications
 
 		/// <summary>
 		/// Cancels all report and system notifications, empties both id lists, then schedules
-		/// system notifications again. Report reminders are not rescheduled here.
+		/// system notifications again, and report reminders while they are enabled.
 		/// </summary>
 		private void DataIsChanged()
         {
             Log.Debug(LTAG, "Data is changed: processing");
-            _notificationService.StopSchelulingNotification(NotificationType.Report);
 
             var idStorage = Mvx.GetSingleton<IIdStorage>();
             var schdeluled = idStorage.AllForKey(IdStorageKeys.ReportNotificationKey);
@@ -63,17 +62,19 @@ namespace Events.Services.Notifications
             // enumerated.
             foreach (var scheduledId in schdeluled.ToArray())
             {
+                _notificationService.StopSchelulingNotification(NotificationType.Report, scheduledId);
                 idStorage.RemoveIdForKey(scheduledId, IdStorageKeys.ReportNotificationKey);
             }
-
-            _notificationService.StopSchelulingNotification(NotificationType.System);
 
             schdeluled = idStorage.AllForKey(IdStorageKeys.SystemNotificationKey);
             foreach (var scheduledId in schdeluled.ToArray())
             {
+                _notificationService.StopSchelulingNotification(NotificationType.System, scheduledId);
                 idStorage.RemoveIdForKey(scheduledId, IdStorageKeys.SystemNotificationKey);
             }
             ScheduleSystemNotifications();
+            if (IsFavoritesNotificationsEnabled)
+                ScheduleReportNotifications();
         }
 
 		public void CancelAllNotifications()
@@ -88,7 +89,7 @@ namespace Events.Services.Notifications
 
         /// <summary>
         /// Defaults to true when no preference is stored. Setting it runs DataIsChanged, which
-        /// clears every scheduled report reminder.
+        /// clears every scheduled report reminder and schedules them again while enabled.
         /// </summary>
         public bool IsFavoritesNotificationsEnabled
         {

@@ -1,4 +1,4 @@
-// Stand-in of java.net: URL and HttpURLConnection making a GET over HttpClient, with host names mapped through the device's hosts table.
+// Stand-in of java.net: URL and HttpURLConnection making a GET over HttpClient (the body read as it comes), with host names mapped through the device's hosts table.
 using System.IO;
 using System.Net.Http;
 
@@ -31,7 +31,6 @@ namespace Java.Net
 
         private static readonly HttpClient Client = new HttpClient(Android.HostDevice.CreateHttpHandler());
         private HttpResponseMessage _response;
-        private byte[] _body;
 
         public HttpURLConnection(URL url) : base(url) { }
 
@@ -41,8 +40,7 @@ namespace Java.Net
                 return;
             try
             {
-                _response = Client.Send(new HttpRequestMessage(HttpMethod.Get, Url.ToString()));
-                _body = _response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+                _response = Client.Send(new HttpRequestMessage(HttpMethod.Get, Url.ToString()), HttpCompletionOption.ResponseHeadersRead);
             }
             catch (HttpRequestException e)
             {
@@ -51,7 +49,7 @@ namespace Java.Net
         }
 
         public int ResponseCode { get { Connect(); return (int)_response.StatusCode; } }
-        public override int ContentLength { get { Connect(); return _body.Length; } }
+        public override int ContentLength { get { Connect(); return (int)(_response.Content.Headers.ContentLength ?? -1); } }
 
         public override Stream InputStream
         {
@@ -60,7 +58,7 @@ namespace Java.Net
                 Connect();
                 if (!_response.IsSuccessStatusCode)
                     throw new Java.IO.FileNotFoundException(Url.ToString());
-                return new MemoryStream(_body, false);
+                return _response.Content.ReadAsStream();
             }
         }
 
@@ -69,7 +67,7 @@ namespace Java.Net
             get
             {
                 Connect();
-                return _response.IsSuccessStatusCode ? null : new MemoryStream(_body, false);
+                return _response.IsSuccessStatusCode ? null : _response.Content.ReadAsStream();
             }
         }
 

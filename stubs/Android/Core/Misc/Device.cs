@@ -1,4 +1,4 @@
-// Stand-in of the device's own data providers: the contacts profile and the accounts hold the device owner the host sets; Google Play services answer as present.
+// Stand-in of the device's own data providers: the contacts profile and the accounts hold the device owner the host sets; Google Play services answer as the host sets them (present unless it says missing).
 using System.Linq;
 using Android.Content;
 using Android.Database;
@@ -76,7 +76,7 @@ namespace Android.Gms.Common
 
     public static class GooglePlayServicesUtil
     {
-        public static int IsGooglePlayServicesAvailable(Context context) { return ConnectionResult.Success; }
+        public static int IsGooglePlayServicesAvailable(Context context) { return HostDevice.PlayServicesAvailable ? ConnectionResult.Success : ConnectionResult.ServiceMissing; }
         public static Android.App.Dialog GetErrorDialog(int errorCode, Android.App.Activity activity, int requestCode) { return null; }
     }
 }

@@ -18,6 +18,8 @@ namespace Android.Net
 
     public class ConnectivityManager : Java.Lang.Object
     {
+        public const string ConnectivityAction = "android.net.conn.CONNECTIVITY_CHANGE";
+
         public NetworkInfo ActiveNetworkInfo { get { return HostDevice.NetworkConnected ? new NetworkInfo() : null; } }
     }
 

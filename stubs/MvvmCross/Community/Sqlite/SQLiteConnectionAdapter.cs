@@ -43,7 +43,7 @@ namespace Cirrious.MvvmCross.Community.Plugins.Sqlite
 
         /// <summary>
         /// The plugin's sqlite-net mapped public properties whose setter is not public (e.g. "{ get; internal set; }");
-        /// sqlite-net-pcl skips them, so they are added to the cached mapping before its first use.
+        /// sqlite-net-pcl skips them, so they are added to the cached mapping (and its insert columns) before its first use.
         /// </summary>
         private static void MapNonPublicSetters(SQLite.TableMapping mapping)
         {
@@ -52,8 +52,12 @@ namespace Cirrious.MvvmCross.Community.Plugins.Sqlite
                     && mapping.FindColumnWithPropertyName(p.Name) == null)
                 .Select(p => new SQLite.TableMapping.Column(new NonPublicSetterProperty(p), mapping.CreateFlags))
                 .ToArray();
-            if (extra.Length > 0)
-                typeof(SQLite.TableMapping).GetProperty("Columns").SetValue(mapping, mapping.Columns.Concat(extra).ToArray());
+            if (extra.Length == 0)
+                return;
+            typeof(SQLite.TableMapping).GetProperty("Columns").SetValue(mapping, mapping.Columns.Concat(extra).ToArray());
+            // Inserts read their own column lists, made with the mapping.
+            typeof(SQLite.TableMapping).GetField("_insertColumns", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mapping, mapping.Columns.Where(c => !c.IsAutoInc).ToArray());
+            typeof(SQLite.TableMapping).GetField("_insertOrReplaceColumns", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mapping, mapping.Columns.ToArray());
         }
 
         /// <summary>

@@ -63,15 +63,17 @@ namespace Cirrious.MvvmCross.Plugins.Network.Rest
 
         public void MakeRequest(MvxRestRequest restRequest, Action<MvxStreamRestResponse> successAction, Action<Exception> errorAction)
         {
+            // Sent from the caller's thread, so the request is in flight (and the device busy) from this call on.
+            var message = new HttpRequestMessage(new HttpMethod(restRequest.Verb), restRequest.Uri);
+            if (restRequest.Accept != null)
+                message.Headers.TryAddWithoutValidation("Accept", restRequest.Accept);
+            var sending = Client.SendAsync(message);
             Task.Run(async () =>
             {
                 MvxStreamRestResponse response;
                 try
                 {
-                    var message = new HttpRequestMessage(new HttpMethod(restRequest.Verb), restRequest.Uri);
-                    if (restRequest.Accept != null)
-                        message.Headers.TryAddWithoutValidation("Accept", restRequest.Accept);
-                    var httpResponse = await Client.SendAsync(message);
+                    var httpResponse = await sending;
                     httpResponse.EnsureSuccessStatusCode();
                     response = new MvxStreamRestResponse
                     {

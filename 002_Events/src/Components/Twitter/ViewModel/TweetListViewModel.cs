@@ -279,9 +279,10 @@ namespace Events.Components.Twitter.ViewModel
             {
                 if (tweets != null)
                 {
-                    // New tweets are added from the callback thread directly, unlike the
-                    // main-thread append in FetchOld.
-                    Tweets.AddRange(tweets.Select(t => new TweetViewModel(t)));
+                    // Newer tweets go on top in their own order, from the callback thread
+                    // directly, unlike the main-thread append in FetchOld.
+                    foreach (var tweet in tweets.Reverse())
+                        Tweets.Insert(0, new TweetViewModel(tweet));
                     InvokeOnMainThread(() => RaisePropertyChanged(() => Tweets));
                 }
 

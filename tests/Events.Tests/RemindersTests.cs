@@ -1,0 +1,54 @@
+using System;
+using System.Linq;
+using Android;
+using Cirrious.CrossCore;
+using Events.DAL;
+using Xunit;
+
+namespace Events.Tests
+{
+    public class RemindersTests
+    {
+        [Fact]
+        public void FavouriteReminderShowsInTheAppAndFromTheStatusBarOpensTheSession()
+        {
+            Device.OpenMenuItem("Notes");
+            if (Mvx.Resolve<IIdStorage>().ContainsIdForKey(1, IdStorageKeys.FavoriteKey))
+                Device.Run("longtap reportItem 1");
+            Device.Run("longtap reportItem 1");
+
+            var screen = FireAlarmsUntil("начинается");
+            Assert.Contains("message: Anna Petrova \"Opening keynote\" начинается в 09:00", screen);
+            Device.Run("tap button2");
+
+            Device.Run("longtap reportItem 1");
+            Device.Run("longtap reportItem 1");
+            Device.Run("home");
+            screen = FireAlarmsUntil("Petrova: Opening keynote");
+            Assert.Contains("(home screen: the app is in the background)", screen);
+            var line = screen.Split('\n').First(l => l.EndsWith("Petrova: Opening keynote"));
+
+            screen = Device.Run("notification " + line.Split(' ', ':')[1]);
+            Assert.Contains("reprtTitle: Opening keynote", screen);
+        }
+
+        [Fact]
+        public void OnlyTheFutureOrganiserNoticeIsScheduled()
+        {
+            Device.Start();
+
+            var notices = HostDevice.Alarms.Where(a => a.Operation.Intent.Action.EndsWith(".ActionShow")).Select(a => a.Due).ToList();
+
+            Assert.Contains(new DateTime(2027, 12, 1, 10, 0, 0), notices);
+            Assert.All(notices, due => Assert.True(due > DateTime.Now));
+        }
+
+        private static string FireAlarmsUntil(string shown)
+        {
+            var screen = string.Empty;
+            for (var i = 0; i < 10 && !screen.Contains(shown) && !screen.StartsWith("! no alarm"); i++)
+                screen = Device.Run("alarm");
+            return screen;
+        }
+    }
+}
