@@ -44,6 +44,8 @@ namespace AndroidHost
                     HostDevice.Hosts[parts[0]] = parts[1];
                 }
             Directory.CreateDirectory(HostDevice.DataDirectory);
+            // The app blocks pool threads in its background work (Task.Wait, sleeps); a device gives such work threads at once.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             HostDevice.AppAssembly = Assembly.Load("Events.Android");
             HostDevice.AttachUiThread();
             HostDevice.LaunchApp();

@@ -34,7 +34,7 @@ namespace Events.Tests
         /// <summary>
         /// A second device as the host starts it with its clock option, on the test run's data server.
         /// </summary>
-        private sealed class ClockedDevice : IDisposable
+        internal sealed class ClockedDevice : IDisposable
         {
             private readonly System.Diagnostics.Process _process;
 

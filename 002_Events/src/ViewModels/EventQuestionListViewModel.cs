@@ -278,7 +278,7 @@ namespace Events.ViewModels
                 return new Confirmation
                 {
                     Title               = Strings.Auth_logoutConfirmTitle,
-                    Message             = Strings.Auth_logoutConfirmMessage,
+                    Message             = string.Format(Strings.Auth_logoutConfirmMessage, _authService.UserName),
                     PositiveButtonText  = Strings.Auth_logoutYes,
                     NegativeButtonText  = Strings.Auth_logoutNo,
                     SuccessCallback     = LogOut,

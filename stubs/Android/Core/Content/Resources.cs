@@ -90,6 +90,9 @@ namespace Android.Content.Res
             return GetResourceTypeName(id) == "color" ? new ColorDrawable(GetColor(id)) : new ColorDrawable(new Color(0));
         }
 
+        // Missing art is a blank placeholder: a 1x1 PNG.
+        private static readonly byte[] BlankPng = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4//8/AAX+Av4N70a4AAAAAElFTkSuQmCC");
+
         public Stream OpenRawResource(int id)
         {
             var entry = Entry(id);
@@ -98,6 +101,8 @@ namespace Android.Content.Res
                 ? Directory.GetDirectories(folder, entry.Key + "*").OrderBy(d => d.Length)
                     .SelectMany(d => Directory.GetFiles(d, entry.Value + ".*")).FirstOrDefault()
                 : null;
+            if (file == null && entry.Key == "drawable")
+                return new MemoryStream(BlankPng);
             if (file == null)
                 throw new NotFoundException("File res/" + entry.Key + "/" + entry.Value + " not found");
             return File.OpenRead(file);
