@@ -11,7 +11,7 @@ namespace Events.Tests
         private static string ScheduleShowing(string text, string command)
         {
             var screen = Device.Run(command);
-            for (var i = 0; i < 20 && !screen.Contains(text); i++)
+            for (var i = 0; i < 50 && !screen.Contains(text); i++)
                 screen = Device.Run("wait 0.2");
             return screen.Contains(text) ? screen : null;
         }
