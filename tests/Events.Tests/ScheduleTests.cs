@@ -1,5 +1,3 @@
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using Cirrious.CrossCore;
 using Events.DAL;
@@ -54,23 +52,10 @@ namespace Events.Tests
         [InlineData("2026-12-15 11:40", "-: Nothing is on now or in the next 15 minutes.", "listViewWhatsOn")]
         public void WhatsOnFollowsTheHostsClock(string clock, string section, string shown)
         {
-            Device.Start();
-            var root = Path.Combine(Path.GetTempPath(), "events-clock-" + System.Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(root);
-            var hosts = Path.Combine(root, "hosts.txt");
-            File.WriteAllLines(hosts, File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "hosts.txt"))
-                .Select(l => l.Replace("127.0.0.1:5088", "127.0.0.1:" + Device.Server.Port)));
-            var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
-            foreach (var arg in new[] { typeof(AndroidHost.DeviceHost).Assembly.Location, "--data", Path.Combine(root, "device"), "--hosts", hosts, "--clock", clock })
-                start.ArgumentList.Add(arg);
-            using (var host = Process.Start(start))
+            using (var device = new ClockedDevice(clock))
             {
-                host.ErrorDataReceived += (s, e) => { };
-                host.BeginErrorReadLine();
-                host.StandardInput.Write("tap ic_whats_on\nwait 1\nquit\n");
-                host.StandardInput.Close();
-                var screen = host.StandardOutput.ReadToEnd().Split("> ")[2];
-                host.WaitForExit();
+                device.Run("tap ic_whats_on");
+                var screen = device.Run("wait 1");
 
                 Assert.Contains("[ScheduleView, WhatsOnListView]", screen);
                 Assert.Contains(section, screen);

@@ -11,7 +11,7 @@ namespace Events.Tests
         /// <summary>
         /// The screen after the command, or after a few seconds' wait when the answer of the tweets' server comes later.
         /// </summary>
-        private static string Until(QuestionsAndRatingTests.ClockedDevice device, string screen, string pattern)
+        private static string Until(ClockedDevice device, string screen, string pattern)
         {
             for (var i = 0; i < 10 && !Regex.IsMatch(screen, pattern); i++)
                 screen = device.Run("wait 0.5");
@@ -23,7 +23,7 @@ namespace Events.Tests
         public void NewsListsTagTweetsNewestFirstRefreshesForNewerAndLoadsOlderAtTheEnd()
         {
             // A device of its own: on the shared one the list's first load stayed empty now and then in full runs.
-            using (var device = new QuestionsAndRatingTests.ClockedDevice("2026-12-14 12:00"))
+            using (var device = new ClockedDevice("2026-12-14 12:00"))
             {
                 var menu = device.Run("menu").Split('\n').Where(l => l.Trim().StartsWith("menu_title: ")).Select(l => l.Trim()).ToList();
                 var screen = Until(device, device.Run("tap menu_title " + (menu.IndexOf("menu_title: devconf2026") + 1)), "Two days to go!(.|\n)*Our office is closed on Friday");

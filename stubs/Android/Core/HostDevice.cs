@@ -381,20 +381,11 @@ namespace Android
                         activity.PerformStart();
                         activity.State = ActivityState.Started;
                         continue;
-                    case ActivityState.Started:
-                        if (target == ActivityState.Resumed)
-                        {
-                            activity.PerformResume();
-                            activity.State = ActivityState.Resumed;
-                            continue;
-                        }
-                        activity.PerformStop();
-                        activity.State = ActivityState.Stopped;
-                        continue;
                     case ActivityState.Resumed:
                         activity.PerformPause();
                         activity.State = ActivityState.Paused;
                         continue;
+                    case ActivityState.Started:
                     case ActivityState.Paused:
                         if (target == ActivityState.Resumed)
                         {
