@@ -15,6 +15,11 @@ namespace Events.Tests
             Device.OpenMenuItem("Notes");
             if (Mvx.Resolve<IIdStorage>().ContainsIdForKey(1, IdStorageKeys.FavoriteKey))
                 Device.Run("longtap reportItem 1");
+            var alarmsBefore = FavouriteAlarmCount();
+            Device.Run("longtap reportItem 1");
+            Assert.Equal(alarmsBefore + 1, FavouriteAlarmCount());
+            Device.Run("longtap reportItem 1");
+            Assert.Equal(alarmsBefore, FavouriteAlarmCount());
             Device.Run("longtap reportItem 1");
 
             var screen = FireAlarmsUntil("начинается");
@@ -41,6 +46,11 @@ namespace Events.Tests
 
             Assert.Contains(new DateTime(2027, 12, 1, 10, 0, 0), notices);
             Assert.All(notices, due => Assert.True(due > DateTime.Now));
+        }
+
+        private static int FavouriteAlarmCount()
+        {
+            return HostDevice.Alarms.Count(a => a.Operation.Intent.Action.EndsWith(".ActionShowFavorites"));
         }
 
         private static string FireAlarmsUntil(string shown)

@@ -95,26 +95,40 @@ namespace Events.Android.Services.Notifications
             {
                 lock (_favoriteNotificationsByTimeMap)
                 {
-                    foreach (var favoritesPerTime in _favoriteNotificationsByTimeMap.Values)
+                    foreach (var favoritesPerTime in _favoriteNotificationsByTimeMap)
                     {
-                        // Removal only drops it from the pending list; the shared alarm for that
-                        // time still fires and shows whatever remains.
-                        favoritesPerTime.RemoveAll(n => n.Id == favoriteNotification.EventId);
+                        // The shared alarm for that time is cancelled once no favourite is left
+                        // for it; otherwise it still fires and shows whatever remains.
+                        if (favoritesPerTime.Value.RemoveAll(n => n.Id == favoriteNotification.EventId) > 0
+                            && favoritesPerTime.Value.Count == 0)
+                            CancelAlarm(context, IntentActionShowFavorites, RequestCodeForTime(favoritesPerTime.Key));
                     }
                 }
             }
             else
             {
-                var am = context.GetSystemService(AlarmService) as AlarmManager;
-                var intent = new Intent(context, SelfType);
-                // The same action and request code as the schedule path, so it matches the
-                // pending intent that was scheduled.
-                intent.SetAction(IntentActionShowNotification);
-                var pintent = PendingIntent.GetService(context, notification.Id, intent, PendingIntentFlags.CancelCurrent);
-
-                pintent.Cancel();
-                am.Cancel(pintent);
+                CancelAlarm(context, IntentActionShowNotification, notification.Id);
             }
+        }
+
+        /// <summary>
+        /// The same action and request code as the schedule path, so it matches the pending
+        /// intent that was scheduled.
+        /// </summary>
+        private static void CancelAlarm(Context context, string intentAction, int requestCode)
+        {
+            var am = context.GetSystemService(AlarmService) as AlarmManager;
+            var intent = new Intent(context, SelfType);
+            intent.SetAction(intentAction);
+            var pintent = PendingIntent.GetService(context, requestCode, intent, PendingIntentFlags.CancelCurrent);
+
+            pintent.Cancel();
+            am.Cancel(pintent);
+        }
+
+        private static int RequestCodeForTime(DateTime time)
+        {
+            return unchecked((int)time.ToUnixTimestampSeconds());
         }
 
         private static void ScheduleNotification(Context context, ScheduledNotification notification, string intentAction)
@@ -128,9 +142,9 @@ namespace Events.Android.Services.Notifications
 				intent.SetAction(intentAction);
                 intent.PutExtras(notification.ToBundle());
 
-                // A random request code keeps each favourites PendingIntent distinct; a notice uses
-                // its id, so scheduling it again replaces its alarm and it can be cancelled.
-                var requestCode = intentAction == IntentActionShowNotification ? notification.Id : _random.Next();
+                // A notice uses its id and the favourites alarm its time, so scheduling again
+                // replaces the alarm and it can be cancelled.
+                var requestCode = intentAction == IntentActionShowNotification ? notification.Id : RequestCodeForTime(notification.Time);
                 var pintent = PendingIntent.GetService(context, requestCode, intent, PendingIntentFlags.UpdateCurrent);
                 var am = context.GetSystemService(AlarmService) as AlarmManager;
 
