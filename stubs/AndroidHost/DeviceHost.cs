@@ -47,6 +47,7 @@ namespace AndroidHost
             // The app blocks pool threads in its background work (Task.Wait, sleeps); a device gives such work threads at once.
             System.Threading.ThreadPool.SetMinThreads(64, 64);
             HostDevice.AppAssembly = Assembly.Load("Events.Android");
+            HostDevice.Install(Stubs.Services.Facebook.ProxyAuth.PackageName, typeof(Stubs.Services.Facebook.ProxyAuth));
             HostDevice.AttachUiThread();
             HostDevice.LaunchApp();
             Frame();
@@ -210,6 +211,9 @@ namespace AndroidHost
                 var list = v.Parent as AdapterView;
                 if (longTap ? v.HasLongClickHandler : v.HasClickHandler)
                 {
+                    // A finger on a disabled view does nothing.
+                    if (!v.Enabled)
+                        return words[1] + " is disabled";
                     if (longTap)
                         v.PerformLongClick();
                     else

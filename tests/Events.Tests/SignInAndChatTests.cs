@@ -22,7 +22,7 @@ namespace Events.Tests
         }
 
         [Fact]
-        public void EmptyNameAndVKEndSignedOutTypedNameAndGoogleSignIn()
+        public void EmptyNameFacebookAndVKEndSignedOutTypedNameAndGoogleSignIn()
         {
             var auth = SignedOut();
             var screen = Device.OpenMenuItem("Account");
@@ -32,9 +32,13 @@ namespace Events.Tests
             Device.Run("tap auth_btnLogin");
             Assert.False(auth.IsLoggedIn);
 
+            Device.Run("tap auth_fb_login");
+            screen = Device.Run("wait 1");
+            Assert.Contains("auth_message: Session is closed", screen);
+            Assert.False(auth.IsLoggedIn);
+
             screen = Device.Run("tap auth_vk_login");
-            Assert.Contains("message: Access denied", screen);
-            Device.Run("tap button1");
+            Assert.Contains("auth_message: Access denied", screen);
             Assert.False(auth.IsLoggedIn);
 
             Device.Run("type auth_login_edit Typed Name");

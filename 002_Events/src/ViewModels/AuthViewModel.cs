@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
-using Events.PlatformBridge;
 using Events.Services;
 using Events.Services.Authentication;
 
@@ -107,7 +106,8 @@ namespace Events.ViewModels
         }
 
         /// <summary>
-        /// A failed sign-in shows failedMessage, or the service's own message when there is none.
+        /// A failed sign-in shows failedMessage, or the service's own message when there is none, on
+        /// the screen's message line: an alert would go to a sign-in activity that is already closing.
         /// </summary>
         private async void SignIn<TUser>(Func<Task<TUser>> signIn, Func<TUser, string> userName, AuthService.LoginType type, string failedMessage)
         {
@@ -118,11 +118,8 @@ namespace Events.ViewModels
             }
             catch (Exception e)
             {
-                Mvx.Resolve<IAlertService>().Show(new UIAlert
-                {
-                    Title = Strings.Chat_signInFailedTitle,
-                    Message = failedMessage ?? e.Message
-                });
+                _message = failedMessage ?? e.Message;
+                RaisePropertyChanged(() => Message);
             }
         }
 

@@ -442,8 +442,35 @@ namespace Android
             if (intent.Component != null)
                 return intent.Component.ManagedType != null && typeof(Activity).IsAssignableFrom(intent.Component.ManagedType)
                     ? intent.Component.ManagedType
-                    : FindAppType(intent.Component.ClassName, typeof(Activity));
+                    : FindAppType(intent.Component.ClassName, typeof(Activity)) ?? InstalledActivity(intent.Component.ClassName);
             return FindByAction(intent, typeof(Activity));
+        }
+
+        // ---- other apps
+
+        private static readonly Dictionary<string, Type> OtherAppActivities = new Dictionary<string, Type>();
+
+        /// <summary>
+        /// Puts another app on the device: its package, and the activities it offers under their Java class names.
+        /// </summary>
+        public static void Install(string packageName, params Type[] activities)
+        {
+            lock (Sync)
+                foreach (var type in activities)
+                    OtherAppActivities[packageName + "." + type.Name] = type;
+        }
+
+        internal static bool IsInstalled(string packageName)
+        {
+            lock (Sync)
+                return OtherAppActivities.Keys.Any(name => name.StartsWith(packageName + ".", StringComparison.Ordinal));
+        }
+
+        private static Type InstalledActivity(string className)
+        {
+            Type type;
+            lock (Sync)
+                return OtherAppActivities.TryGetValue(className, out type) ? type : null;
         }
 
         // ---- services

@@ -1,4 +1,4 @@
-// Stand-in of Android's PackageManager: knows the app itself (manifest versionCode) and a viewer for ACTION_VIEW; other packages are not installed.
+// Stand-in of Android's PackageManager: knows the app itself (manifest versionCode), the other apps the host installed, and a viewer for ACTION_VIEW.
 using System;
 
 namespace Android.Content.PM
@@ -42,6 +42,8 @@ namespace Android.Content.PM
     {
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
+            if (HostDevice.IsInstalled(packageName))
+                return new PackageInfo { PackageName = packageName };
             if (packageName != HostDevice.PackageName)
                 throw new NameNotFoundException(packageName);
             return new PackageInfo { PackageName = packageName, VersionCode = HostDevice.VersionCode, VersionName = HostDevice.VersionName };
