@@ -451,13 +451,12 @@ namespace Android
         private static readonly Dictionary<string, Type> OtherAppActivities = new Dictionary<string, Type>();
 
         /// <summary>
-        /// Puts another app on the device: its package, and the activities it offers under their Java class names.
+        /// Puts another app on the device: its package, and the activity it offers under its Java class name.
         /// </summary>
-        public static void Install(string packageName, params Type[] activities)
+        public static void Install(string packageName, Type activity)
         {
             lock (Sync)
-                foreach (var type in activities)
-                    OtherAppActivities[packageName + "." + type.Name] = type;
+                OtherAppActivities[packageName + "." + activity.Name] = activity;
         }
 
         internal static bool IsInstalled(string packageName)
