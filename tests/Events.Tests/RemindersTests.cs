@@ -35,6 +35,11 @@ namespace Events.Tests
 
             screen = Device.Run("notification " + line.Split(' ', ':')[1]);
             Assert.Contains("reprtTitle: Opening keynote", screen);
+
+            // Back past the session (and a toast over it) to the main screen that was left in the background, whose menu works.
+            for (var i = 0; i < 3 && !screen.Contains("== MainMenuView [ScheduleView"); i++)
+                screen = Device.Run("back");
+            Assert.Contains("fullName: Anna Petrova", Device.OpenMenuItem("Speakers"));
         }
 
         [Fact]

@@ -947,6 +947,11 @@ namespace Events.Android.Views
 				_quickBloxManager.CurrentSession.Dispose();
 
 			base.OnPause();
+
+			// A finishing screen gives up its host now: the screen beneath it starts, and registers,
+			// before this one stops.
+			if (IsFinishing)
+				Mvx.Resolve<ICustomPresenter>().Unregister(this);
 		}
 
 		protected override void OnSaveInstanceState(Bundle outState)
