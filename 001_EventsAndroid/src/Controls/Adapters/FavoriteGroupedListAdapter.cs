@@ -35,6 +35,7 @@ namespace Events.Android.Controls.Adapters
         protected override void SetItemsSource(System.Collections.IEnumerable list)
         {
             var collection = list as IObservableCollection<FavoriteReportViewModel>;
+            SectionsPositions = null;
             // Any other list, null included, clears the adapter.
             if (collection == null)
             {
