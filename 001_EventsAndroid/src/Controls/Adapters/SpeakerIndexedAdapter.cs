@@ -49,8 +49,8 @@ namespace Events.Android.Controls.Adapters
 			int currentSectionNumber = -1;			
 			foreach(SpeakerShortViewModel speaker in list1) {
 				string currentChar = string.Empty;
-				if(speaker.LastName != null) {
-					// An empty LastName throws here; only null switches to FirstName.
+				if(!string.IsNullOrEmpty(speaker.LastName)) {
+					// A null or empty LastName switches to FirstName.
 					currentChar = speaker.LastName.Substring(0, 1).ToUpper();
 				} else {
 					currentChar = speaker.FirstName.Substring(0, 1).ToUpper();
