@@ -123,7 +123,7 @@ namespace Events.Android.Controls.Adapters
             TimeTableItemViewModel viewModelItem;
             // The item is read under the collection's sync context so that it is not read while
             // the collection is being changed.
-            lock (ObservableItemSource.SyncContext)
+            lock (ObservableItemSource != null ? (object) ObservableItemSource.SyncContext : this)
             {
                 viewModelItem = GetRawItem(position) as TimeTableItemViewModel;
             }
@@ -204,7 +204,7 @@ namespace Events.Android.Controls.Adapters
                 // The offset is measured to the end of the previous row, meaning the top of the
                 // found row. For example, with a first start of 9:00, a previous end of 10:30 and
                 // 2 px per minute, the offset is 90 * 2 = 180 px.
-                DateTime prevEndTime = i > 0 ? tic[i - 1].EndTime : wantedTimeToSearch;
+                DateTime prevEndTime = i > 0 ? tic[i - 1].EndTime : firstSessionStartTime;
 
                 offsetInPixels = (prevEndTime - firstSessionStartTime).TotalMinutes *
                                  DimensionCalculator.Instance.PixelsInMinute;
