@@ -35,6 +35,7 @@ namespace Events.Android.Controls.Adapters
         protected override void SetItemsSource(IEnumerable list)
         {
             // Only the observable collection is accepted; anything else clears the list.
+            _sectionsPositions = null;
             var toShow = list as IObservableCollection<FavoriteReportViewModel>;
             if (toShow == null)
             {
@@ -60,8 +61,7 @@ namespace Events.Android.Controls.Adapters
         {
             get
             {
-                // Computed once and never reset, so positions go stale after the items source
-                // changes.
+                // Computed once per items source; reset whenever the items source is set.
                 if (_sectionsPositions == null) 
                 {
                     _sectionsPositions = GetSectionsPositions();
