@@ -22,7 +22,7 @@ namespace Events.Android.Controls
 {
 	/// <summary>
 	/// Subscribes to notifications when constructed. The network-loss and download-failure handlers
-	/// post to the main looper of the current top activity, because the notifications may arrive on
+	/// post to the application's main looper, because the notifications may arrive on
 	/// a background thread and dialogs must be shown on the UI thread.
 	/// </summary>
 	public class AndroidDialogPresenter : IDialogPresenter
@@ -41,7 +41,7 @@ namespace Events.Android.Controls
 			notificationCenter.AddObserverForNotification(
 				StandartNotificationsList.DidLostNetwork, 
 				() => { 
-					var handler = new global::Android.OS.Handler(Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.MainLooper); 
+					var handler = new global::Android.OS.Handler(global::Android.OS.Looper.MainLooper); 
 					handler.Post (() => { 
 						ShowNotification(
 							Strings.Network_unreachable_message, "", Strings.Update_dialog_submit_button_text); 
@@ -50,7 +50,7 @@ namespace Events.Android.Controls
 			notificationCenter.AddObserverForNotification(
 				StandartNotificationsList.DownloadFailed, 
 				() => { 
-					var handler = new global::Android.OS.Handler(Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity.MainLooper); 
+					var handler = new global::Android.OS.Handler(global::Android.OS.Looper.MainLooper); 
 					handler.Post (() => { 
 						ShowNotification(
 							Strings.Error_failedDownload, "", Strings.Update_dialog_submit_button_text); 
@@ -70,7 +70,7 @@ namespace Events.Android.Controls
 		{
 			AlertDialog dialog = null;
 			var activityProvider = Mvx.Resolve<IMvxAndroidCurrentTopActivity>();
-			if (activityProvider != null) {
+			if (activityProvider != null && activityProvider.Activity != null) {
 				var builder = new AlertDialog.Builder (activityProvider.Activity);
 				builder.SetMessage (dialog_message)
 						.SetTitle (dialog_title)
