@@ -140,6 +140,7 @@ namespace Events.Android.Controls
             if (IsStale)
             {
                 base.Ellipsize = null;
+                prepareEllipsisSpan();
                 ResetText();
             }
             base.OnDraw(canvas);
@@ -280,6 +281,7 @@ namespace Events.Android.Controls
                 var newLines = (currentNumberOfLines <= 0 ? 1 : currentNumberOfLines);
                 SetLines(newLines);
                 _maxLines = newLines;
+                IsStale = true;
             }
         }
     }
