@@ -24,7 +24,7 @@ namespace Events.Android.Controls
         /// from layout.
         /// </summary>
         private volatile bool _wasLayout;
-        private float _currentX;
+        private float _currentX = float.NaN;
         private ManagedImageLoader _loader;
         private IResource _resource;
         private bool isDead;
@@ -205,7 +205,7 @@ namespace Events.Android.Controls
             }
             // The starting X is captured once and reused, so repeated forced layouts do not add up
             // the shift.
-            if (_currentX == 0)
+            if (float.IsNaN(_currentX))
             {
                 _currentX = GetX();
             }
@@ -214,8 +214,8 @@ namespace Events.Android.Controls
             {
                 SetX(_currentX + Width - Length);
             }
-            LoadImageAsync(ImageResource);
             _wasLayout = true;
+            LoadImageAsync(ImageResource);
         }
 
         private void LoadImageAsync(IResource image)
@@ -318,6 +318,15 @@ namespace Events.Android.Controls
             // screen.
             SetImageDrawable(null);
             base.OnDetachedFromWindow();
+        }
+
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            if (_wasLayout)
+            {
+                LoadImageAsync(_resource);
+            }
         }
     }
 
