@@ -60,6 +60,7 @@ namespace Events.Android.Controls.Navigation
 			_actionIconResourceId = actionIconId;
 			_actionType = actionType;
 			_additionalType = additionalType;
+			Initialize ();
 		}
 
 		public NavigationHeader (Context context, IAttributeSet attrs)
