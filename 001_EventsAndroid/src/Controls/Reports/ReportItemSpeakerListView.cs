@@ -114,6 +114,7 @@ namespace Events.Android.Controls.Reports
                     {
                         var layoutParams = CalculateLayoutParams();
                         var view = CreateReuseView(speaker.ReverseName, speaker.Company, speaker.Thumbnail, null);
+                        view.Tag = (FullMode ? 1 : 0);
                         AddViewInLayout(view, -1, layoutParams); // better performance
                     }
                 }
