@@ -69,6 +69,7 @@ namespace Events.Android.Controls
                 Visibility = ViewStates.Gone;
                 return;
             }
+            Visibility = ViewStates.Visible;
             var span = new CustomUrlSpan (socialLink.LinkUri.ToString(), socialLink.Color, false);
             var ssb = new SpannableStringBuilder (socialLink.Text);
             // The span covers the whole display text, which is the last path segment of the link.
@@ -134,7 +135,12 @@ namespace Events.Android.Controls
                 return result;
             }
             result.Text = path;
-            result.LinkUri = new System.UriBuilder("https", host) { Path = path }.Uri;
+            var queryIndex = path.IndexOf('?');
+            result.LinkUri = new System.UriBuilder("https", host)
+            {
+                Path = queryIndex >= 0 ? path.Substring(0, queryIndex) : path,
+                Query = queryIndex >= 0 ? path.Substring(queryIndex + 1) : string.Empty
+            }.Uri;
             return result;
         }
     }
