@@ -108,7 +108,7 @@ namespace Events.Android.Controls
             while (v.Parent != GetChildAt(0))
             {
                 v = (View)v.Parent;
-                right += v.Right;
+                right += v.Left;
             }
             return right;
         }
@@ -119,7 +119,7 @@ namespace Events.Android.Controls
             while (v.Parent != GetChildAt(0))
             {
                 v = (View)v.Parent;
-                bottom += v.Bottom;
+                bottom += v.Top;
             }
             return bottom;
         }
