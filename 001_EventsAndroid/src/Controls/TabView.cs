@@ -44,10 +44,9 @@ namespace Events.Android.Controls
 		}
 
 		/// <summary>
-		/// Static, so the first TabView to build it fixes its colour for every later instance,
-		/// whatever conference colour they receive.
+		/// Built once per TabView from that instance's conference colour.
 		/// </summary>
-		private static Drawable _highlightedBackground;
+		private Drawable _highlightedBackground;
 
 		private readonly Color _conferenceColor;
 
