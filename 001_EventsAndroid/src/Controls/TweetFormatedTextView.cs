@@ -34,7 +34,7 @@ namespace Events.Android.Controls
         private const string TweetUserPattern = @"(?:(?<=\s)|^)@(\w*[A-Za-z_]+\w*)";
         private const string HashTagLinkTemplate = "https://twitter.com/search?q=%23{0}&src=hash";
         private const string TweetUserLinkTemplate = "https://twitter.com/{0}";
-        private const string UrlPattern = @"\b(?:http://|www\.)\S+\b";
+        private const string UrlPattern = @"\b(?:https?://|www\.)\S+\b";
 
 
         public TweetFormatedTextView(Context context)
@@ -109,9 +109,9 @@ namespace Events.Android.Controls
                         Int32 hstart = tweetuserMatch.Index;
                         Int32 hend = hstart + tweetuserMatch.Length;
 
-                        // Match.Value still includes the leading '@' at this point, and that full
-                        // value is what gets inserted into the profile template.
-                        String mention = String.Format(TweetUserLinkTemplate, tweetuserMatch.Value);
+                        // Match.Value still includes the leading '@' at this point, so the captured
+                        // user name is what gets inserted into the profile template.
+                        String mention = String.Format(TweetUserLinkTemplate, tweetuserMatch.Groups[1].Value);
                         CustomUrlSpan userMentionSpan = new CustomUrlSpan(mention, linkColor, false);
                         ssb.SetSpan(userMentionSpan, hstart, hend, SpanTypes.ExclusiveExclusive);
                     }
@@ -167,7 +167,7 @@ namespace Events.Android.Controls
             base.UpdateDrawState(ds);
 
             ds.UnderlineText = _underline;
-            ds.LinkColor = _linkColor;
+            ds.Color = _linkColor;
         }
     }
 }
