@@ -122,6 +122,8 @@ namespace Events.Android
 					bitmaps = BitmapFactory.DecodeStream(stream, null, options);
 				}
 
+				if (bitmaps == null)
+					return null;
 				return GetScaledIfPossible(bitmaps, dim, resource.Id);
 			}
 		}
