@@ -130,6 +130,12 @@ namespace Events.Android.PlatformBridge
                 : this(title, message, "OK", null, null, null)
             { }
 
+            /// <summary>
+            /// Used by Android when it recreates the fragment without its stored content.
+            /// </summary>
+            public AlertImpl()
+            { }
+
             private AlertImpl(String title, String message, String positiveBtn, String negativeBtn,
                 Action positiveClick, Action negativeClick)
             {
@@ -149,6 +155,19 @@ namespace Events.Android.PlatformBridge
                 _negativeBtn = negativeBtn;
                 _positiveClick = positiveClick;
                 _negativeClick = negativeClick;
+
+                // Kept across configuration changes so the content and callbacks survive.
+                RetainInstance = true;
+            }
+
+            public override void OnDestroyView()
+            {
+                if(Dialog != null && RetainInstance)
+                {
+                    Dialog.SetDismissMessage(null);
+                }
+
+                base.OnDestroyView();
             }
 
             public static DialogFragment CreateAlert(UIAlert alert)
@@ -164,6 +183,13 @@ namespace Events.Android.PlatformBridge
 
             public override Dialog OnCreateDialog(Bundle savedInstanceState)
             {
+                if(_positiveBtn == null)
+                {
+                    // Recreated without its content; nothing meaningful can be shown.
+                    Dismiss();
+                    return base.OnCreateDialog(savedInstanceState);
+                }
+
                 AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
 
                 if(_title != null)

@@ -37,6 +37,8 @@ namespace Android.App
         public void SetContentView(View view) { ContentView = view; Window.DecorView = view; }
         public void SetContentView(int layoutResID) { SetContentView(LayoutInflater.From(Context).Inflate(layoutResID, null)); }
         public void SetCancelable(bool flag) { Cancelable = flag; }
+        // The message replaces the dismiss listener; sending a message is not modelled, so listeners just stop.
+        public void SetDismissMessage(Android.OS.Message msg) { DismissEvent = null; }
         public virtual void SetTitle(string title) { Title = title; }
         public void SetTitle(int titleId) { SetTitle(Context.Resources.GetString(titleId)); }
         public View FindViewById(int id) { return ContentView == null ? null : ContentView.FindViewById(id); }

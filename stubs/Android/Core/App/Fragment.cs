@@ -36,6 +36,7 @@ namespace Android.App
         public string Tag { get; internal set; }
         public bool IsAdded { get; internal set; }
         public bool IsRemoving { get; internal set; }
+        public bool RetainInstance { get; set; }
         public Resources Resources { get { return Activity.Resources; } }
 
         internal FragmentState State { get; set; }

@@ -38,6 +38,10 @@ namespace Android.OS
     {
     }
 
+    public sealed class Message : Java.Lang.Object
+    {
+    }
+
     [Flags]
     public enum ParcelableWriteFlags
     {
