@@ -8,12 +8,12 @@ namespace Events.Android.PlatformBridge
         private static Assembly _asm;
         
         /// <summary>
-        /// Captured once in the static constructor; the result depends on which assembly triggers
-        /// the type's initialization.
+        /// Captured once in the static constructor; the result is the assembly that defines
+        /// this type.
         /// </summary>
         static AssemblyProvider()
         {
-            _asm = Assembly.GetCallingAssembly();
+            _asm = typeof(AssemblyProvider).Assembly;
         }
 
         public AssemblyProvider()
