@@ -134,8 +134,8 @@ namespace AndroidHost
                         HostDevice.TopActivity.OnKeyUp(Keycode.Menu, new KeyEvent(KeyEventActions.Up, Keycode.Menu));
                     break;
                 case "alarm":
-                    var alarm = HostDevice.Alarms.FirstOrDefault();
-                    if (!HostDevice.FireNextAlarm())
+                    var alarm = HostDevice.FireNextAlarm(words.Length > 1 ? words[1] : null);
+                    if (alarm == null)
                         error = "no alarm set";
                     else
                         fired = "alarm: " + alarm + "\n";
@@ -167,7 +167,7 @@ namespace AndroidHost
                         HostDevice.TapNotification(notifications[index]);
                     break;
                 default:
-                    error = "commands: tap ID [N], longtap ID [N], chat LOGIN TEXT, type ID TEXT, swipe ID [N], scroll ID DX DY, pull ID down|up, push ALERT | INAPPMESSAGE, registrations, analytics, back, menu, home, alarm, boot, network on|off, notification [N], wait [S], quit";
+                    error = "commands: tap ID [N], longtap ID [N], chat LOGIN TEXT, type ID TEXT, swipe ID [N], scroll ID DX DY, pull ID down|up, push ALERT | INAPPMESSAGE, registrations, analytics, back, menu, home, alarm [ACTION], boot, network on|off, notification [N], wait [S], quit";
                     break;
             }
             Frame();

@@ -62,7 +62,7 @@ namespace Events.Tests
         {
             var screen = string.Empty;
             for (var i = 0; i < 10 && !screen.Contains(shown) && !screen.StartsWith("! no alarm"); i++)
-                screen = Device.Run("alarm");
+                screen = Device.Run("alarm .ActionShowFavorites");
             return screen;
         }
     }

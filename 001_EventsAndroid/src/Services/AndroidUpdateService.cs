@@ -66,8 +66,9 @@ namespace Events.Android.Services
 
             Initialize();
 
-            // Subscribed on every start and removed only once in OnDestroy, so repeated starts
-            // within one lifetime add repeated handlers.
+            // The handler is static: removed before subscribing so repeated starts keep a single
+            // handler, and kept after OnDestroy so a network coming back still requests an update.
+            _reachability.ReachabilityChanged -= OnNetworkReachabilityChanged;
             _reachability.ReachabilityChanged += OnNetworkReachabilityChanged;
         }
 
@@ -75,13 +76,11 @@ namespace Events.Android.Services
         {
             Log.Debug(Tag, "OnDestroy");
             base.OnDestroy();
-
-            _reachability.ReachabilityChanged -= OnNetworkReachabilityChanged;
         }
 
-        // async void: OnHandleIntent returns at the first await, so the service may be destroyed
-        // before the download finishes; exceptions must be caught here because nobody awaits this.
-        private async void StartUpdate()
+        // Blocks the worker thread until the download finishes, so OnHandleIntent does not return
+        // early; exceptions are caught and logged here.
+        private void StartUpdate()
         {
             Log.Debug(Tag, "StartUpdate");
             if (!IsUpdateNeeded())
@@ -100,15 +99,18 @@ namespace Events.Android.Services
                     Log.Debug(Tag, "StartUpdate: CurrentTransaction == null");
                     {
                         var updateTransaction = new UpdateTransaction();
-                        var newData = await updateTransaction.DownloadUpdateAsync(Mvx.Resolve<UpdateContext>());
+                        var newData = updateTransaction.DownloadUpdateAsync(Mvx.Resolve<UpdateContext>()).GetAwaiter().GetResult();
 
-                        // Nothing new means no timestamp is saved and no next update is scheduled;
-                        // the next run then depends on a reachability change or an external
-                        // request.
+                        // Nothing new means no timestamp is saved, but the next update is still
+                        // scheduled.
                         if (newData)
                         {
                             SaveLastUpdateTime();
                             HandleUpdateSuccess(null, null);
+                        }
+                        else
+                        {
+                            ScheduleNextUpdate();
                         }
                     }
                 }
@@ -134,20 +136,20 @@ namespace Events.Android.Services
             return true;
         }
 
-        private bool IsNetworkAvaliable()
+        private static bool IsNetworkAvaliable()
         {
-            NetworkStatus internetConnectionStatus = _reachability.InternetConnectionStatus();
+            NetworkStatus internetConnectionStatus = Android.PlatformBridge.DroidNetworkReachability.GetInstance().InternetConnectionStatus();
             // Any status other than NotReachable counts as online.
             return internetConnectionStatus != NetworkStatus.NotReachable;
         }
 
-        private void OnNetworkReachabilityChanged(object sender, EventArgs e)
+        private static void OnNetworkReachabilityChanged(object sender, EventArgs e)
         {
             if (IsNetworkAvaliable())
             {
                 // Each reachability change to online queues a fresh update request through the
                 // service's own intent.
-                RequestUpdate(BaseContext);
+                RequestUpdate(Application.Context);
             }
         }
 

@@ -557,18 +557,19 @@ namespace Android
         public static IList<DeviceAlarm> Alarms { get { lock (Sync) return AlarmList.ToList(); } }
         public static IDictionary<int, Notification> Notifications { get { lock (Sync) return new SortedDictionary<int, Notification>(NotificationMap); } }
 
-        public static bool FireNextAlarm()
+        /// <summary>Fires the earliest alarm, or the earliest whose intent action ends with the given text; null when none.</summary>
+        public static DeviceAlarm FireNextAlarm(string action = null)
         {
             DeviceAlarm alarm;
             lock (Sync)
             {
-                alarm = AlarmList.FirstOrDefault();
+                alarm = AlarmList.FirstOrDefault(a => action == null || (a.Operation.Intent.Action ?? "").EndsWith(action));
                 if (alarm == null)
-                    return false;
+                    return null;
                 AlarmList.Remove(alarm);
             }
             alarm.Operation.Send();
-            return true;
+            return alarm;
         }
 
         internal static void SetAlarm(DeviceAlarm alarm)
