@@ -61,8 +61,7 @@ namespace Events.Android.Services.Authentication
                 }
             }
 
-            if (dictNames.Any())
-                Login(dictNames.First().Value);
+            Login(dictNames.Any() ? dictNames.First().Value : null);
         }
 
         private void Login(string name)
@@ -70,7 +69,11 @@ namespace Events.Android.Services.Authentication
             _handler.PostDelayed(() =>
             {
                 var service = GPAuthService.CurrentService;
-                service.SetUser(new Events.Services.Authentication.GPUser { FirstName = name });
+                // Without a profile name the sign-in fails instead of signing in a nameless user.
+                if (name != null)
+                    service.SetUser(new Events.Services.Authentication.GPUser { FirstName = name });
+                else
+                    service.SessionIsClosed();
             }, 100);
             Finish();
         }
