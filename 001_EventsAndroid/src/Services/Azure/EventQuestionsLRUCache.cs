@@ -72,11 +72,14 @@ namespace Events.Android.Services.Azure
                 else if (value != null)
                 {
                     // An existing entry keeps its list instance and gets its contents replaced, so
-                    // readers holding that list see the new questions.
-                    var holder = (CacheHolder) Get(key);
+                    // readers holding that list see the new questions. The entry is removed before
+                    // the change and put back after it, so the cache counts the list's new size.
+                    var questions = ((CacheHolder) Get(key)).Value;
+                    Remove(key);
 
-                    holder.Value.Clear();
-                    holder.Value.AddRange(value);
+                    questions.Clear();
+                    questions.AddRange(value);
+                    Put(key, new CacheHolder {Value = questions});
                 }
             }
         }
@@ -124,14 +127,18 @@ namespace Events.Android.Services.Azure
 
         void Events.Services.IEventQuestionsCache.PerformAction(int eventId, Events.Services.CachedQuestionsAction action)
         {
-            // The action runs only if the event is cached and may receive a null list.
+            // The action runs only if the event is cached and may receive a null list. The entry
+            // is removed before the action and put back after it, so a change to the list is
+            // counted in the cache's size.
             if (((Events.Services.IEventQuestionsCache)this).Contains(eventId))
             {
                 using (var key = new Java.Lang.Integer(eventId))
                 {
-                    var value = Get(key).JavaCast<CacheHolder>();
+                    var value = Get(key).JavaCast<CacheHolder>().Value;
+                    Remove(key);
 
-                    action(value.Value);
+                    action(value);
+                    Put(key, new CacheHolder {Value = value});
                 }
             }
         }
