@@ -53,6 +53,11 @@ namespace Events.Android.Services.Chat
 					throw new ArgumentException("Session disposed");
 				}
 
+				if (_currentSession != null)
+				{
+					_currentSession.Disposed -= OnSessionDisposed;
+				}
+
 				if (value != null)
 				{
 					value.Disposed += OnSessionDisposed;
