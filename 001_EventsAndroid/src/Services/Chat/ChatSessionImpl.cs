@@ -137,9 +137,9 @@ namespace Events.Android.Services.Chat
 
 				lock (_messages)
 				{
-					// The view wraps the live list, so later additions appear in it without the
-					// lock.
-					res = _messages.AsReadOnly();
+					// The view wraps a copy taken under the lock, so later additions do not appear
+					// in it.
+					res = new System.Collections.Generic.List<Events.Data.Domain.Entities.ChatMessage>(_messages).AsReadOnly();
 				}
 
 				return res;
