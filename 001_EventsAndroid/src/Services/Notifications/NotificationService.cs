@@ -26,12 +26,16 @@ namespace Events.Android.Services.Notifications
             if (notificationType == NotificationType.Report)
             {
                 EventShortEntity eventEntity = GetEventById(entityId);
-                var analytics = Mvx.Resolve<IAnalyticsService>();
-                // Analytics is recorded only when the event was found, but scheduling continues
-                // either way.
+                IAnalyticsService analytics = null;
+                if (MvxSingleton<IMvxIoCProvider>.Instance != null)
+                    Mvx.TryResolve<IAnalyticsService>(out analytics);
+                // Analytics is recorded only when the event was found; a missing event schedules
+                // nothing.
                 if (eventEntity != null && analytics != null)
                     analytics.TrackAlertComingSoonViewedSingle(string.Empty);
 
+                if (eventEntity == null)
+                    return;
                 notification = FavoriteNotification.FromEvent(eventEntity);
                 // The reminder fires five minutes before the event's start time.
                 notification.Time -= TimeSpan.FromMinutes(5);
@@ -39,7 +43,10 @@ namespace Events.Android.Services.Notifications
             }
             else if (notificationType == NotificationType.System)
             {
-                notification = (ScheduledNotification)GetNotificationById(entityId);
+                NotificationEntity notificationEntity = GetNotificationById(entityId);
+                if (notificationEntity == null)
+                    return;
+                notification = (ScheduledNotification)notificationEntity;
                 // Notifications whose time has already passed are not scheduled.
                 if (notification.Time > DateTime.Now)
                     ScheduledNotificationsConsumerService.ScheduleNotification(applicationContext, notification);
