@@ -13,7 +13,8 @@ namespace Events.Android
 {
     /// <summary>
     /// Horizontal scroll view that snaps to fixed-width items: on touch up it compares the raw X at
-    /// the first move with the raw X at release and steps ActiveItem by at most one.
+    /// the first move (at the press, for a gesture without a move) with the raw X at release and
+    /// steps ActiveItem by at most one.
     /// </summary>
     public class SnappingHorizontalScrollView
         : HorizontalScrollView
@@ -177,6 +178,7 @@ namespace Events.Android
             {
                 case MotionEventActions.Down:
                     SmoothingRightNow = false;
+                    this.prevScrollX = x;
                     InvokeTouched(true);
                     break;
                 case MotionEventActions.Move:
