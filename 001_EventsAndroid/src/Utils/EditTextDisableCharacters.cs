@@ -27,13 +27,13 @@ namespace Events.Android.Utils
         {
             // Walks backwards so that removing a character does not shift the indexes still to be
             // visited.
-            for (int i = s.Length(); i > 0; i--)
+            for (int i = s.Length(); i > 0; i = System.Math.Min(i - 1, s.Length()))
             {
                 char currentValue = s.SubSequenceFormatted(i - 1, i).ToString()[0];
                 if (_disabledChars.Any((char c) => c == currentValue))
                 {
                     // Replace on the editable triggers AfterTextChanged again. That nested pass
-                    // finds nothing left to strip.
+                    // may strip earlier characters too, so the index is kept within the new length.
                     s.Replace(i - 1, i, string.Empty);
                 }
             }
