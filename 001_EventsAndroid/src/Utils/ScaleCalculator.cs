@@ -17,8 +17,8 @@ namespace Events.Android.Utils
             var ratio = Math.Atan((double)source.Height / source.Width);
             var dest = Math.Atan((double)dst.Height / dst.Width);
             var newDimension = dst.Clone();
-            // This is integer division, so scale is a whole number. A 400x800 source into a
-            // 200x200 box gives scale 0, not 0.25.
+            // Dimension holds floats, so this is floating-point division and scale is fractional.
+            // A 400x800 source into a 200x200 box gives scale 0.25.
             var scale = ratio > dest ? (dst.Height / source.Height) : (dst.Width / source.Width);
 
             if (scale < 1 && ratio > dest)
