@@ -99,7 +99,12 @@ namespace Events.Android.Views
         public override void OnStart()
         {
             base.OnStart();
-            // The view model is restarted on every start and recycled in OnPause, so the two must
+        }
+
+        public override void OnResume()
+        {
+            base.OnResume();
+            // The view model is restarted on every resume and recycled in OnPause, so the two must
             // stay paired.
             ViewModel.Restart();
         }
