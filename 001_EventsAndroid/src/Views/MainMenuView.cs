@@ -99,6 +99,8 @@ namespace Events.Android.Views
 
 		readonly Queue<MvxViewModelRequest> _showQueue = new Queue<MvxViewModelRequest>();
 
+		readonly Queue<bool> _showQueuePops = new Queue<bool>();
+
 		bool _touchEventRequested = true;
 
 		bool showComplete = true;
@@ -655,6 +657,7 @@ namespace Events.Android.Views
 			if(!isStarted || !showComplete)
 			{
 				_showQueue.Enqueue(request);
+				_showQueuePops.Enqueue(pop);
 				return false;
 			}
 
@@ -787,9 +790,8 @@ namespace Events.Android.Views
 				};
 
 				// If the menu is open, the fragment swap is deferred until the close animation
-				// ends. HideMenu returns early without running the action when a slide is already
-				// in progress.
-				if (_isMenuOpened)
+				// ends. When a slide is already in progress, the swap runs at once instead.
+				if (_isMenuOpened && _slideMenuEnabled)
 				{
 					HideMenu(fakeAction);
 				}
@@ -802,6 +804,12 @@ namespace Events.Android.Views
 				// swapped and no FragmentLoaded will arrive. The flag is reset here so that the
 				// queue is not blocked.
 				showComplete = true;
+				// Mid-slide HideMenu below returns early without its action, so the menu is
+				// enabled again here.
+				if (!_slideMenuEnabled)
+				{
+					SetRecursiveControlsEnabled (true, _menuLayout);
+				}
 			}                             						
 			if(_isMenuOpened)
 			{
@@ -866,7 +874,7 @@ namespace Events.Android.Views
 
 			if(_showQueue.Count > 0)
 			{
-				Show(_showQueue.Dequeue(), false);
+				Show(_showQueue.Dequeue(), _showQueuePops.Dequeue());
 			}
 		}
 		private BaseView lastAddedFragment;
