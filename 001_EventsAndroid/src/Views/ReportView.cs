@@ -105,8 +105,14 @@ namespace Events.Android.Views
             Log.Debug(LTAG, string.Format("OnRateDialogButtonClick: val={0}", e.RatingValue));
             // The button state is refreshed only after the submit task finishes, so the shown
             // total includes the new rating.
-            _ratingService.SubmitRatingAsync(ViewModel.Id, e.RatingValue).ContinueWith(_ => 
+            _ratingService.SubmitRatingAsync(ViewModel.Id, e.RatingValue).ContinueWith(t => 
             {
+                if (t.IsFaulted)
+                {
+                    Log.Warning(LTAG, "SubmitRatingAsync failed: {0}", t.Exception);
+                    _handler.Post(() => Toast.MakeText(Application.Context, Strings.Error_failedPost, ToastLength.Long).Show());
+                    return;
+                }
 				CheckRateButtonStateAsync();
             });
         }
