@@ -238,9 +238,9 @@ namespace Events.Android.Views
 				{
 					if (!_statePressed)
 					{
-						// Colours are cached on the first press and then kept for this view, even
-						// if it is later given a different node.
-						if (_highlightedColor == default(Color))
+						// Colours are cached and refreshed whenever the current node's colours
+						// differ, so a reused view follows its new node.
+						if (_highlightedColor != (Color)model.HighlightedColor)
 						{
 							_highlightedColor = (Color)model.HighlightedColor;
 						}
@@ -261,7 +261,7 @@ namespace Events.Android.Views
 				{
 					if (_statePressed)
 					{
-						if (_defaultColor == default(Color)) {
+						if (_defaultColor != (Color)model.NativeColorObject) {
 							_defaultColor = (Color)model.NativeColorObject;
 						}
 
