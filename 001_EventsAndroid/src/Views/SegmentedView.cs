@@ -190,9 +190,10 @@ namespace Events.Android.Views
             base.OnViewModelSet();            
             ViewModel.PostInit();
             
-            // This lambda is never removed, so it stays subscribed for the life of the view model,
-            // alongside OnSelectedItemChanged.
-            ViewModel.SelectedItemChanged += (sender, args) => Show(args.ViewModel, args.ChangedByPopRequest);
+            // The named handler is removed first so it is subscribed at most once, and OnDestroy
+            // removes it.
+            ViewModel.SelectedItemChanged -= OnSelectedItemChanged;
+            ViewModel.SelectedItemChanged += OnSelectedItemChanged;
             if (ViewModel != null && ViewModel.SelectedItem != null)
             {
                 // Posted so the view is attached before the fragment transaction runs.
@@ -217,10 +218,11 @@ namespace Events.Android.Views
             {
                 ViewModel.PostInit();
             }
-            // Subscribes only when a selection exists; OnDestroy checks the same condition, but if
-            // SelectedItem changes in between the unsubscribe may be skipped.
+            // Subscribes only when a selection exists; OnDestroy unsubscribes whenever a view model
+            // is present.
             if (ViewModel != null && ViewModel.SelectedItem != null)
             {
+                ViewModel.SelectedItemChanged -= OnSelectedItemChanged;
                 ViewModel.SelectedItemChanged += OnSelectedItemChanged;
             }
         }
@@ -228,7 +230,7 @@ namespace Events.Android.Views
 		public override void OnDestroy ()
 		{
 			base.OnDestroy ();
-            if (ViewModel != null && ViewModel.SelectedItem != null)
+            if (ViewModel != null)
             {
                 ViewModel.SelectedItemChanged -= OnSelectedItemChanged;
             }
