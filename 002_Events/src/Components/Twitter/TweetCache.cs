@@ -23,6 +23,7 @@ namespace Events.Components.Twitter
         public TweetCache(ICollection<ITweet> tweets)
         {
             _cache = new List<ITweet>();
+            _resultAwaiter = new ManualResetEvent(true);
             var i = 0;
             lock (locker)
             {
@@ -41,7 +42,7 @@ namespace Events.Components.Twitter
             get
             {
                 // Reading waits on the event passed to the other constructor and signals it again
-                // afterwards; the list-taking constructor never sets it.
+                // afterwards; the list-taking constructor creates its own event that starts signalled.
                 _resultAwaiter.WaitOne();
                 var result = _cache.ToList();
                 _resultAwaiter.Set();
