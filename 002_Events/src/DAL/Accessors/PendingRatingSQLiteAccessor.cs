@@ -9,7 +9,7 @@ using System;
 namespace Events.DAL.Accessors
 {
     /// <summary>
-    /// A lazy singleton: the table is created once, on first resolution.
+    /// A lazy singleton: the table is ensured on every connection it opens.
     /// </summary>
     [Implementation (Lazy = true,Scope =Scope.Singleton)]
 	sealed class PendingRatingSQLiteAccessor : IPendingRatingAccessor
@@ -27,9 +27,11 @@ namespace Events.DAL.Accessors
 		}
 		ISQLiteConnection CreateConnection(){
 			// Every operation opens a fresh connection for the current conference's context.
-			// Switching conference changes the database this accessor uses, but the table is only
-			// created for the conference that was current at construction.
-			return _connectionProvider.Create(_conferenceManager.CurrentConferece.Context);
+			// Switching conference changes the database this accessor uses, so the table is
+			// ensured on each connection.
+			var connection = _connectionProvider.Create(_conferenceManager.CurrentConferece.Context);
+			connection.CreateTable<PendingRating>(CreateFlags.AutoIncPK);
+			return connection;
 		}
 		#region IPendingRatingAccessor implementation
 		System.Collections.Generic.List<PendingRating> IPendingRatingAccessor.GetAll ()
@@ -50,6 +52,7 @@ namespace Events.DAL.Accessors
                 }
                 catch (Exception) {
                     connection.Rollback();
+                    throw;
                 }
 			}
 		}
