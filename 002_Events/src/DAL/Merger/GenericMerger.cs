@@ -77,7 +77,8 @@ namespace Events.DAL.Merger
                             if (!result) 
                                 throw;
                         }
-                    }, _cancellationToken, _cancellationToken);
+                    }, _cancellationToken, _cancellationToken)
+                    .ContinueWith(t => tcs.TrySetCanceled(), TaskContinuationOptions.OnlyOnCanceled);
             return tcs.Task;
         }
     }
