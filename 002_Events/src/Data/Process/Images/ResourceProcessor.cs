@@ -80,6 +80,10 @@ namespace Events.Data.Process.Images
                 // Locked block
                 lock (_poolSyncCtx)
                 {
+                    if (_processorsPool.TryGetValue(name, out iProcessor))
+                    {
+                        return iProcessor;
+                    }
                     // slow search
                     Type processorType = FindProcessor(name);
                     if (processorType == null)
