@@ -66,8 +66,12 @@ namespace Events.DataBindings.Building
         {
             _module.ProcessorsDelegate = () =>
             {
-                // Processors is never null when a resources element was parsed, because the parser
+                // Processors is null only when no resources element was parsed; the parser otherwise
                 // fills in an empty list.
+                if (_arguments.Dependencies.Processors == null)
+                {
+                    return new List<IResourceProcessor>();
+                }
                 var processors = new List<IResourceProcessor>(_arguments.Dependencies.Processors.Count());
                 foreach (var processorName in _arguments.Dependencies.Processors)
                 {
