@@ -39,10 +39,11 @@ namespace Events.Domain.Entities
 			set 
 			{ 
 				if (value.Kind.Equals (DateTimeKind.Local)) {
-					_utcTime = value;
-					DateTime.SpecifyKind (_utcTime, DateTimeKind.Utc);
-				} else {
 					_utcTime = value.ToUniversalTime ();
+					_utcTime = DateTime.SpecifyKind (_utcTime, DateTimeKind.Utc);
+				} else {
+					// An unspecified kind, as the column reads back from the database, is already UTC.
+					_utcTime = DateTime.SpecifyKind (value, DateTimeKind.Utc);
 				}
 			}
 		}
