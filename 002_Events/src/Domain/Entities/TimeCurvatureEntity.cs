@@ -36,7 +36,7 @@ namespace Events.Domain.Entities
             }
             set
             {
-                // ToUniversalTime uses the device zone, not the venue zone.
+                // ToUniversalTime uses the device zone, the zone ITimeZoneProvider converts into.
                 _startUniversalTime = value.ToUniversalTime();
             }
         }
@@ -58,9 +58,10 @@ namespace Events.Domain.Entities
 		public DateTime Start {
 			get { return _startUniversalTime; }
 			set { 
-				if (value.Kind.Equals (DateTimeKind.Local)) {
+				// An unspecified kind, as the column reads back from the database, is already UTC.
+				if (value.Kind.Equals (DateTimeKind.Unspecified)) {
 					_startUniversalTime = value;
-					DateTime.SpecifyKind (_startUniversalTime, DateTimeKind.Utc);
+					_startUniversalTime = DateTime.SpecifyKind (_startUniversalTime, DateTimeKind.Utc);
 				} else {
 					_startUniversalTime = value.ToUniversalTime ();
 				}
@@ -71,9 +72,9 @@ namespace Events.Domain.Entities
 		public DateTime End {
 			get { return _endUniversalTime; }
 			set { 
-				if (value.Kind.Equals (DateTimeKind.Local)) {
+				if (value.Kind.Equals (DateTimeKind.Unspecified)) {
 					_endUniversalTime = value;
-					DateTime.SpecifyKind (_endUniversalTime, DateTimeKind.Utc);
+					_endUniversalTime = DateTime.SpecifyKind (_endUniversalTime, DateTimeKind.Utc);
 				} else {
 					_endUniversalTime = value.ToUniversalTime ();
 				}
