@@ -67,6 +67,8 @@ namespace Events.Domain.Entities
 	            s.Sessions != null &&
 	            Sessions != null &&
 	            s.Sessions.Count == Sessions.Count &&
+	            s.Sessions.All(outer => Sessions.Any(inner => inner.Id == outer.Id)) &&
+	            Sessions.All(inner => s.Sessions.Any(outer => outer.Id == inner.Id)) &&
 	            s.Sessions.Join(Sessions, outer => outer.Id, inner=>inner.Id, (inner, outer)=>inner.Equals(outer)).All(p => p == true);
 	    }
 	}
