@@ -100,9 +100,10 @@ namespace Events.Domain.Entities
         public DateTime StartTime {
             get { return _startUniversalTime; }
             set { 
-                if (value.Kind.Equals (DateTimeKind.Local)) {
+                // An unspecified kind, as the column reads back from the database, is already UTC.
+                if (value.Kind.Equals (DateTimeKind.Unspecified)) {
                     _startUniversalTime = value;
-                    DateTime.SpecifyKind (_startUniversalTime, DateTimeKind.Utc);
+                    _startUniversalTime = DateTime.SpecifyKind (_startUniversalTime, DateTimeKind.Utc);
                 } else {
                     _startUniversalTime = value.ToUniversalTime ();
                 }
@@ -112,9 +113,9 @@ namespace Events.Domain.Entities
         public DateTime EndTime {
             get { return _endUniversalTime; }
             set { 
-                if (value.Kind.Equals (DateTimeKind.Local)) {
+                if (value.Kind.Equals (DateTimeKind.Unspecified)) {
                     _endUniversalTime = value;
-                    DateTime.SpecifyKind (_endUniversalTime, DateTimeKind.Utc);
+                    _endUniversalTime = DateTime.SpecifyKind (_endUniversalTime, DateTimeKind.Utc);
                 } else {
                     _endUniversalTime = value.ToUniversalTime ();
                 }
