@@ -43,7 +43,7 @@ namespace Events.Domain
 		/// </summary>
 		public bool Equals(ImageInfoEntity s)
 		{
-			return base.Equals (s) && s.ImageName.Equals (ImageName) && s.ImageDescription.Equals (ImageDescription);
+			return base.Equals (s) && string.Equals (s.ImageName, ImageName) && string.Equals (s.ImageDescription, ImageDescription);
 		}
 
 		private string _imageName;
