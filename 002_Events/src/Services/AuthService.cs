@@ -78,13 +78,16 @@ namespace Events.Services
         {
             get
             {
-                // The stored login type is never read back from preferences, so after a restart
-                // this is None until it is set again.
+                // While the cache is None the stored login type is read back from preferences.
+                if (_loginType == LoginType.None)
+                {
+                    _loginType = (LoginType)(int)_preferences.GetPreference(KeyLoginType);
+                }
                 return _loginType;
             }
             set
             {
-                if (_loginType != value)
+                if (this.UserType != value)
                 {
                     _preferences.PutPreference(new Preference(KeyLoginType, (int)value));
                     _loginType = value;
