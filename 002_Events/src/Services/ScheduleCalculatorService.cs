@@ -230,7 +230,7 @@ namespace Events.Services
             // Total height is the curved time span plus room for every day header.
             result.Minutes = (int)_timeCurvatureService.CalculateHeightInPixels(result.ScheduleInterval, 1) + result.DayBreaks.Count * dayHeaderHeight;
 
-            var lastLocationPosition = result.Locations.Last().Position;
+            var lastLocationPosition = result.Locations.Select(l => l.Position).LastOrDefault();
 
             var dates = new HashSet<DateTime>();
             foreach (var item in _allEvents.Where(e => e.Style == Data.Domain.EventStyle.SessionEvent))
@@ -309,20 +309,20 @@ namespace Events.Services
                     {
                         startTime = track.StartTimeLocal;
 
-                        x = track.LocationList.Min(l => l.Position);
+                        x = track.LocationList.Any() ? track.LocationList.Min(l => l.Position) : 0;
                         width = track.LocationList.Count;
-                        x = track.LocationList.Min(l => l.Position);
+                        x = track.LocationList.Any() ? track.LocationList.Min(l => l.Position) : 0;
                     }
                     else
                     {
                         var events = allTodayEvents.Where(e => e.pTrackId == track.Id).Where(i => i.LocationList.Any());
-                        startTime = events.First().StartTimeLocal;
+                        startTime = events.Any() ? events.First().StartTimeLocal : startTime;
                         x = events.Any() ? events.OrderBy(e => e.StartTime).First().LocationList.Min(l => l.Position) : 0;
                         // The header sits over the earliest session of the track that day. Ties go
                         // to the leftmost column.
-                        var firstEvent = allTodayEvents.Where(e => e.pTrackId == track.Id).Where(i => i.LocationList.Any()).OrderBy(e => e.StartTime).ThenBy(e => e.LocationList.Min(l => l.Position)).First();
-                        width = firstEvent.LocationList.Count;
-                        x = firstEvent.LocationList.Min(l => l.Position);
+                        var firstEvent = allTodayEvents.Where(e => e.pTrackId == track.Id).Where(i => i.LocationList.Any()).OrderBy(e => e.StartTime).ThenBy(e => e.LocationList.Min(l => l.Position)).FirstOrDefault();
+                        width = firstEvent != null ? firstEvent.LocationList.Count : 0;
+                        x = firstEvent != null ? firstEvent.LocationList.Min(l => l.Position) : 0;
                     }
 
                     var offset = (int)_timeCurvatureService.CalculateHeightInPixels(dateStart, startTime, 1);
