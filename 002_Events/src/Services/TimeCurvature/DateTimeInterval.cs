@@ -34,7 +34,7 @@ namespace Events.Services.TimeCurvature
 
 		public bool Contains(DateTimeInterval interval)
 		{
-			return interval.Beginning >= Beginning && interval.End < End;
+			return interval.Beginning >= Beginning && interval.End <= End;
 		}
 
 		public override string ToString ()
