@@ -213,6 +213,11 @@ namespace Events.Services.TimeCurvature
       float height = 0;
       DateTime nextBreak = NextBreak(start);
 
+      if (nextBreak <= start)
+      {
+        return CalculateLinearInterval(start, end, pixelsInMinute);
+      }
+
       height += CalculateLinearInterval(start, nextBreak, pixelsInMinute);
 
       height += CalculateHeightInPixels(nextBreak, end, pixelsInMinute);
