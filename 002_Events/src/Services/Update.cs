@@ -35,7 +35,7 @@ using TrackSpeaker = Events.Domain.Entities.TrackToSpeakerRelation;
             // Only sessions of style SessionEvent must carry a track id; sessions of other styles
             // pass whatever their track id.
             var result =
-                _parsedContent.Sessions.Where(session => session.Style == Data.Domain.EventStyle.SessionEvent)
+                (_parsedContent.Sessions ?? Enumerable.Empty<EventEntity>()).Where(session => session.Style == Data.Domain.EventStyle.SessionEvent)
                     .All(session => session.NullableTrackId.HasValue);
 
             // Set even when the result is false, so a later Apply skips validation and merges
@@ -54,7 +54,7 @@ using TrackSpeaker = Events.Domain.Entities.TrackToSpeakerRelation;
 
             // Lazy query: the track ids are stamped onto nested sessions only when AddRange
             // enumerates it below, not here.
-            var sessionsFromTracksPath = _parsedContent.Tracks.SelectMany(
+            var sessionsFromTracksPath = (_parsedContent.Tracks ?? Enumerable.Empty<TrackEntity>()).SelectMany(
                 track =>
                 {
                     // A track with no nested sessions yields an empty list instead of failing
