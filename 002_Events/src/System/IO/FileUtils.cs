@@ -52,6 +52,9 @@ namespace System.IO
 			} else if (fileSize < 1073741824) {
 				partSize = (int)(fileSize / (1048576));
 				containerString = " MB";
+			} else {
+				partSize = (int)(fileSize / 1073741824);
+				containerString = " GB";
 			}
 
 			return string.Format ("{0}{1}", partSize, containerString);
