@@ -57,19 +57,27 @@ namespace Events.Utils.Threading
 			_preloaded = false;
 			_inProgress = true;
 
-			_preloadingAwaiter = new ManualResetEvent(false);
+			var awaiter = new ManualResetEvent(false);
+			_preloadingAwaiter = awaiter;
 			_cts = new CancellationTokenSource();
-			_taskFactory.StartNew(() => _loaderFunc(), _cts.Token)
+			var token = _cts.Token;
+			_taskFactory.StartNew(() => _loaderFunc(), token)
 				.ContinueWith(t =>
 				{
-					// A load cancelled before it ran leaves the flags and value as they are, so
+					// A cancelled load leaves the flags and value as they are, so
 					// the newer load decides them.
-					if (t.IsCanceled)
+					if (t.IsCanceled || token.IsCancellationRequested)
 						return;
 					_inProgress = false;
-					_preloaded = true;
-					Value = t.Result;
-					(_preloadingAwaiter as ManualResetEvent).Set();
+					try
+					{
+						Value = t.Result;
+						_preloaded = true;
+					}
+					finally
+					{
+						awaiter.Set();
+					}
 				});
 		}
 
