@@ -159,11 +159,19 @@ namespace Events.ViewModels
 			Unsubscribe (sender as IDownloadAsyncTask);
 			NotifyDownloadComplete();
 			// The copy, the temp-file delete and the ready notification run in order on a
-			// background task; each continuation runs even if the step before it threw, so the
-			// temp file is deleted and the item reported ready regardless of the copy result.
+			// background task; if the copy threw, any partial document is removed and the
+			// download is handled as failed instead of being reported ready.
 			Task.Factory.StartNew (CopyTempfile)
-				.ContinueWith( t => _fileStore.DeleteFile(FullPath(_tmpFileName)))
-				.ContinueWith(t => InvokeOnMainThread(NotifyDocumentReady));
+				.ContinueWith(t => {
+					if (t.Exception != null) {
+						Log.Info(LTAG, "Copy of downloaded file failed");
+						if (IsDownloaded) _fileStore.DeleteFile(FullPath(_model.FileName));
+						OnDownloadFailed(sender, EventArgs.Empty);
+						return;
+					}
+					try { _fileStore.DeleteFile(FullPath(_tmpFileName)); }
+					finally { InvokeOnMainThread(NotifyDocumentReady); }
+				});
 			Log.Info(LTAG, "Download completed");
 		}
 
