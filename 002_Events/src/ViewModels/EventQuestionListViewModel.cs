@@ -356,14 +356,17 @@ namespace Events.ViewModels
 
         /// <summary>
         /// Timer callback on a thread-pool thread; ticks are skipped while offline. A cancelled
-        /// token throws here, on that pool thread.
+        /// token makes the tick return without loading.
         /// </summary>
         private void AutoUpdateTask(object state)
         {
             if(_reachabilityService.InternetConnectionStatus() == NetworkStatus.Reachable)
             {
                 Log.Debug(LTAG, "AutoUpdate task invoking");
-                ((CancellationToken)state).ThrowIfCancellationRequested();
+                if (((CancellationToken)state).IsCancellationRequested)
+                {
+                    return;
+                }
                 LoadAsync();
             }
         }
@@ -384,7 +387,7 @@ namespace Events.ViewModels
         {
             if(_autoUpdateCancellation != null)
             {
-                // Cancelling before disposing the timer makes a tick that is already running throw
+                // Cancelling before disposing the timer makes a tick that is already running return
                 // before it calls LoadAsync.
                 _autoUpdateCancellation.Cancel();
                 _autoUpdateCancellation.Dispose();
@@ -520,6 +523,8 @@ namespace Events.ViewModels
             }
             else
             {
+                InvokeOnMainThread(() =>
+                {
                 // The join is materialised with ToList so the updates are driven from a fixed
                 // list, not a query that would be re-evaluated as Items changes.
                 var zip = 
@@ -529,14 +534,14 @@ namespace Events.ViewModels
 
                 foreach (var item in zip)
                 {
-                    InvokeOnMainThread(() => item.OldViewModel.UpdateModel(item.NewQuestion));
+                    item.OldViewModel.UpdateModel(item.NewQuestion);
                     updated++;
                 }
 
                 // Removing old ViewModels whose questions are no longer present
                 List<EventQuestionViewModel> toRemove = 
                 Items.Where(old => !questions.Any(@new => @new.Id == old.Model.Id)).ToList();
-                InvokeOnMainThread(() => Items.RemoveRange(toRemove));
+                Items.RemoveRange(toRemove);
 
                 // Inserting new questions into Items
                 var newArrivals = questions
@@ -552,9 +557,8 @@ namespace Events.ViewModels
                     {
                         if (Items[i].Model.Timestamp > item.Model.Timestamp)
                         {
-                            // The lambda captures the loop variable i; the insert uses the value i
-                            // holds when the main-thread action runs.
-                            InvokeOnMainThread(() => Items.Insert(i, item));
+                            // The insert uses the index found against the current Items.
+                            Items.Insert(i, item);
                             inserted = true;
                             break;
                         }
@@ -562,11 +566,12 @@ namespace Events.ViewModels
 
                     if (!inserted)
                     {
-                        InvokeOnMainThread(() => Items.Add(item));
+                        Items.Add(item);
                     }
 
                     added++;
                 }
+                });
             }
 
             NotifyEndUpdate();
