@@ -121,8 +121,8 @@ namespace Events.ViewModels
                     {
                         // The room shown is the location with the lowest Position; it is displayed
                         // again when that changes or when a new day starts.
-                        if (sessionItem.LocationList.Min(l => l.Position) !=
-                            prevElement.LocationList.Min(l => l.Position)
+                        if (sessionItem.LocationList.Select(l => l.Position).DefaultIfEmpty(-1).Min() !=
+                            prevElement.LocationList.Select(l => l.Position).DefaultIfEmpty(-1).Min()
                             || sessionItem.RealStartTimeLocal.Date != prevElement.RealStartTimeLocal.Date)
                         {
                             favorite.ShouldDisplayLocation = true;

@@ -191,10 +191,9 @@ namespace Events.ViewModels
 						if (!vm.ShouldDisplayLocation)
 						{
 							// Location is shown when the lowest location position differs or the
-							// start date changes; Min throws on an empty LocationList, which lands
-							// in the catch and drops the whole section.
-							if (data.LocationList.Min(l => l.Position) !=
-								previousEvent.LocationList.Min(l => l.Position) ||
+							// start date changes; an empty LocationList counts as position -1.
+							if (data.LocationList.Select(l => l.Position).DefaultIfEmpty(-1).Min() !=
+								previousEvent.LocationList.Select(l => l.Position).DefaultIfEmpty(-1).Min() ||
 								(data.RealStartTimeLocal.Date != previousEvent.RealStartTimeLocal.Date))
 							{
 								vm.ShouldDisplayLocation = true;
