@@ -192,6 +192,10 @@ namespace Events.ViewModels
 			set
 			{
 				_isItemTouched = value;
+
+				RaisePropertyChanged(() => IsItemTouched);
+				RaisePropertyChanged(() => Alpha);
+				RaisePropertyChanged(() => Image);
 			}
 		}
 
