@@ -78,8 +78,6 @@ namespace Events.ViewModels
 			{
 				FullSpeaker = speaker,
 			};
-			// Passing -1 replaces the assigned speaker with the result of looking up id -1.
-			viewModel.Init(-1);
 			return viewModel;
 		}
 
