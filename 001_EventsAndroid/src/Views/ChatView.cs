@@ -96,11 +96,6 @@ namespace Events.Android.Views
             _selectedPosition = listView.SelectedItemPosition;
         }
 
-        public override void OnStart()
-        {
-            base.OnStart();
-        }
-
         public override void OnResume()
         {
             base.OnResume();
