@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using Android;
 using Xunit;
 
 namespace Events.Tests
@@ -29,6 +31,11 @@ namespace Events.Tests
             File.WriteAllText(content, File.ReadAllText(content).Replace("Async and await in practice", "Async patterns in C#"));
             Device.Run("network off");
             Assert.Null(ScheduleShowing("txt_title: Async patterns in C#", "network on"));
+            // The periodic update finds nothing new and still sets the next one.
+            Assert.StartsWith("alarm: ", Device.Run("alarm #request_update"));
+            for (var i = 0; i < 20 && !HostDevice.Alarms.Any(a => a.Operation.Intent.Action.EndsWith("#request_update")); i++)
+                Device.Run("wait 0.2");
+            Assert.Contains(HostDevice.Alarms, a => a.Operation.Intent.Action.EndsWith("#request_update"));
 
             var info = Path.Combine(serverData, "ConferenceInfo.json");
             File.WriteAllText(info, File.ReadAllText(info).Replace("2026-12-10", "2026-12-11"));
