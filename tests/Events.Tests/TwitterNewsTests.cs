@@ -39,7 +39,7 @@ namespace Events.Tests
                 var file = Path.Combine(Device.Server.DataDir, "tweets.json");
                 var tweets = JArray.Parse(File.ReadAllText(file));
                 tweets.Add(JObject.Parse(@"{ ""created_at"": ""Mon Dec 14 08:00:00 +0000 2026"", ""id_str"": ""1866001797300000000"",
-                    ""text"": ""Doors are open! Welcome to #devconf2026"", ""entities"": { ""hashtags"": [] },
+                    ""text"": ""Doors are open! Welcome to #devconf2026, say hi to @olga_dev"", ""entities"": { ""hashtags"": [] },
                     ""user"": { ""name"": ""Olga Belova"", ""screen_name"": ""olga_dev"", ""profile_image_url"": ""https://pbs.twimg.com/profile_images/olga_dev_normal.png"" } }"));
                 File.WriteAllText(file, tweets.ToString());
 
@@ -47,6 +47,7 @@ namespace Events.Tests
                 Until(device, device.Run("pull list up"), "The full programme(.|\n)*Registration for #devconf2026 is open");
 
                 Assert.Contains("intent: android.intent.action.VIEW https://twitter.com/olga_dev", device.Run("tap name 1"));
+                Assert.Contains("intent: android.intent.action.VIEW https://twitter.com/olga_dev\n", device.Run("tap text 1"));
             }
         }
     }
