@@ -5,13 +5,13 @@ using System.Linq;
 namespace Events.Tests
 {
     /// <summary>
-    /// A second device as the host starts it with its clock option, on the test run's data server.
+    /// A second device as the host starts it with its clock option (and a time zone when given), on the test run's data server.
     /// </summary>
     internal sealed class ClockedDevice : IDisposable
     {
         private readonly System.Diagnostics.Process _process;
 
-        public ClockedDevice(string clock)
+        public ClockedDevice(string clock, string timeZone = null)
         {
             Device.Start();
             DataDirectory = Path.Combine(Path.GetTempPath(), "events-tests-clock-" + Guid.NewGuid().ToString("N"));
@@ -22,6 +22,8 @@ namespace Events.Tests
             var start = new System.Diagnostics.ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
             foreach (var arg in new[] { Path.Combine(System.AppContext.BaseDirectory, "AndroidHost.dll"), "--data", Path.Combine(DataDirectory, "device"), "--hosts", hosts, "--clock", clock })
                 start.ArgumentList.Add(arg);
+            if (timeZone != null)
+                start.Environment["TZ"] = timeZone;
             _process = System.Diagnostics.Process.Start(start);
             _process.ErrorDataReceived += (sender, e) => { };
             _process.BeginErrorReadLine();

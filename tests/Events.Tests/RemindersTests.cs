@@ -51,6 +51,10 @@ namespace Events.Tests
 
             Assert.Contains(new DateTime(2027, 12, 1, 10, 0, 0), notices);
             Assert.All(notices, due => Assert.True(due > DateTime.Now));
+
+            // On a device outside UTC the notice is due at the same local time.
+            using (var device = new ClockedDevice("2026-12-15 08:00", "Europe/Moscow"))
+                Assert.StartsWith("alarm: 2027-12-01 10:00:00", device.Run("alarm .ActionShow"));
         }
 
         private static int FavouriteAlarmCount()
