@@ -30,9 +30,9 @@ namespace Events.ViewModels
         /// <summary>
         /// Set by the chat room when the message was received.
         /// </summary>
-        public bool IsIncoming
+        public bool IsOutgoing
         {
-            get { return _message.IsIncoming; }
+            get { return _message.IsOutgoing; }
         }
     }
 }

@@ -24,21 +24,21 @@ namespace Events.Android.Controls.Adapters
         {
             var chatMessage = (ChatMessageViewModel)dataContext;
             var view = base.GetBindableView(convertView, dataContext, templateId);
-            DecorateView(view, chatMessage.IsIncoming);
+            DecorateView(view, chatMessage.IsOutgoing);
             return view;
         }
 
-        private void DecorateView(View view, bool isIncoming)
+        private void DecorateView(View view, bool isOutgoing)
         {
-            int drawableId = isIncoming ? Resource.Drawable.blue_bubble : Resource.Drawable.white_bubble;
+            int drawableId = isOutgoing ? Resource.Drawable.blue_bubble : Resource.Drawable.white_bubble;
             using (var drawable = Context.Resources.GetDrawable(drawableId))
             {
                 view.FindViewById(Resource.Id.txt_message).SetBackgroundDrawable(drawable);
             }
             // Assumes the message view sits inside a LinearLayout; otherwise lparams is null.
-            // Incoming messages go right and outgoing ones go left.
+            // Outgoing (own) messages go right and incoming ones go left.
             var lparams = view.FindViewById(Resource.Id.txt_message).LayoutParameters as LinearLayout.LayoutParams;
-            lparams.Gravity = isIncoming ? GravityFlags.Right : GravityFlags.Left;
+            lparams.Gravity = isOutgoing ? GravityFlags.Right : GravityFlags.Left;
         }
     }
 }

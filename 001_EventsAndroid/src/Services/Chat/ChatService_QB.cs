@@ -261,8 +261,8 @@ namespace Events.Android.Services.Chat
 
 			if (message != null && handler != null)
 			{
-                // IsIncoming is true when the sender id equals the current user's id.
-                message.IsIncoming = CurrentUserId.Equals(message.SenderId);
+                // IsOutgoing is true when the sender id equals the current user's id.
+                message.IsOutgoing = CurrentUserId.Equals(message.SenderId);
 				var args = new MessageReceivedEventArgs(message);
 				handler(this, args);
 			}

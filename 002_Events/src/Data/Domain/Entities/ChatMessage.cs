@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 namespace Events.Data.Domain.Entities
 {
     /// <summary>
-    /// IsIncoming is excluded from JSON, so it must be set again after deserializing.
+    /// IsOutgoing is excluded from JSON, so it must be set again after deserializing.
     /// </summary>
     public sealed class ChatMessage
     {
@@ -12,7 +12,7 @@ namespace Events.Data.Domain.Entities
         private string _senderId;
         private string _text;
         private DateTime _sendTime;
-        private bool _isIncomming;
+        private bool _isOutgoing;
 
         public ChatMessage()
         {
@@ -58,10 +58,10 @@ namespace Events.Data.Domain.Entities
         }
 
         [JsonIgnore]
-        public bool IsIncoming
+        public bool IsOutgoing
         {
-            get { return _isIncomming; }
-            set { _isIncomming = value; }
+            get { return _isOutgoing; }
+            set { _isOutgoing = value; }
         }
     }
 }
