@@ -40,7 +40,6 @@ namespace Events.Domain.Entities
 			{ 
 				if (value.Kind.Equals (DateTimeKind.Local)) {
 					_utcTime = value.ToUniversalTime ();
-					_utcTime = DateTime.SpecifyKind (_utcTime, DateTimeKind.Utc);
 				} else {
 					// An unspecified kind, as the column reads back from the database, is already UTC.
 					_utcTime = DateTime.SpecifyKind (value, DateTimeKind.Utc);
