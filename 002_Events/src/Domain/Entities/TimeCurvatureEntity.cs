@@ -60,8 +60,7 @@ namespace Events.Domain.Entities
 			set { 
 				// An unspecified kind, as the column reads back from the database, is already UTC.
 				if (value.Kind.Equals (DateTimeKind.Unspecified)) {
-					_startUniversalTime = value;
-					_startUniversalTime = DateTime.SpecifyKind (_startUniversalTime, DateTimeKind.Utc);
+					_startUniversalTime = DateTime.SpecifyKind (value, DateTimeKind.Utc);
 				} else {
 					_startUniversalTime = value.ToUniversalTime ();
 				}
@@ -73,8 +72,7 @@ namespace Events.Domain.Entities
 			get { return _endUniversalTime; }
 			set { 
 				if (value.Kind.Equals (DateTimeKind.Unspecified)) {
-					_endUniversalTime = value;
-					_endUniversalTime = DateTime.SpecifyKind (_endUniversalTime, DateTimeKind.Utc);
+					_endUniversalTime = DateTime.SpecifyKind (value, DateTimeKind.Utc);
 				} else {
 					_endUniversalTime = value.ToUniversalTime ();
 				}
