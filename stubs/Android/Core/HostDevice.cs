@@ -563,7 +563,7 @@ namespace Android
             DeviceAlarm alarm;
             lock (Sync)
             {
-                alarm = AlarmList.FirstOrDefault(a => action == null || (a.Operation.Intent.Action ?? "").EndsWith(action));
+                alarm = AlarmList.FirstOrDefault(a => action == null || a.Operation.Intent.Action.EndsWith(action));
                 if (alarm == null)
                     return null;
                 AlarmList.Remove(alarm);
