@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Android;
-using Cirrious.CrossCore;
-using Events.DAL;
 using Xunit;
 
 namespace Events.Tests
@@ -12,34 +10,34 @@ namespace Events.Tests
         [Fact]
         public void FavouriteReminderShowsInTheAppAndFromTheStatusBarOpensTheSession()
         {
-            Device.OpenMenuItem("Notes");
-            if (Mvx.Resolve<IIdStorage>().ContainsIdForKey(1, IdStorageKeys.FavoriteKey))
-                Device.Run("longtap reportItem 1");
-            var alarmsBefore = FavouriteAlarmCount();
-            Device.Run("longtap reportItem 1");
-            Assert.Equal(alarmsBefore + 1, FavouriteAlarmCount());
-            Device.Run("longtap reportItem 1");
-            Assert.Equal(alarmsBefore, FavouriteAlarmCount());
-            Device.Run("longtap reportItem 1");
+            // Before the keynote (09:00 on 15 December), so a favourite still gets its reminder.
+            using (var device = new ClockedDevice("2026-12-15 08:00"))
+            {
+                device.Run("longtap reportItem 1");
+                device.Run("longtap reportItem 1");
+                Assert.StartsWith("! no alarm set", device.Run("alarm .ActionShowFavorites"));
+                device.Run("longtap reportItem 1");
 
-            var screen = FireAlarmsUntil("начинается");
-            Assert.Contains("message: Anna Petrova \"Opening keynote\" начинается в 09:00", screen);
-            Device.Run("tap button2");
+                var screen = device.Run("alarm .ActionShowFavorites");
+                Assert.Contains("message: Anna Petrova \"Opening keynote\" начинается в 09:00", screen);
+                device.Run("tap button2");
 
-            Device.Run("longtap reportItem 1");
-            Device.Run("longtap reportItem 1");
-            Device.Run("home");
-            screen = FireAlarmsUntil("Petrova: Opening keynote");
-            Assert.Contains("(home screen: the app is in the background)", screen);
-            var line = screen.Split('\n').First(l => l.EndsWith("Petrova: Opening keynote"));
+                device.Run("longtap reportItem 1");
+                device.Run("longtap reportItem 1");
+                device.Run("home");
+                screen = device.Run("alarm .ActionShowFavorites");
+                Assert.Contains("(home screen: the app is in the background)", screen);
+                var line = screen.Split('\n').First(l => l.EndsWith("Petrova: Opening keynote"));
 
-            screen = Device.Run("notification " + line.Split(' ', ':')[1]);
-            Assert.Contains("reprtTitle: Opening keynote", screen);
+                screen = device.Run("notification " + line.Split(' ', ':')[1]);
+                Assert.Contains("reprtTitle: Opening keynote", screen);
 
-            // Back past the session (and a toast over it) to the main screen that was left in the background, whose menu works.
-            for (var i = 0; i < 3 && !screen.Contains("== MainMenuView [ScheduleView"); i++)
-                screen = Device.Run("back");
-            Assert.Contains("fullName: Anna Petrova", Device.OpenMenuItem("Speakers"));
+                // Back past the session (and a toast over it) to the main screen that was left in the background, whose menu works.
+                for (var i = 0; i < 3 && !screen.Contains("== MainMenuView [ScheduleView"); i++)
+                    screen = device.Run("back");
+                var menu = device.Run("menu").Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("menu_title: ")).ToList();
+                Assert.Contains("fullName: Anna Petrova", device.Run("tap menu_title " + (menu.IndexOf("menu_title: Speakers") + 1)));
+            }
         }
 
         [Fact]
@@ -55,19 +53,6 @@ namespace Events.Tests
             // On a device outside UTC the notice is due at the same local time.
             using (var device = new ClockedDevice("2026-12-15 08:00", "Europe/Moscow"))
                 Assert.StartsWith("alarm: 2027-12-01 10:00:00", device.Run("alarm .ActionShow"));
-        }
-
-        private static int FavouriteAlarmCount()
-        {
-            return HostDevice.Alarms.Count(a => a.Operation.Intent.Action.EndsWith(".ActionShowFavorites"));
-        }
-
-        private static string FireAlarmsUntil(string shown)
-        {
-            var screen = string.Empty;
-            for (var i = 0; i < 10 && !screen.Contains(shown) && !screen.StartsWith("! no alarm"); i++)
-                screen = Device.Run("alarm .ActionShowFavorites");
-            return screen;
         }
     }
 }
