@@ -29,7 +29,7 @@ namespace Events.Android.Services.Notifications
         /// <summary>
         /// Static, in-process only: favourites that start at the same time share one alarm, and
         /// this map holds the rest. It is empty again after the process dies, so a later alarm then
-        /// shows nothing.
+        /// shows only the favourite its intent carries.
         /// </summary>
         private static readonly Dictionary<DateTime, List<FavoriteNotification>> _favoriteNotificationsByTimeMap = new Dictionary<DateTime, List<FavoriteNotification>>();
 
@@ -197,9 +197,9 @@ namespace Events.Android.Services.Notifications
                         OpenNotification(Notification.CreateFromBundle<Notification>(intent.Extras));
                         break;
                     case IntentActionShowFavorites:
-                        // Only the time is used; the actual favourites come from the in-memory map
-                        // keyed by that time.
-                        ShowFavorite(Notification.CreateFromBundle<FavoriteNotification>(intent.Extras).Time);
+                        // The favourites come from the in-memory map keyed by the time; the one the
+                        // intent carries is shown when the map has lost them.
+                        ShowFavorite(Notification.CreateFromBundle<FavoriteNotification>(intent.Extras));
                         break;
                     case IntentActionOpenWhatsOn:
                         OpenWhatsOnPage();
@@ -300,8 +300,9 @@ namespace Events.Android.Services.Notifications
             }
         }
 
-        void ShowFavorite(DateTime when)
+        void ShowFavorite(FavoriteNotification carried)
         {
+            var when = carried.Time;
             Log.Debug(LTAG, "ShowFavorite: {0}", when);
 
             // The list is copied and cleared under the lock so the same favourites are never shown
@@ -314,6 +315,10 @@ namespace Events.Android.Services.Notifications
                 {
                     favorites = _favoriteNotificationsByTimeMap[when].ToArray();
                     _favoriteNotificationsByTimeMap[when].Clear();
+                }
+                else
+                {
+                    favorites = new[] { carried };
                 }
             }
 
