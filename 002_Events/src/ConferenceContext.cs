@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using Events.Components;
 
 namespace Events
@@ -10,7 +10,7 @@ namespace Events
 		/// One context is cached per conference, keyed by the conference's equality, and each is
 		/// kept for the life of the process.
 		/// </summary>
-		static readonly Dictionary<IConference, ConferenceContext> _instances = new Dictionary<IConference, ConferenceContext>();
+		static readonly ConcurrentDictionary<IConference, ConferenceContext> _instances = new ConcurrentDictionary<IConference, ConferenceContext>();
 		readonly IConference _conference;
 
 		ConferenceContext (IConference conference)
@@ -27,13 +27,13 @@ namespace Events
 
 		public static ConferenceContext Create(IConference conference){
 			ConferenceContext result = null;
-			// The first lookup runs without the lock. The second lookup under the lock stops two
+			// The first lookup runs without the lock, which the concurrent dictionary allows. The second lookup under the lock stops two
 			// threads from both creating and adding a context for the same conference.
 			if (!_instances.TryGetValue (conference, out result)) {
 				lock (_instances) {
 					if (!_instances.TryGetValue (conference, out result)) {
 						result = new ConferenceContext (conference);
-						_instances.Add (conference, result);
+						_instances.TryAdd (conference, result);
 					}
 				}
 			}
