@@ -122,8 +122,8 @@ namespace Events.Android.Controls.Navigation
         }
 
         /// <summary>
-        /// The strategy must receive every part before Apply, since Apply reads the stored views;
-        /// calling Build twice adds the same views to the root again and Android refuses a view
+        /// The strategy must receive every part before Apply, since Apply reads the stored views; a
+        /// conference logo, when set, is added to the root after them. Calling Build twice adds the same views to the root again and Android refuses a view
         /// that already has a parent.
         /// </summary>
         public void Build()
@@ -134,6 +134,11 @@ namespace Events.Android.Controls.Navigation
 			_strategy.SetActionContent(_actionView);
 
             _strategy.Apply(_root);
+
+            if (_conferenceLogoView != null)
+            {
+                _root.AddView(_conferenceLogoView);
+            }
         }
 	}
 }
