@@ -27,8 +27,9 @@ namespace Events
 
 		public static ConferenceContext Create(IConference conference){
 			ConferenceContext result = null;
-			// The first lookup runs without the lock, which the concurrent dictionary allows. The second lookup under the lock stops two
-			// threads from both creating and adding a context for the same conference.
+			// The first lookup runs without the lock, which the concurrent dictionary allows. The
+			// second lookup under the lock stops two threads from both creating and adding a context
+			// for the same conference.
 			if (!_instances.TryGetValue (conference, out result)) {
 				lock (_instances) {
 					if (!_instances.TryGetValue (conference, out result)) {

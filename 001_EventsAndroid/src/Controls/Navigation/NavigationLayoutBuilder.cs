@@ -123,8 +123,8 @@ namespace Events.Android.Controls.Navigation
 
         /// <summary>
         /// The strategy must receive every part before Apply, since Apply reads the stored views; a
-        /// conference logo, when set, is added to the root after them. Calling Build twice adds the same views to the root again and Android refuses a view
-        /// that already has a parent.
+        /// conference logo, when set, is added to the root after them. Calling Build twice adds the
+        /// same views to the root again and Android refuses a view that already has a parent.
         /// </summary>
         public void Build()
         {
