@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using Android;
 using Xunit;
 
 namespace Events.Tests
@@ -43,12 +41,13 @@ namespace Events.Tests
         [Fact]
         public void OnlyTheFutureOrganiserNoticeIsScheduled()
         {
-            Device.Start();
-
-            var notices = HostDevice.Alarms.Where(a => a.Operation.Intent.Action.EndsWith(".ActionShow")).Select(a => a.Due).ToList();
-
-            Assert.Contains(new DateTime(2027, 12, 1, 10, 0, 0), notices);
-            Assert.All(notices, due => Assert.True(due > DateTime.Now));
+            // On a device started as the host starts it: the notice of 1 December 2026 is past, so the one of 1 December 2027
+            // is the only notice alarm.
+            using (var device = new ClockedDevice("2026-12-15 08:00"))
+            {
+                Assert.StartsWith("alarm: 2027-12-01 10:00:00", device.Run("alarm .ActionShow"));
+                Assert.StartsWith("! no alarm set", device.Run("alarm .ActionShow"));
+            }
 
             // On a device outside UTC the notice is due at the same local time.
             using (var device = new ClockedDevice("2026-12-15 08:00", "Europe/Moscow"))
