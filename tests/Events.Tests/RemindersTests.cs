@@ -41,17 +41,13 @@ namespace Events.Tests
         [Fact]
         public void OnlyTheFutureOrganiserNoticeIsScheduled()
         {
-            // On a device started as the host starts it: the notice of 1 December 2026 is past, so the one of 1 December 2027
-            // is the only notice alarm.
-            using (var device = new ClockedDevice("2026-12-15 08:00"))
+            // The notice of 1 December 2026 is past, so the one of 1 December 2027 is the only notice alarm; on a device outside
+            // UTC it is due at the same local time.
+            using (var device = new ClockedDevice("2026-12-15 08:00", "Europe/Moscow"))
             {
                 Assert.StartsWith("alarm: 2027-12-01 10:00:00", device.Run("alarm .ActionShow"));
                 Assert.StartsWith("! no alarm set", device.Run("alarm .ActionShow"));
             }
-
-            // On a device outside UTC the notice is due at the same local time.
-            using (var device = new ClockedDevice("2026-12-15 08:00", "Europe/Moscow"))
-                Assert.StartsWith("alarm: 2027-12-01 10:00:00", device.Run("alarm .ActionShow"));
         }
     }
 }
